@@ -1,0 +1,363 @@
+using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
+using ValdaLor.Classes;
+using ValdaLor.Classes.Constants;
+using ValdaLor.Code;
+using ValdaLor.Properties;
+using ValdaLor.Validation;
+using AccountingData;
+using AcademyDataAccess;
+using Tools;
+using Branding;
+
+namespace ZalteZo
+{
+  public partial class Person : IEntity
+  {
+    public static List<Person> GetReceiveSumList(SearchFilter sf)
+    {
+      var items = new List<Person>();
+      Utils.OpenConnection();
+
+      var sq = @"SELECT Persons.ID, IIf($" + Constants.Language + $@" & ""-Name"" =""First-Name"",[FirstName] & "" "" & [LastName],[LastName] & "" "" & [FirstName]) AS FullName, Sum(tblPayPeriodReceive.PridValue) AS SumPrice FROM (((Persons LEFT JOIN Master_StudentClass ON Persons.ID = Master_StudentClass.StudentID) LEFT JOIN Master ON Master_StudentClass.MasterID = Master.ID) INNER JOIN metb ON Persons.ID = metb.PersonID) INNER JOIN (tblReceive INNER JOIN tblPayPeriodReceive ON tblReceive.ReceiveId = tblPayPeriodReceive.PrBdReceiveId) ON metb.metpid = tblPayPeriodReceive.PridPeriod WHERE ";
+      sq += !sf.PersonID.HasValue ? "" : $"Persons.ID={sf.PersonID} AND ";
+      sq += "tblReceive.ReceiveDate >= @fromDate AND tblReceive.ReceiveDate <= @toDate ";
+      sq += AcademyDataService.BuildSortClause("Tables.Persons", true, sf);
+      var cmd = Utils.GetDateCmd(sq, "ReceivesSumList", sf.DateFrom, sf.DateTo);
+      var reader = cmd.ExecuteReader();
+      while (reader.Read())
+      {
+        items.Add(new Person((int)reader["ID"], reader["FullName"].ToString())
+        {
+          SumPrice = (double)reader["SumPrice"]
+        });
+      }
+      DataAccess.MainConnection.Close();
+      return items;
+    }
+
+    public static List<Person> GetServiceSumList(SearchFilter sf)
+    {
+      var items = new List<Person>();
+      Utils.OpenConnection();
+
+      var sq = @"SELECT Persons.ID, IIF($" + Constants.Language + $@" & ""-Name"" = ""First-Name"", [Persons].[FirstName] & "" "" & [Persons].[LastName],[Persons].[LastName] & "" "" & [Persons].[FirstName]) AS FullName, Sum(tblPayPeriodService.PrvValue) AS SumPrice FROM (((Persons LEFT JOIN Master_StudentClass ON Persons.ID = Master_StudentClass.StudentID) LEFT JOIN Master ON Master_StudentClass.MasterID = Master.ID) INNER JOIN metb ON Persons.ID = metb.PersonID) INNER JOIN (tblService INNER JOIN tblPayPeriodService ON tblService.SBServiceID = tblPayPeriodService.PrvBdServiceId) ON metb.metpid = tblPayPeriodService.PrvPeriod WHERE ";
+      sq += !sf.PersonID.HasValue ? "" : $"Persons.ID={sf.PersonID} AND ";
+      sq += "tblService.SBDate >= @fromDate AND tblService.SBDate <= @toDate ";
+      sq += AcademyDataService.BuildSortClause("Tables.Persons", true, sf);
+      var cmd = Utils.GetDateCmd(sq, "ServicesSumList", sf.DateFrom, sf.DateTo);
+      var reader = cmd.ExecuteReader();
+      while (reader.Read())
+      {
+        items.Add(new Person((int)reader["ID"], reader["FullName"].ToString())
+        {
+          SumPrice = (double)reader["SumPrice"]
+        });
+      }
+      DataAccess.MainConnection.Close();
+      return items;
+    }
+
+    public static List<Person> GetDebtorSumList(SearchFilter sf)
+    {
+      var items = new List<Person>();
+      Utils.OpenConnection();
+
+      var sq = @"SELECT Persons.ID, IIf($" + Constants.Language + $@" & ""-Name"" =""First-Name"", [Persons].[FirstName] & "" "" & [Persons].[LastName],[Persons].[LastName] & "" "" & [Persons].[FirstName]) AS FullName, Sum(metb.AmountDesc) AS SumPrice FROM ((((SELECT * FROM tblBalance WHERE TblBalanceType IN (1,2,3,9)) tblBalance INNER JOIN metb ON tblBalance.TblBalancePeriod = metb.metpID) LEFT JOIN Persons ON metb.PersonID = Persons.ID) LEFT JOIN Master_StudentClass ON Persons.ID = Master_StudentClass.StudentID) LEFT JOIN Master ON Master_StudentClass.MasterID = Master.ID WHERE ";
+      sq += !sf.PersonID.HasValue ? "" : $"Persons.ID={sf.PersonID} AND ";
+      sq += "tblBalance.TblBalanceDate >= @fromDate AND tblBalance.TblBalanceDate <= @toDate ";
+      sq += AcademyDataService.BuildSortClause("Tables.Persons", true, sf);
+      var cmd = Utils.GetDateCmd(sq, "DebtorSumList", sf.DateFrom, sf.DateTo);
+      var reader = cmd.ExecuteReader();
+      while (reader.Read())
+      {
+        items.Add(new Person((int)reader["ID"], reader["FullName"].ToString())
+        {
+          SumPrice = (double)reader["SumPrice"]
+        });
+      }
+      DataAccess.MainConnection.Close();
+      return items;
+    }
+
+    public static List<Person> GetCreditorSumList(SearchFilter sf)
+    {
+      var items = new List<Person>();
+      Utils.OpenConnection();
+
+      var sq = @"SELECT Persons.ID, IIf($" + Constants.Language + $@" & ""-Name"" =""First-Name"", [Persons].[FirstName] & "" "" & [Persons].[LastName],[Persons].[LastName] & "" "" & [Persons].[FirstName]) AS FullName, Sum(metb.AmountCredit) AS SumPrice FROM ((((SELECT * FROM tblBalance WHERE TblBalanceType IN (1,2,3,9,6)) tblBalance INNER JOIN metb ON tblBalance.TblBalancePeriod = metb.metpID) LEFT JOIN Persons ON metb.PersonID = Persons.ID) LEFT JOIN Master_StudentClass ON Persons.ID = Master_StudentClass.StudentID) LEFT JOIN Master ON Master_StudentClass.MasterID = Master.ID WHERE ";
+      sq += !sf.PersonID.HasValue ? "" : $"Persons.ID={sf.PersonID} AND ";
+      sq += "tblBalance.TblBalanceDate >= @fromDate AND tblBalance.TblBalanceDate <= @toDate ";
+      sq += AcademyDataService.BuildSortClause("Tables.Persons", true, sf);
+      var cmd = Utils.GetDateCmd(sq, "CreditorSumList", sf.DateFrom, sf.DateTo);
+      var reader = cmd.ExecuteReader();
+      while (reader.Read())
+      {
+        items.Add(new Person((int)reader["ID"], reader["FullName"].ToString())
+        {
+          SumPrice = (double)reader["SumPrice"]
+        });
+      }
+      DataAccess.MainConnection.Close();
+      return items;
+    }
+
+
+    public static Person Get(int id)
+    {
+      Person item = null;
+      Utils.OpenConnection();
+      var sq = @"SELECT *," + Query.PersonGroupJoin + @" FROM " + Tables.Persons + @" P " + Query.PersonGroupInnerJoin + @" WHERE ID=" + id;
+      var cmd = new OleDbCommand(sq, DataAccess.MainConnection);
+      var reader = cmd.ExecuteReader();
+      if (reader.Read())
+      {
+        item = ReadPerson(reader);
+      }
+      reader.Close();
+      DataAccess.MainConnection.Close();
+      return item;
+    }
+
+    public static Person GetLast()
+    {
+      Person item = null;
+      Utils.OpenConnection();
+      var sq = $@"SELECT Top 1 *," + Query.PersonGroupJoin + $@" FROM " + Tables.Persons + $@" P " + Query.PersonGroupInnerJoin + $@" ORDER BY SubscriptionDate DESC";
+      var cmd = new OleDbCommand(sq, DataAccess.MainConnection);
+      var reader = cmd.ExecuteReader();
+      if (reader.Read())
+      {
+        item = ReadPerson(reader);
+      }
+      reader.Close();
+      DataAccess.MainConnection.Close();
+      return item;
+    }
+
+    public static string GetCodePattern(string type)
+    {
+      Utils.OpenConnection();
+      string patt;
+      if (type == Constants.PersonType.Staff)
+      {
+        patt = DataAccess.GenerateNextFactorNumber(Tables.Settings, Settings.StaffCodePattern, Settings.Owner, Owner.GetLocalID(), Constants.FactorPatterns.Coach);
+      }
+      else
+      {
+        patt = DataAccess.GenerateNextFactorNumber(Tables.Settings, Settings.MemberCodePattern, Settings.Owner, Owner.GetLocalID(), ValdaLor.Classes.Constants.FactorPatterns.Member);
+      }
+      DataAccess.MainConnection.Close();
+      return patt;
+    }
+
+    public static void ChangeStatus(int id)
+    {
+      Utils.OpenConnection();
+      var sq = string.Format("UPDATE Persons SET status = IIf(status=1, 0, 1) WHERE ID={0};", id);
+      DataAccess.ExecuteNonQuery3(sq);
+      DataAccess.MainConnection.Close();
+    }
+
+    public static void UpdatePersonCode(string type, int? groupID, bool update, string pattern, int start)
+    {
+      var persons = GetList(null, "", null);
+      var items = GetList(groupID, type, true);
+      if (update)
+      {
+        persons.ForEach(x =>
+        {
+          var ok = true;
+          if (!string.IsNullOrEmpty(type))
+          {
+            if (x.Type != type)
+            {
+              ok = false;
+            }
+          }
+          if (groupID.HasValue)
+          {
+            if (x.GroupInfo.ID != groupID)
+            {
+              ok = false;
+            }
+          }
+          if (ok)
+          {
+            x.Code = "";
+          }
+        });
+
+        foreach (var item in items)
+        {
+          item.Code = "";
+        }
+      }
+      else
+      {
+        items = items.FindAll(x => (x.Code == "" || x.Code == null));
+      }
+      int count = start;
+      foreach (var item in items)
+      {
+        do
+        {
+          string code = string.Format(pattern, count);
+
+          item.Code = code;
+          count++;
+          if (count > 999999999)
+          {
+            count = 1;
+          }
+        }
+        while (persons.Exists(x => x.Code == item.Code));
+      }
+
+      Utils.OpenConnection();
+      foreach (var item in items)
+      {
+        string sq = string.Format("UPDATE Persons SET Code='{0}', UpdateUserID={1} WHERE ID={2}", item.Code.Replace("'", "''"), ValdaLor.Classes.User.CurrentUser.ID, item.ID);
+        DataAccess.ExecuteNonQuery3(sq);
+
+        System.Threading.Thread.Sleep(20);
+      }
+      DataAccess.MainConnection.Close();
+    }
+
+    public static void DeletePersonCode(string type, int? groupID)
+    {
+      Utils.OpenConnection();
+      string sq = string.Format("UPDATE Persons SET Code=Null, UpdateUserID={0} WHERE ID>0", ValdaLor.Classes.User.CurrentUser.ID);
+      sq += !groupID.HasValue ? "" : $" AND GroupID={groupID}";
+      if (!string.IsNullOrEmpty(type))
+      {
+        sq += !groupID.HasValue ? " AND" : " AND";
+        sq += string.IsNullOrEmpty(type) ? "" : " Type='" + type.Replace("'", "''") + "'";
+      }
+      DataAccess.ExecuteNonQuery3(sq);
+      DataAccess.MainConnection.Close();
+    }
+
+    public static int Insert(Person item)
+    {
+      return DataAccess.ExecuteInsert(BuildQueryFields(item, false), Tables.Persons);
+    }
+
+    public static void InsertPartial(Person item)
+    {
+      DataAccess.InsertRecord(BuildQueryFields(item, false), Tables.Persons);
+    }
+
+    public static int Update(Person item)
+    {
+      return DataAccess.UpdateRecord(BuildQueryFields(item, true), Tables.Persons);
+    }
+
+    public static void UpdatePartial(Person item)
+    {
+      DataAccess.UpdateRecordCore(BuildQueryFields(item, true), Tables.Persons);
+    }
+
+    public static void Delete(int id)
+    {
+      Delete(id, false);
+    }
+
+    public static PersonDeleteState Delete(int id, bool check)
+    {
+      Utils.OpenConnection();
+      var s = PersonDeleteState.OK;
+
+      if (check)
+      {
+        s = CanDelete(id);
+      }
+      if (s == PersonDeleteState.OK)
+      {
+        DataAccess.ExecuteNonQuery3("DELETE FROM Persons WHERE ID=" + id);
+
+        DataAccess.ExecuteNonQuery3("DELETE FROM metb WHERE PersonID=" + id);
+        if (LauncherSettings.SelectedGroup == ValdaLor.Classes.Constants.SoftwareGroups.Club)
+        {
+          DataAccess.ExecuteNonQuery3("DELETE FROM MemberRelatives WHERE MemberID=" + id);
+        }
+      }
+      DataAccess.MainConnection.Close();
+      return s;
+    }
+
+    #region Validate
+
+    public static bool CheckDuplicateNational(int idValue, string nationalCode)
+    {
+      var flag = AppHelpers.EnsureConnectionOpen();
+      var sq = "SELECT Count(*) FROM Persons WHERE NationalCode = @NationalCode";
+      sq += idValue <= 0 ? "" : " AND ID<>@ID";
+      var cmd = new OleDbCommand(sq, DataAccess.MainConnection);
+      cmd.Parameters.AddWithValue("@NationalCode", nationalCode.Trim());
+      cmd.Parameters.AddWithValue("@ID", idValue);
+      var count = (int)cmd.ExecuteScalar();
+      AppHelpers.CloseConnectionIfOpened(flag);
+      return count > 0;
+    }
+
+    public static bool CheckDuplicateCode(int idValue, string code)
+    {
+      var flag = AppHelpers.EnsureConnectionOpen();
+      var sq = "SELECT Count(*) FROM Persons WHERE Code = @Code";
+      sq += idValue <= 0 ? "" : " AND ID<>@ID";
+      var cmd = new OleDbCommand(sq, DataAccess.MainConnection);
+      cmd.Parameters.AddWithValue("@Code", code.Trim());
+      cmd.Parameters.AddWithValue("@ID", idValue);
+      var count = (int)cmd.ExecuteScalar();
+      AppHelpers.CloseConnectionIfOpened(flag);
+      return count > 0;
+    }
+
+    public static bool CheckDuplicateRFID(int idValue, string rfid)
+    {
+      var flag = AppHelpers.EnsureConnectionOpen();
+      var sq = "SELECT Count(*) FROM Persons WHERE RFID = @RFID";
+      sq += idValue <= 0 ? "" : " AND ID<>@ID";
+      var cmd = new OleDbCommand(sq, DataAccess.MainConnection);
+      cmd.Parameters.AddWithValue("@RFID", rfid.Trim());
+      cmd.Parameters.AddWithValue("@ID", idValue);
+      var count = (int)cmd.ExecuteScalar();
+      AppHelpers.CloseConnectionIfOpened(flag);
+      return count > 0;
+    }
+
+    public static bool CheckDuplicate(int idValue, string firstName, string lastName)
+    {
+      var flag = AppHelpers.EnsureConnectionOpen();
+      var sq = "SELECT Count(*) FROM Persons WHERE FirstName = @FirstName AND LastName = @LastName";
+      sq += idValue <= 0 ? "" : " AND ID<>@ID";
+      var cmd = new OleDbCommand(sq, DataAccess.MainConnection);
+      cmd.Parameters.AddWithValue("@FirstName", firstName.Trim());
+      cmd.Parameters.AddWithValue("@LastName", lastName.Trim());
+      cmd.Parameters.AddWithValue("@ID", idValue);
+      var count = (int)cmd.ExecuteScalar();
+      AppHelpers.CloseConnectionIfOpened(flag);
+      return count > 0;
+    }
+
+    public static bool CheckDuplicateMobile(int idValue, string firstName, string lastName, string mobile)
+    {
+      var flag = AppHelpers.EnsureConnectionOpen();
+      var sq = "SELECT Count(*) FROM Persons WHERE FirstName = @FirstName AND LastName = @LastName AND Mobile = @Mobile";
+      sq += idValue <= 0 ? "" : " AND ID<>@ID";
+      var cmd = new OleDbCommand(sq, DataAccess.MainConnection);
+      cmd.Parameters.AddWithValue("@FirstName", firstName);
+      cmd.Parameters.AddWithValue("@LastName", lastName);
+      cmd.Parameters.AddWithValue("@Mobile", mobile);
+      cmd.Parameters.AddWithValue("@ID", idValue);
+      var count = (int)cmd.ExecuteScalar();
+      AppHelpers.CloseConnectionIfOpened(flag);
+      return count > 0;
+    }
+
+    #endregion
+  }
+}
