@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using System.Data.OleDb;
 using ValdaLor.Code;
 using ValdaLor.Classes;
-using EasyDateTime;
 using AccountingData;
 
 namespace ZalteZo
@@ -14,9 +13,9 @@ namespace ZalteZo
     {
         public static SortItem[] SortItems =
         {
-            new SortItem("شماره", "ID", false),
-            new SortItem("تاریخ", "Date", true),
-            new SortItem("عنوان", "UserName", true),
+            new SortItem("ID", "شماره", false),
+            new SortItem("Date", "تاریخ", true),
+            new SortItem("UserName", "عنوان", true),
         };
 
         public int ID { get; set; }
@@ -121,7 +120,7 @@ namespace ZalteZo
 
             Utils.OpenConnection();
             String query = "SELECT tblHeader.HID, tblHeader.Name, SUM(tblPays.Price), tblHeader.Date ";
-            query += "FROM tblHeader, tblPays WHERE tblHeader.HID = tblPays.HID GROUP BY tblHeader.HID, tblHeader.Name, tblHeader.Date ORDER BY " + SafeSort(sort);
+            query += "FROM tblHeader, (SELECT * FROM tblPays tblHeader WHERE_AND_DATE) tblPays WHERE tblHeader.HID = tblPays.HID GROUP BY tblHeader.HID, tblHeader.Name, tblHeader.Date ORDER BY " + SafeSort(sort);
             query += asc ? "" : " DESC";
             OleDbCommand cmd = Utils.GetDateCmd(query, "tblHeader.Date", from, to);
             OleDbDataReader reader = cmd.ExecuteReader();

@@ -36,7 +36,7 @@ namespace ZalteZo
             sql += sf.PersonID == null ? "" : string.Format(Strings.WherePersonID, sf.PersonID);
             sql += sf.PersonGroupID == null ? "" : string.Format(Strings.WherePersonGroupID, sf.PersonGroupID);
             sql += Strings.Order;
-            sql += AcademyDataService.BuildSortClause("RegTime desc", false, sf);
+            sql += AcademyDataService.BuildSortClause("RegTime", false, sf);
             var cmd = Utils.GetDateCmd(sql, Strings.ColumnDate, sf.DateFrom, sf.DateTo);
             var dr = cmd.ExecuteReader();
             while (dr.Read()) list.Add(GetRecord(dr));
@@ -49,7 +49,7 @@ namespace ZalteZo
             Debtor item = null;
 
             Utils.OpenConnection();
-            var sql = string.Format(Strings.ID, Strings.SelectFrom, Strings.ColumnSet, id);
+            var sql = string.Format(Strings.WhereID, Strings.SelectFrom, Strings.ColumnSet, id);
             var cmd = new OleDbCommand(sql, DataAccess.MainConnection);
             var dr = cmd.ExecuteReader();
             if (dr.Read()) item = GetRecord(dr);
@@ -58,13 +58,13 @@ namespace ZalteZo
 
             return item;
         }
-        public static int Insert(Debtor item) { return DataAccess.InsertRecordInt(GetFields(item, false), Strings.Table); }
+        public static int Insert(Debtor item) { return DataAccess.InsertWithNewId(GetFields(item, false), Strings.Table); }
         public static void InsertPartial(Debtor item) { DataAccess.InsertRecord(GetFields(item, false), Strings.Table); }
         public static void InsertGroup(List<Person> people, Debtor debtor)
         {
             Utils.OpenConnection();
             int index = 1;
-            try { index = (int)DataAccess.ExecuteScalar3(Strings.ID) + 1; }
+            try { index = (int)DataAccess.ExecuteScalar3(Strings.MaxID) + 1; }
             catch { }
             foreach (var p in people)
             {
@@ -83,7 +83,7 @@ namespace ZalteZo
             var state = DeleteStates.OK;
             if (check) state = CanDelete(id);
             if (state == DeleteStates.OK)
-                DataAccess.ExecuteNonQuery3(string.Format(Strings.ID, Strings.Table, Strings.ID, id));
+                DataAccess.ExecuteNonQuery3(string.Format(Strings.DeleteID, Strings.Table, Strings.ID, id));
             DataAccess.MainConnection.Close();
             return state;
         }
@@ -96,7 +96,7 @@ namespace ZalteZo
         {
             var item = new Debtor((int)dr[Strings.ID], "");
             item.PersonGroupInfo = new PersonGroup((int)dr[Strings.PersonGroupID], dr[Strings.PersonGroup].ToString());
-            var person = new Person((int)dr[Strings.PersonID], dr[Strings.PersonCode].ToString(), dr[Strings.PersonName].ToString(), dr[Strings.PersonLName].ToString(), dr[Strings.PersonNickname].ToString(), dr[Strings.PersonPassword].ToString());
+            var person = new Person((int)dr[Strings.PersonID], dr[Strings.PersonName].ToString(), dr[Strings.PersonLName].ToString(), dr[Strings.PersonMobile].ToString(), dr[Strings.PersonNationalCode].ToString(), dr[Strings.PersonCode].ToString());
             person.Sex = dr[Strings.PersonSex].ToString();
             person.Father = dr[Strings.PersonFather].ToString();
             person.ShSh = dr[Strings.PersonShSh].ToString();
@@ -155,7 +155,7 @@ namespace ZalteZo
             List<Person> people = Person.GetList();
             Utils.OpenConnection();
             int index = 1;
-            try { index = (int)DataAccess.ExecuteScalar3(Strings.ID) + 1; }
+            try { index = (int)DataAccess.ExecuteScalar3(Strings.MaxID) + 1; }
             catch { }
             foreach (ValdaLor.Forms.ExcelRow row in rows.Where(t => t.IsValid))
             {

@@ -139,28 +139,28 @@ namespace ZalteZo
 
             string sqlComm = 
 @"SELECT FormingDetail.*,
-Forming.Title,
+Forming.Title, Forming.Class_id AS ClassID,
 Forming.Date,
 Class.Name AS ClassName,
 Person.FirstName, 
 Person.LastName,
-Person.PersonalNo,
-[User].FirstName AS UserName
+Person.Code AS PersonalNo,
+USERS.first_name AS UserName
 FROM                  
 ((((FormingDetail 
 INNER JOIN Forming
-ON FormingDetail.FormingID=Forming.ID)
+ON FormingDetail.FormingID=Forming.Forming_id)
 INNER JOIN Class
-ON Forming.ClassID=Class.ID) 
+ON Forming.Class_id=Class.ClassID) 
 INNER JOIN Person
 ON FormingDetail.PersonID=Person.ID) 
-INNER JOIN [User]
-ON FormingDetail.UserID=[User].ID)
+INNER JOIN USERS
+ON FormingDetail.UserID=USERS.id)
 WHERE 1=1" + 
-(!(sf.FormingID.HasValue)? "": string.Format(" AND Forming.ID={0}", sf.FormingID)) +
+(!(sf.FormingID.HasValue)? "": string.Format(" AND Forming.Forming_id={0}", sf.FormingID)) +
 (!(sf.PersonID.HasValue)? "": string.Format(" AND Person.ID={0}", sf.PersonID)) +
-(!(sf.ClassID.HasValue)? "": string.Format(" AND Class.ID={0}", sf.ClassID)) +
-" AND Forming.Date>=@DateFrom AND Forming.Date<=@DateTo" + AcademyDataService.BuildSortClause("ID", false, sf);            
+(!(sf.ClassID.HasValue)? "": string.Format(" AND Class.ClassID={0}", sf.ClassID)) +
+" AND Forming.Forming_id IN (SELECT Forming_id FROM Forming WHERE_AND_DATE)" + AcademyDataService.BuildSortClause("FormingDetail.ID", false, sf);            
 
             OleDbCommand cmd = Utils.GetDateCmd(sqlComm, "Forming.Date", sf.DateFrom, sf.DateTo);
             OleDbDataReader reader = cmd.ExecuteReader();
@@ -185,20 +185,20 @@ WHERE 1=1" +
 Person.ID,
 Person.FirstName,
 Person.LastName,
-Person.PersonalNo,
-Class.ID AS ClassID,
+Person.Code AS PersonalNo,
+Class.ClassID AS ClassID,
 Class.Name AS ClassName, 
 SUM(IIF(FormingDetail.IsPresent=TRUE,1,0)) AS SumIsPresent      
 FROM                  
 (
 	(FormingDetail 
-	INNER JOIN Forming ON FormingDetail.FormingID=Forming.ID) 
-	INNER JOIN Class ON Forming.ClassID=Class.ID) 
+	INNER JOIN Forming ON FormingDetail.FormingID=Forming.Forming_id) 
+	INNER JOIN Class ON Forming.Class_id=Class.ClassID) 
 	INNER JOIN Person ON FormingDetail.PersonID=Person.ID
 WHERE 1=1 " +
 (!(sf.PersonID.HasValue) ? "" : string.Format(" AND Person.ID={0}", sf.PersonID)) +
-(!(sf.ClassID.HasValue) ? "" : string.Format(" AND Class.ID={0}", sf.ClassID)) +
-" AND Forming.Date>=@DateFrom AND Forming.Date<=@DateTo" + AcademyDataService.BuildSortClause("ID", false, sf);
+(!(sf.ClassID.HasValue) ? "" : string.Format(" AND Class.ClassID={0}", sf.ClassID)) +
+" AND Forming.Forming_id IN (SELECT Forming_id FROM Forming WHERE_AND_DATE) GROUP BY Person.ID, Person.FirstName, Person.LastName, Person.Code, Class.ClassID, Class.Name" + AcademyDataService.BuildSortClause("Person.ID", false, sf);
 
             OleDbCommand cmd = Utils.GetDateCmd(sqlComm, "Forming.Date", sf.DateFrom, sf.DateTo);
             OleDbDataReader reader = cmd.ExecuteReader();
@@ -223,7 +223,7 @@ WHERE 1=1 " +
             Utils.OpenConnection();
 
             string sqlComm = 
-@"SELECT FormingDetail.PersonID, Person.*, IIF(IsPresent=TRUE,'حاضر','غایب') AS State
+@"SELECT FormingDetail.PersonID, Person.*, Person.Code AS PersonalNo, IIF(IsPresent=TRUE,'حاضر','غایب') AS State
 FROM   
 FormingDetail INNER JOIN Person
 ON FormingDetail.PersonID=Person.ID
@@ -251,7 +251,7 @@ WHERE FormingDetail.FormingID=@formingID";
             FormingDetail item = null;
             Utils.OpenConnection();
 
-            string sqlComm = "SELECT * FROM FormingDetail WHERE ID=" + id.ToString();
+            string sqlComm = "SELECT FormingDetail.*, Forming.Date, Forming.Class_id AS ClassID, Class.Name AS ClassName, Person.FirstName, Person.LastName, Person.Code AS PersonalNo FROM ((FormingDetail INNER JOIN Forming ON FormingDetail.FormingID=Forming.Forming_id) INNER JOIN Class ON Forming.Class_id=Class.ClassID) INNER JOIN Person ON FormingDetail.PersonID=Person.ID WHERE FormingDetail.ID=" + id.ToString();
             OleDbCommand cmd = new OleDbCommand(sqlComm, DataAccess.MainConnection);
             OleDbDataReader reader = cmd.ExecuteReader();
             if (reader.Read())
@@ -266,7 +266,7 @@ WHERE FormingDetail.FormingID=@formingID";
 
         public static int Insert(FormingDetail item)
         {
-            int result = DataAccess.Insert(GetQueryFields(item, false), "FormingDetail");
+            int result = DataAccess.InsertWithNewId(GetQueryFields(item, false), "FormingDetail");
             return result;
         }
 

@@ -123,7 +123,7 @@ namespace ZalteZo
             Utils.OpenConnection();
             string strSql = "SELECT * FROM IncomeType";
             strSql += !sf.Status.HasValue ? "" : string.Format(" WHERE {0} = {1}", "Status", sf.Status);
-            strSql += AcademyDataService.BuildSortClause(" ORDER BY DBOrder", true, sf);
+            strSql += AcademyDataService.BuildSortClause("DBOrder", true, sf);
             OleDbCommand cmd = new OleDbCommand(strSql, DataAccess.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
@@ -138,10 +138,10 @@ namespace ZalteZo
         {
             List<IncomeType> output = new List<IncomeType>();
             Utils.OpenConnection();
-            string strSql = "SELECT I.IncomeTypeID,T.Name,SUM(I.TotalPrice) FROM Income I,IncomeType T WHERE I.IncomeTypeID = T.ID";
+            string strSql = "SELECT I.IncomeTypeID,T.Name,SUM(I.Price) FROM Incomes I,IncomeType T WHERE I.IncomeTypeID = T.ID AND I.Deleted = False";
             strSql += !sf.IncomeTypeID.HasValue ? "" : string.Format(" AND [I].[IncomeTypeID] = {0}", sf.IncomeTypeID);
             strSql += " GROUP BY I.IncomeTypeID,T.Name";
-            strSql += AcademyDataService.BuildSortClause(" ORDER BY Name", true, sf);
+            strSql += AcademyDataService.BuildSortClause("Name", true, sf);
             OleDbCommand cmd = Utils.GetDateCmd(strSql,"I.RegTime",sf.DateFrom,sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
@@ -179,7 +179,7 @@ namespace ZalteZo
         /// </summary>
         public static int Insert(IncomeType item)
         {
-            return DataAccess.ExecuteInsert(GetDBList(item, false), "IncomeType");
+            return DataAccess.InsertWithNewId(GetDBList(item, false), "IncomeType");
         }
         public static void InsertPartial(IncomeType item)
         {
@@ -227,7 +227,7 @@ namespace ZalteZo
 
         public static bool CheckDuplicate(int id, string name)
         {
-            return DataAccess.RecordExists("IncomeType", "Name", name.Trim(), "<>", id);
+            return DataAccess.RecordExists("IncomeType", "Name", name.Trim(), "ID", id);
         }
 
         public static void ChangeStatus(int id)
@@ -277,7 +277,7 @@ namespace ZalteZo
         }
         public static bool HasIncome(int id)
         {
-            return DataAccess.CheckFactorExists("Income", "IncomeTypeID", id);
+            return DataAccess.CheckFactorExists("Incomes", "IncomeTypeID", id);
         }
 
         #endregion

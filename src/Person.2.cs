@@ -41,7 +41,7 @@ namespace ZalteZo
             if(LauncherSettings.SelectedGroup != Constants.SoftwareGroups.Club)
                 return false;
             
-            return DataAccess.CheckFactorExists("[person_classes]", "[student_id]", id);
+            return DataAccess.CheckFactorExists("[PersonClass]", "[PersonID]", id);
         }
 
         public static bool HasCoachPersonClass(int id)
@@ -49,7 +49,7 @@ namespace ZalteZo
             if (LauncherSettings.SelectedGroup != Constants.SoftwareGroups.Club)
                 return false;
             
-            return DataAccess.CheckFactorExists("[person_classes]", "[teacher_id]", id);
+            return DataAccess.CheckFactorExists("[PersonClassDetail]", "[CoachID]", id);
         }
 
         public static bool HasCoachClass(int id)
@@ -57,12 +57,12 @@ namespace ZalteZo
             if (LauncherSettings.SelectedGroup != Constants.SoftwareGroups.Club)
                 return false;
             
-            return DataAccess.CheckFactorExists("[classes]", "[teacher_id]", id);
+            return DataAccess.CheckFactorExists("[Class]", "[CoachID]", id);
         }
 
         public static bool HasReminder(int id)
         {
-            return DataAccess.CheckFactorExists("[reminders]", "[person_id]", id);
+            return DataAccess.CheckFactorExists("[Reminders]", "[PersonID]", id);
         }
 
         public static bool HasSection(int id)

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.Windows.Forms;
 using ValdaLor;
-using ValdaLor.MdiTabStrip;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using Tools;
@@ -20,7 +19,7 @@ namespace ZalteZo
             int result = 0;
             try
             {
-                string sql = "SELECT COUNT(*) FROM Persons WHERE FirstName=? AND LastName=?";
+                string sql = "SELECT COUNT(*) FROM Person WHERE FirstName=? AND LastName=?";
                 OleDbCommand cmd = new OleDbCommand(sql, DataAccess.MainConnection);
                 cmd.Parameters.AddWithValue("FirstName", firstName.Trim());
                 cmd.Parameters.AddWithValue("LastName", lastName.Trim());
@@ -38,7 +37,7 @@ namespace ZalteZo
             int result = 0;
             try
             {
-                string sql = "SELECT COUNT(*) FROM Persons WHERE FirstName=? AND LastName=? AND NationalCode=?";
+                string sql = "SELECT COUNT(*) FROM Person WHERE FirstName=? AND LastName=? AND NationalCode=?";
                 OleDbCommand cmd = new OleDbCommand(sql, DataAccess.MainConnection);
                 cmd.Parameters.AddWithValue("FirstName", firstName.Trim());
                 cmd.Parameters.AddWithValue("LastName", lastName.Trim());
@@ -57,7 +56,7 @@ namespace ZalteZo
             int result = 0;
             try
             {
-                string sql = "SELECT COUNT(*) FROM Persons WHERE FirstName=? AND LastName=? AND Mobile=?";
+                string sql = "SELECT COUNT(*) FROM Person WHERE FirstName=? AND LastName=? AND Mobile=?";
                 OleDbCommand cmd = new OleDbCommand(sql, DataAccess.MainConnection);
                 cmd.Parameters.AddWithValue("FirstName", firstName.Trim());
                 cmd.Parameters.AddWithValue("LastName", lastName.Trim());
@@ -88,34 +87,34 @@ namespace ZalteZo
 
         static Person ReadPerson(OleDbDataReader dr)
         {
-            Person tmpClass = new Person((int)dr["p_id"], dr["p_FirstName"].ToString(), dr["p_LastName"].ToString(),
-                dr["p_Mobile"].ToString(), dr["p_NationalCode"].ToString(), dr["p_Code"].ToString());
+            Person tmpClass = new Person((int)dr["ID"], dr["FirstName"].ToString(), dr["LastName"].ToString(),
+                dr["Mobile"].ToString(), dr["NationalCode"].ToString(), dr["Code"].ToString());
 
-            tmpClass.RFID = dr["p_RFID"].ToString();
-            tmpClass.GroupInfo = new PersonGroup((int)dr["pg_id"], dr["pg_Title"].ToString());
-            tmpClass.Father = dr["p_Father"].ToString();
-            tmpClass.Sex = dr["p_Sex"].ToString();
-            tmpClass.Tel = dr["p_Tel"].ToString();
-            tmpClass.Fax = dr["p_Fax"].ToString();
-            tmpClass.Email = dr["p_Email"].ToString();
-            tmpClass.PostalCode = dr["p_PostalCode"].ToString();
-            tmpClass.Address = dr["p_Address"].ToString();
-            tmpClass.ShSh = dr["p_ShSh"].ToString();
-            tmpClass.Marital = dr["p_Marital"].ToString();
-            tmpClass.Birthday = dr["p_Birthday"] == DBNull.Value ? default : (System.DateTime?)dr["p_Birthday"];
-            tmpClass.Type = dr["p_Type"].ToString();
-            tmpClass.FileNo = dr["p_FileNo"].ToString();
-            tmpClass.PreDebt = (double)dr["p_PreDebt"];
-            tmpClass.Insurance = dr["p_Insurance"].ToString();
-            tmpClass.Blood = dr["p_Blood"].ToString();
-            tmpClass.Desc = dr["p_Desc"].ToString();
-            tmpClass.ClubRegDate = dr["p_ClubRegDate"] == DBNull.Value ? default : (DateTime?)dr["p_ClubRegDate"];
-            tmpClass.Validate = dr["p_Validate"] == DBNull.Value ? default : (DateTime?)dr["p_Validate"];
-            tmpClass.Status = (bool)dr["p_Status"];
-            tmpClass.Deleted = (bool)dr["p_Deleted"];
-            tmpClass.RegTime = (DateTime)dr["p_RegTime"];
-            tmpClass.EditTime = (DateTime)dr["p_EditTime"];
-            tmpClass.UserInfo = new User((int)dr["p_User"], "");
+            tmpClass.RFID = dr["RFID"].ToString();
+            tmpClass.GroupInfo = new PersonGroup((int)dr["GroupID"], dr["GroupName"].ToString());
+            tmpClass.Father = dr["Father"].ToString();
+            tmpClass.Sex = dr["Sex"].ToString();
+            tmpClass.Tel = dr["Tel"].ToString();
+            tmpClass.Fax = dr["Fax"].ToString();
+            tmpClass.Email = dr["Email"].ToString();
+            tmpClass.PostalCode = dr["PostalCode"].ToString();
+            tmpClass.Address = dr["Address"].ToString();
+            tmpClass.ShSh = dr["ShSh"].ToString();
+            tmpClass.Marital = dr["Marital"].ToString();
+            tmpClass.Birthday = dr["Birthday"] == DBNull.Value ? default : (System.DateTime?)dr["Birthday"];
+            tmpClass.Type = dr["Type"].ToString();
+            tmpClass.FileNo = dr["FileNo"].ToString();
+            tmpClass.PreDebt = (double)dr["PreDebt"];
+            tmpClass.Insurance = dr["Insurance"].ToString();
+            tmpClass.Blood = dr["Blood"].ToString();
+            tmpClass.Desc = dr["Desc"].ToString();
+            tmpClass.ClubRegDate = dr["ClubRegDate"] == DBNull.Value ? default : (DateTime?)dr["ClubRegDate"];
+            tmpClass.Validate = dr["Validate"] == DBNull.Value ? default : (DateTime?)dr["Validate"];
+            tmpClass.Status = (bool)dr["Status"];
+            tmpClass.Deleted = (bool)dr["Deleted"];
+            tmpClass.RegTime = (DateTime)dr["RegTime"];
+            tmpClass.EditTime = (DateTime)dr["EditTime"];
+            tmpClass.UserInfo = new User((int)dr["UserID"], "");
 
             return tmpClass;
         }
@@ -124,34 +123,34 @@ namespace ZalteZo
         {
             return new List<DBQueryField>()
             {
-                new DBQueryField("p_id", item.ID, DBDataType.Integer),
-                new DBQueryField("p_Group", item.GroupInfo.ID, DBDataType.Integer),
-                new DBQueryField("p_Sex", item.Sex, DBDataType.String),
-                new DBQueryField("p_FirstName", item.FirstName, DBDataType.StringTrim),
-                new DBQueryField("p_LastName", item.LastName, DBDataType.StringTrim),
-                new DBQueryField("p_Father", item.Father, DBDataType.StringTrim),
-                new DBQueryField("p_Mobile", item.Mobile, DBDataType.StringTrim),
-                new DBQueryField("p_Tel", item.Tel, DBDataType.StringTrim),
-                new DBQueryField("p_Fax", item.Fax, DBDataType.StringTrim),
-                new DBQueryField("p_Email", item.Email, DBDataType.StringTrim),
-                new DBQueryField("p_PostalCode", item.PostalCode, DBDataType.StringTrim),
-                new DBQueryField("p_Address", item.Address, DBDataType.String),
-                new DBQueryField("p_NationalCode", item.NationalCode, DBDataType.StringTrim),
-                new DBQueryField("p_ShSh", item.ShSh, DBDataType.StringTrim),
-                new DBQueryField("p_Marital", item.Marital, DBDataType.String),
-                new DBQueryField("p_Birthday", item.Birthday == null ? DBNull.Value : (object)item.Birthday, DBDataType.Date),
-                new DBQueryField("p_Type", item.Type, DBDataType.String),
-                new DBQueryField("p_FileNo", item.FileNo, DBDataType.StringTrim),
-                new DBQueryField("p_PreDebt", item.PreDebt, DBDataType.Double),
-                new DBQueryField("p_Insurance", item.Insurance, DBDataType.StringTrim),
-                new DBQueryField("p_Blood", item.Blood, DBDataType.String),
-                new DBQueryField("p_Desc", item.Desc, DBDataType.String),
-                new DBQueryField("p_Code", item.Code, DBDataType.StringTrim),
-                new DBQueryField("p_RFID", item.RFID, DBDataType.StringTrim),
-                new DBQueryField("p_ClubRegDate", item.ClubRegDate == null ? DBNull.Value : (object)item.ClubRegDate, DBDataType.Date),
-                new DBQueryField("p_Validate", item.Validate == null ? DBNull.Value : (object)item.Validate, DBDataType.Date),
-                new DBQueryField("p_EditTime", DateTime.Now, DBDataType.Now),
-                new DBQueryField("p_User", User.CurrentUser.ID, DBDataType.Integer)
+                new DBQueryField("ID", item.ID, DBDataType.Integer),
+                new DBQueryField("GroupID", item.GroupInfo.ID, DBDataType.Integer),
+                new DBQueryField("Sex", item.Sex, DBDataType.String),
+                new DBQueryField("FirstName", item.FirstName, DBDataType.StringTrim),
+                new DBQueryField("LastName", item.LastName, DBDataType.StringTrim),
+                new DBQueryField("Father", item.Father, DBDataType.StringTrim),
+                new DBQueryField("Mobile", item.Mobile, DBDataType.StringTrim),
+                new DBQueryField("Tel", item.Tel, DBDataType.StringTrim),
+                new DBQueryField("Fax", item.Fax, DBDataType.StringTrim),
+                new DBQueryField("Email", item.Email, DBDataType.StringTrim),
+                new DBQueryField("PostalCode", item.PostalCode, DBDataType.StringTrim),
+                new DBQueryField("Address", item.Address, DBDataType.String),
+                new DBQueryField("NationalCode", item.NationalCode, DBDataType.StringTrim),
+                new DBQueryField("ShSh", item.ShSh, DBDataType.StringTrim),
+                new DBQueryField("Marital", item.Marital, DBDataType.String),
+                new DBQueryField("Birthday", item.Birthday == null ? DBNull.Value : (object)item.Birthday, DBDataType.Date),
+                new DBQueryField("Type", item.Type, DBDataType.String),
+                new DBQueryField("FileNo", item.FileNo, DBDataType.StringTrim),
+                new DBQueryField("PreDebt", item.PreDebt, DBDataType.Double),
+                new DBQueryField("Insurance", item.Insurance, DBDataType.StringTrim),
+                new DBQueryField("Blood", item.Blood, DBDataType.String),
+                new DBQueryField("Desc", item.Desc, DBDataType.String),
+                new DBQueryField("Code", item.Code, DBDataType.StringTrim),
+                new DBQueryField("RFID", item.RFID, DBDataType.StringTrim),
+                new DBQueryField("ClubRegDate", item.ClubRegDate == null ? DBNull.Value : (object)item.ClubRegDate, DBDataType.Date),
+                new DBQueryField("Validate", item.Validate == null ? DBNull.Value : (object)item.Validate, DBDataType.Date),
+                new DBQueryField("EditTime", DateTime.Now, DBDataType.Now),
+                new DBQueryField("UserID", User.CurrentUser.ID, DBDataType.Integer)
             };
         }
 
@@ -206,18 +205,18 @@ namespace ZalteZo
 
         public static bool HasPay(int id)
         {
-            return DataAccess.CheckFactorExists("[Pays]", "pay_Payer", id);
+            return DataAccess.CheckFactorExists("[Pay]", "PersonID", id);
         }
 
         public static bool HasReceive(int id)
         {
-            return DataAccess.CheckFactorExists("[Receives]", "rcv_Customer", id);
+            return DataAccess.CheckFactorExists("[Receive]", "PersonID", id);
         }
 
         public static bool HasService(int id)
         {
             if (LauncherSettings.SelectedGroup != Constants.SoftwareGroups.Club) return false;
-            return DataAccess.CheckFactorExists("[Services]", "srv_Customer", id);
+            return DataAccess.CheckFactorExists("[Service]", "PersonID", id);
         }
 
         public static bool HasWork(int id)

@@ -58,12 +58,12 @@ namespace ZalteZo
 
             var connOpened = AppHelpers.EnsureConnectionOpen();
 
-            var cmdStr = "select * from PersonClassDetail where 1=1 " +
+            var cmdStr = "select * from vwPersonClassDetail PDC where 1=1 " +
             (!sf.ClassID.HasValue ? "" : String.Format(" and PersonClassID in (select ID from PersonClass where ClassID = {0})", sf.ClassID)) +
             (!sf.MemberID.HasValue ? "" : String.Format(" and PersonClassID in (select ID from PersonClass where PersonID = {0})", sf.MemberID)) +
             (!sf.CoachID.HasValue ? "" : sf.CoachID == -1 ? " and CoachID is null" : String.Format(" and CoachID = {0}", sf.CoachID));
-            cmdStr += "";
-            cmdStr += AcademyDataService.BuildSortClause("PersonClassDetail", false, sf);
+            cmdStr += " and ID in (select ID from PersonClassDetail WHERE_AND_DATE)";
+            cmdStr += AcademyDataService.BuildSortClause("PDC.ID", false, sf);
             var cmd = Utils.GetDateCmd(cmdStr, "RegTime", sf.DateFrom, sf.DateTo);
             var dr = cmd.ExecuteReader();
             while (dr.Read()) res.Add(initItem(dr));
@@ -88,7 +88,7 @@ namespace ZalteZo
             PersonClassDetail item = null;
 
             Utils.OpenConnection();
-            var sqlStr = "select * from PersonClassDetail where ID = " + id.ToString();
+            var sqlStr = "select * from vwPersonClassDetail where ID = " + id.ToString();
             var cmd = new OleDbCommand(sqlStr, DataAccess.MainConnection);
             var dr = cmd.ExecuteReader();
             if (dr.Read()) item = initItem(dr);
@@ -103,7 +103,7 @@ namespace ZalteZo
             PersonClassDetail item = null;
 
             Utils.OpenConnection();
-            var sqlStr = "select top 1 * from PersonClassDetail where PersonClassID = " + pcID.ToString() + " order by StartDate desc";
+            var sqlStr = "select top 1 * from vwPersonClassDetail where PersonClassID = " + pcID.ToString() + " order by StartDate desc";
             var cmd = new OleDbCommand(sqlStr, DataAccess.MainConnection);
             var dr = cmd.ExecuteReader();
             if (dr.Read()) item = initItem(dr);
@@ -115,7 +115,7 @@ namespace ZalteZo
 
         public static int Insert(PersonClassDetail item)
         {
-            var res = DataAccess.Insert(getPs(item, false), "PersonClassDetail");
+            var res = DataAccess.InsertWithNewId(getPs(item, false), "PersonClassDetail");
 
             return res;
         }
@@ -219,7 +219,7 @@ namespace ZalteZo
                 new DBQueryField("Desc", item.Desc, DBDataType.String),
                 new DBQueryField("ReceiveID", item.ReceiveInfo.ID, DBDataType.Integer),
                 new DBQueryField("ReceiveType", item.ReceiveInfo.Type, DBDataType.Integer),
-                new DBQueryField("BankID", item.ReceiveInfo.BankInfo.ID, DBDataType.Integer),
+                new DBQueryField("BankID", item.BankInfo.ID, DBDataType.Integer),
                 new DBQueryField("EditTime", DateTime.Now, DBDataType.Now),
                 new DBQueryField("UserID", User.CurrentUser.ID, DBDataType.Integer)
             };
@@ -237,7 +237,7 @@ namespace ZalteZo
         public static void SendSMS(int id, bool auto)
         {
             var nos = new string[] {"NO", "CLSS_NAME", "CLSS_CRDT", "CLSS_HALL", "TIME_LNCH", "LNCH_DUR", "HW_CPCT"};
-            var text = "";
+            var text = "SELECT P.Mobile, {0} AS [NO], P.FirstName AS CLSS_NAME, P.LastName AS CLSS_CRDT, (SELECT Name FROM Class WHERE ClassID=PC.ClassID) AS CLSS_HALL, D.Price AS TIME_LNCH, D.StartDate AS LNCH_DUR, 0 AS HW_CPCT FROM (PersonClassDetail D INNER JOIN PersonClass PC ON D.PersonClassID=PC.ID) INNER JOIN Person P ON PC.PersonID=P.ID WHERE D.ID={1}";
             text = String.Format(text, Person.GetSexTitleDB(), id.ToString());
 
             if (auto)
@@ -250,24 +250,24 @@ namespace ZalteZo
         }
 
         public static SortItem[] SortItems = {  
-                                                   new SortItem("IDSort", "PDC.ID", false),
-                                                   new SortItem("ReceiveDateSort", "PDC.RegTime", true),
-                                                   new SortItem("PersonSort", "PDC.PFamily", false),
-                                                   new SortItem("ClassSort", "PDC.CName", true),
-                                                   new SortItem("StartDateSort", "PDC.StartDate", true),
-                                                   new SortItem("FinishDateSort", "PDC.FinishDate", true),
-                                                   new SortItem("SessionSort", "PDC.Sessions", true),
-                                                   new SortItem("IDCardSort", "PDC.PIDCard", false),
-                                                   new SortItem("PriceSort", "PDC.ItemPrice", true),
-                                                   new SortItem("TaxPriceSort", "PDC.TaxPrice", true),
-                                                   new SortItem("DiscountPriceSort", "PDC.DiscountPrice", true),
-                                                   new SortItem("FinalPriceSort", "PDC.Price", false),
-                                                   new SortItem("DescSort", "PDC.Desc", false),
-                                                   new SortItem("CoachSort", "PDC.CFamily", true),
-                                                   new SortItem("ReceiveTypeSort", "PDC.ReceiveType", true),
-                                                   new SortItem("BankSort", "PDC.BankName", true),
-                                                   new SortItem("ReceiveDescSort", "PDC.ReceiveDesc", true),
-                                                   new SortItem("UserSort", "PDC.EditTime", true)
+                                                   new SortItem("PDC.ID", "شماره", false),
+                                                   new SortItem("PDC.RegTime", "تاریخ ثبت", true),
+                                                   new SortItem("PDC.PFamily", "نام خانوادگی", false),
+                                                   new SortItem("PDC.CName", "کلاس", true),
+                                                   new SortItem("PDC.StartDate", "تاریخ شروع", true),
+                                                   new SortItem("PDC.FinishDate", "تاریخ پایان", true),
+                                                   new SortItem("PDC.Sessions", "جلسات", true),
+                                                   new SortItem("PDC.PIDCard", "کد عضویت", false),
+                                                   new SortItem("PDC.ItemPrice", "مبلغ", true),
+                                                   new SortItem("PDC.TaxPrice", "مالیات", true),
+                                                   new SortItem("PDC.DiscountPrice", "تخفیف", true),
+                                                   new SortItem("PDC.Price", "مبلغ نهایی", false),
+                                                   new SortItem("PDC.Desc", "توضیحات", false),
+                                                   new SortItem("PDC.CFamily", "مربی", true),
+                                                   new SortItem("PDC.ReceiveType", "نوع دریافت", true),
+                                                   new SortItem("PDC.BankName", "بانک", true),
+                                                   new SortItem("PDC.ReceiveDesc", "شرح دریافت", true),
+                                                   new SortItem("PDC.EditTime", "زمان ویرایش", true)
                                                };
     }
 }

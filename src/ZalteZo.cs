@@ -231,16 +231,16 @@ namespace ZalteZo
 
             bool connAvailable = AppHelpers.EnsureConnectionOpen();
 
-            string cmd = "SELECT A.*, (SELECT sum(sessions) from [PersonClass] M WHERE M.[Deleted] = False AND M.[ClassID] = A.[ClassID] AND M.[MemberID] = A.[MemberID]) [SumSessions2] "
+            string cmd = "SELECT A.*, B.Name, B.[ClassType], B.[CreditType], B.[Sessions], B.[FinishDate] [ClassFinishDate], B.[StartDate] [ClassStartDate], C.[FirstName], C.[LastName] AS [Family], C.[Father] AS [FatherName], C.[NationalCode], C.[Code], C.[ShSh], C.[Tel], C.[Mobile], C.[Fax], C.[Email], C.[Sex], C.[PostalCode], C.[Address], C.[Desc], (SELECT sum(SumSessions) from [PersonClass] M WHERE M.[Deleted] = False AND M.[ClassID] = A.[ClassID] AND M.[PersonID] = A.[PersonID]) [SumSessions2] "
                         + "FROM [PersonClass] A "
-                        + "INNER JOIN [Class] B ON A.[ClassID] = B.[ID] "
-                        + "WHERE A.[Deleted] = False "
+                        + "INNER JOIN [Class] B ON A.[ClassID] = B.[ClassID] " + "INNER JOIN [Person] C ON A.[PersonID] = C.[ID] "
+                        + "WHERE A.[Deleted] = False AND A.[ClassID] IN (SELECT ClassID FROM [Class] B WHERE_AND_DATE) "
                         + (sf.ClassID == null ? "" : string.Format("AND A.[ClassID] = {0}", sf.ClassID))
 		                + (sf.MemberID == null ? "" : string.Format(" AND A.[PersonID] = {0}", sf.MemberID))
                         + " "
-            			+ AcademyDataService.BuildSortClause("A", false, sf);
+            			+ AcademyDataService.BuildSortClause("A.[ID]", false, sf);
 
-            OleDbCommand ocmd = Utils.GetDateCmdWithFunc(cmd, "B.[StartDate]", sf.DateFrom, sf.DateTo);
+            OleDbCommand ocmd = Utils.GetDateCmd(cmd, "B.[StartDate]", sf.DateFrom, sf.DateTo);
             
             OleDbDataReader reader = ocmd.ExecuteReader();
             while (reader.Read())
@@ -353,9 +353,9 @@ namespace ZalteZo
 
             bool connAvailable = AppHelpers.EnsureConnectionOpen();
 
-            string cmd = "SELECT A.*, B.Name, B.[ClassType], B.[CreditType], B.[Sessions], B.[FinishDate] [ClassFinishDate], B.[StartDate] [ClassStartDate], C.[Name], C.[Family], C.[FatherName], C.[ShSh], C.[Tel], C.[Mobile], C.[Fax], C.[Email], C.[Sex], C.[PostalCode], C.[Address], C.[Desc] "
+            string cmd = "SELECT A.*, B.Name, B.[ClassType], B.[CreditType], B.[Sessions], B.[FinishDate] [ClassFinishDate], B.[StartDate] [ClassStartDate], C.[FirstName], C.[LastName] AS [Family], C.[Father] AS [FatherName], C.[NationalCode], C.[Code], C.[ShSh], C.[Tel], C.[Mobile], C.[Fax], C.[Email], C.[Sex], C.[PostalCode], C.[Address], C.[Desc] "
                             + "FROM [PersonClass] A "
-                            + "INNER JOIN [Class] B ON A.[ClassID] = B.[ID] "
+                            + "INNER JOIN [Class] B ON A.[ClassID] = B.[ClassID] "
                             + "INNER JOIN [Person] C ON A.[PersonID] = C.[ID] "
                             + "WHERE A.[Deleted] = False AND A.[ID] = " + id.ToString();
 
@@ -379,9 +379,9 @@ namespace ZalteZo
             bool connAvailable = AppHelpers.EnsureConnectionOpen();
 
 			
-			string cmd = "SELECT A.*, B.Name, B.[ClassType], B.[CreditType], B.[Sessions], B.[FinishDate] [ClassFinishDate], B.[StartDate] [ClassStartDate], C.[Name], C.[Family], C.[FatherName], C.[ShSh], C.[Tel], C.[Mobile], C.[Fax], C.[Email], C.[Sex], C.[PostalCode], C.[Address], C.[Desc] ";
+			string cmd = "SELECT A.*, B.Name, B.[ClassType], B.[CreditType], B.[Sessions], B.[FinishDate] [ClassFinishDate], B.[StartDate] [ClassStartDate], C.[FirstName], C.[LastName] AS [Family], C.[Father] AS [FatherName], C.[NationalCode], C.[Code], C.[ShSh], C.[Tel], C.[Mobile], C.[Fax], C.[Email], C.[Sex], C.[PostalCode], C.[Address], C.[Desc] ";
 			cmd += "FROM [PersonClass] A ";
-			cmd += "INNER JOIN [Class] B ON A.[ClassID] = B.[ID] ";
+			cmd += "INNER JOIN [Class] B ON A.[ClassID] = B.[ClassID] ";
 			cmd += "INNER JOIN [Person] C ON A.[PersonID] = C.[ID] ";
 			cmd += "WHERE A.[Deleted] = False AND A.[ClassID] = " + classID.ToString() + " AND A.[PersonID] = " + memberID.ToString();
 
@@ -411,7 +411,7 @@ namespace ZalteZo
 		
 		public static int Insert(PersonClass item)
         {
-			return DataAccess.InsertRecordAndGetId(GetDataFields(item, false), "PersonClass");
+			return DataAccess.InsertWithNewId(GetDataFields(item, false), "PersonClass");
         }
 		
 		public static void InsertPartial(PersonClass item)
@@ -478,13 +478,12 @@ namespace ZalteZo
             {
                 string queryFamily = "DELETE FROM [PersonClass] WHERE FatherID = " + pc.ID.ToString() + " AND ClassID = ?";
                 var cmdFamily = new OleDbCommand(queryFamily, DataAccess.MainConnection);
-                cmdFamily.Parameters.AddWithValue("?", pc.PersonInfo.ID.ToString());
                 cmdFamily.Parameters.AddWithValue("?", pc.ClassInfo.ID.ToString());
                 cmdFamily.ExecuteNonQuery();
             }
 
             DataAccess.ExecuteNonQuery3("DELETE FROM [PersonInvoice] WHERE PersonClassID = " + pc.ID.ToString());
-            DataAccess.ExecuteNonQuery3("DELETE FROM [Fund] WHERE ClassID = " + pc.ClassInfo.ID.ToString() + " ");
+            DataAccess.ExecuteNonQuery3("DELETE FROM [Fund] WHERE ClassID = " + pc.ClassInfo.ID.ToString() + " AND PersonID = " + pc.PersonInfo.ID.ToString());
             DataAccess.ExecuteNonQuery3("DELETE FROM [PersonClass] WHERE ID = " + pcID.ToString());
             AppHelpers.CloseConnectionIfOpened(connAvailable);
         }
@@ -514,7 +513,7 @@ namespace ZalteZo
             for (int i = 0; i < pcIDs.Count; i++)
             {
                 DataAccess.ExecuteNonQuery3("DELETE FROM [PersonClass] WHERE [ID] = " + pcIDs[i].ToString());
-                DataAccess.ExecuteNonQuery3("DELETE FROM [PersonInvoice] WHERE [PersonID] = " + memberIDs[i].ToString() + " ");
+                DataAccess.ExecuteNonQuery3("DELETE FROM [PersonInvoice] WHERE [PersonClassID] = " + pcIDs[i].ToString() + " ");
                 DataAccess.ExecuteNonQuery3("DELETE FROM [PersonClassActivity] WHERE [PersonClassID] = " + pcIDs[i].ToString());
             }
 
@@ -556,7 +555,7 @@ namespace ZalteZo
         {
 			var q = new PersonClass((int)reader["ID"], "")
 			{
-				PersonInfo = new Person((int)reader["PersonID"], reader["Name"].ToString(), reader["Family"].ToString(), reader["FatherName"].ToString(), reader["Tel"].ToString(), reader["Mobile"].ToString()){Sex = reader["Sex"].ToString(), Father = reader["FatherName"].ToString(), ShSh = reader["ShSh"].ToString(), Tel = reader["Tel"].ToString(), Mobile = reader["Mobile"].ToString(), Fax = reader["Fax"].ToString(), Email = reader["Email"].ToString(), PostalCode = reader["PostalCode"].ToString(), Address = reader["Address"].ToString(), Desc = reader["Desc"].ToString()}, 
+				PersonInfo = new Person((int)reader["PersonID"], reader["FirstName"].ToString(), reader["Family"].ToString(), reader["Mobile"].ToString(), reader["NationalCode"].ToString(), reader["Code"].ToString()){Sex = reader["Sex"].ToString(), Father = reader["FatherName"].ToString(), ShSh = reader["ShSh"].ToString(), Tel = reader["Tel"].ToString(), Mobile = reader["Mobile"].ToString(), Fax = reader["Fax"].ToString(), Email = reader["Email"].ToString(), PostalCode = reader["PostalCode"].ToString(), Address = reader["Address"].ToString(), Desc = reader["Desc"].ToString()}, 
 				ClassInfo = new Class((int)reader["ClassID"], reader["Name"].ToString()){CreditType = reader["CreditType"].ToString(), ClassType = (int)reader["ClassType"], StartDate = (DateTime)reader["ClassStartDate"], FinishDate = (reader["ClassFinishDate"] == DBNull.Value ? (DateTime?)null : (DateTime?)((DateTime)reader["ClassFinishDate"])), Sessions = (double)reader["Sessions"]}, 
 				FirstStartDate = (DateTime)reader["FirstStartDate"],
 				LastStartDate = (DateTime)reader["LastStartDate"],
@@ -599,6 +598,16 @@ namespace ZalteZo
 				new DBQueryField("ClassID", item.ClassInfo.ID, DBDataType.Integer),
 				new DBQueryField("ValidateType", item.ValidateType, DBDataType.Integer),
 				new DBQueryField("EditTime", DateTime.Now, DBDataType.Now),
+				new DBQueryField("FirstStartDate", item.FirstStartDate, DBDataType.Date),
+				new DBQueryField("LastStartDate", item.LastStartDate, DBDataType.Date),
+				new DBQueryField("LastFinishDate", item.LastFinishDate, DBDataType.Date),
+				new DBQueryField("SumSessions", item.SumSessions, DBDataType.Double),
+				new DBQueryField("SumUsedSessions", item.SumUsedSessions, DBDataType.Double),
+				new DBQueryField("SumRemainSessions", item.SumRemainSessions, DBDataType.Double),
+				new DBQueryField("SumPrice", item.SumPrice, DBDataType.Double),
+				new DBQueryField("SumTaxPrice", item.SumTaxPrice, DBDataType.Double),
+				new DBQueryField("SumDiscountPrice", item.SumDiscountPrice, DBDataType.Double),
+				new DBQueryField("SumMainPrice", item.SumMainPrice, DBDataType.Double),
 				new DBQueryField("UserID", User.CurrentUser.ID, DBDataType.Integer)};
 
 			return s;
@@ -613,9 +622,9 @@ namespace ZalteZo
             bool connAvailable = AppHelpers.EnsureConnectionOpen();
 
 
-            string cmd = "SELECT A.*, C.[Price], (SELECT SessionPrice from ClassSessions M WHERE M.[Deleted] = False AND M.ClassID = A.ClassID AND M.SessionDate = A.LastStartDate) SessionPrice "
+            string cmd = "SELECT A.*, B.[Name], B.[CreditType], B.[ClassType], B.[StartDate], B.[FinishDate], B.[Sessions], P.[FirstName], P.[LastName] AS [Family], P.[Code], C.[Price], (SELECT SessionPrice from ClassSessions M WHERE M.[Deleted] = False AND M.ClassID = A.ClassID AND M.SessionDate = A.LastStartDate) SessionPrice "
                         + "FROM [PersonClass] A "
-                        + "INNER JOIN [Class] B ON A.[ClassID] = B.[ID] "
+                        + "INNER JOIN [Class] B ON A.[ClassID] = B.[ClassID] " + "INNER JOIN [Person] P ON A.[PersonID] = P.[ID] "
                         + "INNER JOIN [PersonInvoice] C ON A.[ClassID] = C.[ClassID] AND A.[PersonID] = C.[PersonID] "
                         + "WHERE A.[Deleted] = False AND A.[ClassID] = " + classID.ToString()
                         + " ";
@@ -656,7 +665,7 @@ namespace ZalteZo
 
             string cmd = "SELECT B.Sessions, A.FirstStartDate, A.LastStartDate, A.LastFinishDate " 
                         + "FROM PersonClass A "
-						+ "INNER JOIN Class B ON A.ClassID = B.ID "
+						+ "INNER JOIN Class B ON A.ClassID = B.ClassID "
                         + "WHERE A.ID = " + pc.ID.ToString();
 
             OleDbCommand ocmd = new OleDbCommand(cmd, DataAccess.MainConnection);
@@ -740,7 +749,7 @@ namespace ZalteZo
         {
             var q = new PersonClass((int)reader["ID"], "")
             {
-                PersonInfo = new Person((int)reader["PersonID"], reader["Name"].ToString(), reader["Family"].ToString(), "", "", reader["FatherName"].ToString()),
+                PersonInfo = new Person((int)reader["PersonID"], reader["FirstName"].ToString(), reader["Family"].ToString(), "", "", reader["Code"].ToString()),
                 ClassInfo = new Class((int)reader["ClassID"], reader["Name"].ToString())
                 {
                     CreditType = reader["CreditType"].ToString(),
@@ -826,7 +835,7 @@ namespace ZalteZo
             new SortItem("Mobile", "موبایل", true),
             new SortItem("Fax", "فکس", true),
             new SortItem("Email", "ایمیل", true),
-            new SortItem("Sex", "جنسیت", true),
+            new SortItem("C.[Sex]", "جنسیت", true),
             new SortItem("PostalCode", "کد پستی", true),
             new SortItem("Address", "آدرس", true),
             new SortItem("Desc", "توضیحات", true),

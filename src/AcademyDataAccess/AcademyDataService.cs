@@ -98,6 +98,16 @@ namespace AcademyDataAccess
 			MainConnection.Close();
 		}
 
+		/// <summary>
+		/// فشرده‌سازی و بازسازی فایل بانک اطلاعاتی
+		/// </summary>
+		public static void CompressDB()
+		{
+			Utils.OpenConnection();
+			ExecuteNonQuery3("VACUUM");
+			MainConnection.Close();
+		}
+
 		private static void MigrateSettings()
 		{
 			string version = StringTable.StringLookup.GetString(unchecked(-(-1569126387)) ^ 1569013557);

@@ -75,7 +75,7 @@ namespace AccountingData
             }
             if (intValue >= 0)
             {
-                selectStr += " And (" + intField + "=" + intValue.ToString();
+                selectStr += " And (" + intField + "<>" + intValue.ToString() + ")";
             }
 
             if(!readerClose)
@@ -130,7 +130,7 @@ namespace AccountingData
             }
             if (intValue >= 0)
             {
-                selectStr += " And (" + intField + "=" + intValue.ToString();
+                selectStr += " And (" + intField + "<>" + intValue.ToString() + ")";
             }
 
             if (!readerClose)
@@ -226,17 +226,17 @@ namespace AccountingData
                 {
                     if (item.Value != DBNull.Value && item.DataType == DBDataType.DateTime)
                     {
-                        insertCmdQuery += ", " + item.Name;
+                        insertCmdQuery += ", [" + item.Name + "]";
                         insertCmdValQuery += ", #" + ((DateTime)item.Value).ToString("MM/dd/yyyy HH:mm") + "#";
                     }
                     else if (item.Value != DBNull.Value && item.DataType == DBDataType.Now)
                     {
-                        insertCmdQuery += ", " + item.Name;
+                        insertCmdQuery += ", [" + item.Name + "]";
                         insertCmdValQuery += ", NOW()";
                     }
                     else
                     {
-                        insertCmdQuery += ", " + item.Name;
+                        insertCmdQuery += ", [" + item.Name + "]";
                         insertCmdValQuery += ", ?" + item.Name;
                     }
                 }
@@ -269,15 +269,15 @@ namespace AccountingData
                     if (entries[i].Value != DBNull.Value && entries[i].DataType == DBDataType.DateTime)
                     {
                         string DateValue = ((DateTime)entries[i].Value).ToString("MM/dd/yyyy HH:mm");
-                        cmdValQuery += ", " + entries[i].Name + "=#" + DateValue + "#";
+                        cmdValQuery += ", [" + entries[i].Name + "]=#" + DateValue + "#";
                     }
                     else if (entries[i].Value != DBNull.Value && entries[i].DataType == DBDataType.Now)
                     {
-                        cmdValQuery += ", " + entries[i].Name + "=NOW()";
+                        cmdValQuery += ", [" + entries[i].Name + "]=NOW()";
                     }
                     else
                     {
-                        cmdValQuery += ", " + entries[i].Name + "=?" + entries[i].Name;
+                        cmdValQuery += ", [" + entries[i].Name + "]=?" + entries[i].Name;
                     }
                 }
             }
@@ -597,7 +597,7 @@ namespace AccountingData
         public static void EnsureTableExists()
         {
             bool vision3 = true;
-            string queryStr = "Select ID from Items_Group";
+            string queryStr = "Select Type0 from Items_Group";
 
             OleDbCommand selectCmd = new OleDbCommand(queryStr, DataAccess.MainConnection);
             try
@@ -734,7 +734,7 @@ namespace AccountingData
         }
         public static bool CheckDatabaseFile()
         {
-            string fileName = LauncherSettings.ExecutableDirectory + @"\" + LauncherSettings.ButtonText + @"\Data.mdb";
+            string fileName = Path.Combine(LauncherSettings.ExecutableDirectory, LauncherSettings.ButtonText, "Data.mdb");
             if (!File.Exists(fileName))
             {
                 MessageBoxFa.Show("فایل پشتیبان یافت نشد\r\n" + fileName, "بازیابی", MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
@@ -874,7 +874,7 @@ namespace AccountingData
                         return false;
                     }
                     Utils.OpenConnection();
-                    ExecuteNonQuery3("UPDATE Settings SET Value='" + PersianDateHelper.ToPersianDateText(DateTime.Today) + "' WHERE (ID=8)");
+                    ExecuteNonQuery3("UPDATE Settings SET Value='" + PersianDateHelper.FormatGregorianDate(DateTime.Today) + "' WHERE (ID=8)");
                     DataAccess.MainConnection.Close();
                 }
                 catch
@@ -904,7 +904,7 @@ namespace AccountingData
                     if (dr == DialogResult.OK)
                     {
                         Utils.OpenConnection();
-                        ExecuteNonQuery3("UPDATE Settings SET Value='" + PersianDateHelper.ToPersianDateText(DateTime.Today) + "' WHERE (ID=9)");
+                        ExecuteNonQuery3("UPDATE Settings SET Value='" + PersianDateHelper.FormatGregorianDate(DateTime.Today) + "' WHERE (ID=9)");
                         DataAccess.MainConnection.Close();
                         return true;
                     }

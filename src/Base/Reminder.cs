@@ -79,11 +79,10 @@ namespace ZalteZo
         {
             List<Reminder> list = new List<Reminder>();
             Utils.OpenConnection();
-            string commandText = "SELECT * FROM Reminders WHERE (Deleted <> True) And (Status = False)";
+            string commandText = "SELECT * FROM (SELECT * FROM Reminders WHERE_AND_DATE) WHERE (Deleted <> True) And (Status = False)";
             commandText += sf.PersonID==null?"" : string.Format(" And (PersonID = {0})", sf.PersonID);
 
-            commandText += " ORDER BY Date";
-            commandText += AcademyDataService.BuildSortClause(" ORDER BY Date", false, sf);
+            commandText += AcademyDataService.BuildSortClause("Date", false, sf);
 
             OleDbCommand cmd = Utils.GetDateCmd(commandText, "Date", sf.DateFrom, sf.DateTo);
 
@@ -219,7 +218,7 @@ namespace ZalteZo
 
         public static int Insert(Reminder item)
         {
-            return DataAccess.Insert(QueryFields(item, false), "Reminders");
+            return DataAccess.InsertWithNewId(QueryFields(item, false), "Reminders");
         }
         public static void InsertPartial(Reminder item)
         {

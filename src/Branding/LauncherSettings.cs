@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ValdaLor.Classes.Constants;
+using static ValdaLor.Classes.Constants;
 using ValdaLor.Code;
 
 
@@ -23,6 +23,12 @@ namespace Branding
         public static String VersionText;
         public static bool IsInitialized;
         public static bool OptionEnabled;
+        /// <summary>
+        /// پایگاه داده در اینترنت یا در شبکه (این نرم‌افزار محلی است)
+        /// </summary>
+        public static bool DualMode;
+        public static bool IsNetworkMode;
+        public static string RfMsNSsovx;
         public static String InitializeSettings()
         {
             ExecutableDirectory = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);

@@ -104,7 +104,7 @@ namespace ZalteZo
             List<Sport> items = new List<Sport>();
             Utils.OpenConnection();
 
-            string strQuery = "SELECT Id, Name, Status, RegTime, EditTime, UserId FROM Sport";
+            string strQuery = "SELECT SportID, Name, Status, RegTime, EditTime, UserId FROM Sport";
 
             // فیلتر وضعیت
             strQuery += ((sf.Status.HasValue == false) ? "" : string.Format(" WHERE {0} = {1}", "Status", sf.Status));
@@ -126,7 +126,7 @@ namespace ZalteZo
         {
             Sport item = null;
             Utils.OpenConnection();
-            string strQuery = "SELECT Id, Name, Status, RegTime, EditTime, UserId FROM Sport WHERE Id=" + id.ToString();
+            string strQuery = "SELECT SportID, Name, Status, RegTime, EditTime, UserId FROM Sport WHERE SportID=" + id.ToString();
             System.Data.OleDb.OleDbCommand comm = new System.Data.OleDb.OleDbCommand(strQuery, DataAccess.MainConnection);
             System.Data.OleDb.OleDbDataReader reader = comm.ExecuteReader();
             if (reader.Read())
@@ -140,7 +140,7 @@ namespace ZalteZo
 
         public static int Insert(Sport item)
         {
-            return DataAccess.InsertRecordAndGetId(Sport.BuildQueryFields(item, false), "Sport");
+            return DataAccess.InsertWithNewId(Sport.BuildQueryFields(item, false), "Sport");
         }
 
         public static void InsertPartial(Sport item)
@@ -173,7 +173,7 @@ namespace ZalteZo
             }
             if (result == SportDeleteState.OK)
             {
-                DataAccess.ExecuteNonQuery3("DELETE FROM Sport WHERE Id=" + id.ToString());
+                DataAccess.ExecuteNonQuery3("DELETE FROM Sport WHERE SportID=" + id.ToString());
             }
             DataAccess.MainConnection.Close();
             return result;
@@ -188,7 +188,7 @@ namespace ZalteZo
         public static bool CheckDuplicate(int id, string name)
         {
             return DataAccess.RecordExists("Sport", "Name",
-                name.Trim(), "Id", id);
+                name.Trim(), "SportID", id);
         }
 
         public static void ChangeStatus(int id)
@@ -196,7 +196,7 @@ namespace ZalteZo
             Utils.OpenConnection();
             DataAccess.ExecuteNonQuery3(
                 string.Format("UPDATE [{0}] SET [{1}] = NOT [{1}] WHERE [{2}] = {3}"
-                , "Sport", "Status", "Id", id));
+                , "Sport", "Status", "SportID", id));
             DataAccess.MainConnection.Close();
         }
 
@@ -206,7 +206,7 @@ namespace ZalteZo
 
         private static Sport ReadSport(System.Data.OleDb.OleDbDataReader reader)
         {
-            Sport item = new Sport((int)reader["Id"], reader["Name"].ToString())
+            Sport item = new Sport((int)reader["SportID"], reader["Name"].ToString())
             {
                 Status = (bool)reader["Status"],
                 RegTime = (DateTime)reader["RegTime"],
@@ -225,7 +225,7 @@ namespace ZalteZo
         {
             List<DBQueryField> DBFieldList = new List<DBQueryField>
             {
-                new DBQueryField("Id", item.ID, DBDataType.Integer)
+                new DBQueryField("SportID", item.ID, DBDataType.Integer)
                 , new DBQueryField("Name", item.Name, DBDataType.String)
                 , new DBQueryField("EditTime", DateTime.Now, DBDataType.Now)
                 , new DBQueryField("UserId", User.CurrentUser.ID, DBDataType.Integer)
@@ -261,7 +261,7 @@ namespace ZalteZo
         /// <returns>وابسته یا خیر</returns>
         public static bool HasClass(int id)
         {
-            return DataAccess.CheckFactorExists("AcademicClass", "SportType", id);
+            return DataAccess.CheckFactorExists("Class", "SportID", id);
         }
 
         #endregion

@@ -190,9 +190,9 @@ namespace ValdaLor.Controls
 
                     if (command.PerformDefault)
                     {
-                        if (pair.Key is ValdaLor.TextBox)
+                        if (pair.Key is System.Windows.Forms.TextBox)
                         {
-                            ValdaLor.TextBox o = (ValdaLor.TextBox)pair.Key;
+                            System.Windows.Forms.TextBox o = (System.Windows.Forms.TextBox)pair.Key;
                             if (!o.ReadOnly && o.Text == "")
                             {
                                 toolTip1.Show(pair.Value, pair.Key, this.TipDelay);

@@ -96,7 +96,7 @@ namespace ZalteZo
             string sql = "SELECT * from ServiceTypes where 1=1 ";
             sql += sf.Status == null ? "" : string.Format(" and [{0}] ={1} ", "status", sf.Status);
 
-            sql += AcademyDataService.BuildSortClause("ServiceTypes", true, sf);
+            sql += AcademyDataService.BuildSortClause("serviceTypeName", true, sf);
 
 
             OleDbCommand cmd = new OleDbCommand(sql, DataAccess.MainConnection);
@@ -117,11 +117,11 @@ namespace ZalteZo
 
             Utils.OpenConnection();
 
-            string sql = "SELECT ServiceTypes.serviceTypeID, ServiceTypes.serviceTypeName, Sum(ExamServices.examTotalPrice) AS SumOfexamTotalPrice FROM ExamServices INNER JOIN ServiceTypes ON ExamServices.serviceTypeID = ServiceTypes.serviceTypeID  where 1=1 ";
-            sql += sf.ServiceTypeID == null ? "" : string.Format(" and ExamServices.[ServiceTypeID] ={0} ", sf.ServiceTypeID);
+            string sql = "SELECT ServiceTypes.serviceTypeID, ServiceTypes.serviceTypeName, Sum(Service.Price) AS SumOfexamTotalPrice FROM Service INNER JOIN ServiceTypes ON Service.ServiceType = ServiceTypes.serviceTypeID  where Service.Deleted=False ";
+            sql += sf.ServiceTypeID == null ? "" : string.Format(" and Service.[ServiceType] ={0} ", sf.ServiceTypeID);
             sql += "GROUP BY ServiceTypes.serviceTypeID, ServiceTypes.serviceTypeName ";
 
-            sql += AcademyDataService.BuildSortClause("ServiceTypes", true, sf);
+            sql += AcademyDataService.BuildSortClause("ServiceTypes.serviceTypeName", true, sf);
 
             OleDbCommand cmd = Utils.GetDateCmd(sql, "regTime", sf.DateFrom, sf.DateTo);
             OleDbDataReader reader = cmd.ExecuteReader();
@@ -178,7 +178,7 @@ namespace ZalteZo
                 new DBQueryField("serviceTypeName", item.Name, DBDataType.String),
                 new DBQueryField("servicePrice", item.Price, DBDataType.Double),
                 new DBQueryField("serviceTypeDesc", item.Desc, DBDataType.String),
-                new DBQueryField("regTime", System.DateTime.Now, DBDataType.Now),
+                new DBQueryField("editTime", System.DateTime.Now, DBDataType.Now),
                 new DBQueryField("userID", User.CurrentUser.ID, DBDataType.Integer),
             };
 
@@ -277,7 +277,7 @@ namespace ZalteZo
 
         public static bool HasService(int id)
         {
-            return DataAccess.CheckFactorExists("ExamServices", "ServiceTypeID", id);
+            return DataAccess.CheckFactorExists("Service", "ServiceType", id);
         }
     }
 }

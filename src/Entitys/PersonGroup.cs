@@ -142,7 +142,7 @@ namespace ZalteZo
         /// <param name="item">شی گروه اشخاص مربوطه</param>
         public static int Insert(PersonGroup item)
         {
-            return DataAccess.InsertAndGetId(GetQueryFields(item, false), "personsgroup");
+            return DataAccess.InsertWithNewId(GetQueryFields(item, false), "personsgroup");
         }
         public static void InsertPartial(PersonGroup item)
         {
@@ -250,7 +250,7 @@ namespace ZalteZo
 
         public static bool HasPerson(int id)
         {
-            return DataAccess.CheckFactorExists("persons", "id", id);
+            return DataAccess.CheckFactorExists("Person", "GroupID", id);
         }
         #endregion
 

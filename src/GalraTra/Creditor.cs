@@ -1,9 +1,6 @@
-using EasyEvent;
 using ValdaLor.Classes;
 using ValdaLor.Code;
-using ValdaLor.Code.Exceptions;
 using ValdaLor.Forms;
-using ValdaLor.Properties;
 using AccountingData;
 using AcademyDataAccess;
 using Branding;
@@ -136,13 +133,12 @@ namespace ZalteZo
             List<Creditor> list = new List<Creditor>();
             Utils.OpenConnection();
 
-            string query = "SELECT MasirHarActions.*, PersonGroups.FldId PersonGroupId, PersonGroupName FROM MasirHarActions, PersonGroups " +
+            string query = "SELECT MasirHarActions.*, PersonGroups.FldId PersonGroupId, PersonGroupName FROM (SELECT * FROM CreditorsView WHERE_AND_DATE) MasirHarActions, (SELECT ID AS FldId FROM personsgroup) PersonGroups " +
                 "WHERE 0=0 AND Deleted=False AND PersonGroups.FldId = MasirHarActions.PersonGroupId";
 
             query += !sf.PersonID.HasValue ? "" : string.Format(" AND MasirHarActions.PersonId={0}", sf.PersonID);
             query += !sf.PersonGroupID.HasValue ? "" : string.Format(" AND PersonGroupId={0}", sf.PersonGroupID);
-            query += " ORDER BY Date DESC, ID DESC";
-            query += AcademyDataService.BuildSortClause("FldName", false, sf);
+            query += AcademyDataService.BuildSortClause("Date DESC, ID", false, sf);
 
             OleDbCommand cmd = Utils.GetDateCmd(query, "Date", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
@@ -161,7 +157,7 @@ namespace ZalteZo
         {
             Creditor item = null;
             Utils.OpenConnection();
-            string query = string.Format("SELECT * FROM {0} WHERE FldID = PersonID AND {1}={2}", "Creditors, Persons", "ID", id);
+            string query = string.Format("SELECT * FROM {0} WHERE {1}={2}", "CreditorsView", "ID", id);
             OleDbCommand cmd = new OleDbCommand(query, DataAccess.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();
             if (dr.Read())
@@ -177,7 +173,7 @@ namespace ZalteZo
         #region Insert...
         public static int Insert(Creditor item)
         {
-            return DataAccess.RunCommand(GetDBFields(item, false), "Creditors");
+            return DataAccess.InsertWithNewId(GetDBFields(item, false), "Creditors");
         }
 
         public static void InsertPartial(Creditor item)
@@ -191,7 +187,7 @@ namespace ZalteZo
             int id = 1;
             try
             {
-                id = (int)DataAccess.ExecuteScalar3("Creditors") + 1;
+                id = (int)DataAccess.ExecuteScalar3("SELECT MAX(ID) FROM Creditors") + 1;
             }
             catch
             {
@@ -257,8 +253,8 @@ namespace ZalteZo
 
                 PersonGroupInfo = new PersonGroup((int)dr["PersonGroupId"], dr["PersonGroupName"].ToString()),
 
-                PersonInfo = new Person((int)dr["PersonId"], dr["FldName"].ToString(), dr["FldLast"].ToString(), dr["Code"].ToString(),
-                    dr["FldFathers"].ToString(), dr["FldShSh"].ToString())
+                PersonInfo = new Person((int)dr["PersonId"], dr["FldName"].ToString(), dr["FldLast"].ToString(), dr["Tel2"].ToString(),
+                    dr["NationalCode"].ToString(), dr["Code"].ToString())
                 {
                     Sex = dr["Sex"].ToString(),
                     Father = dr["FldFathers"].ToString(),
@@ -287,12 +283,12 @@ namespace ZalteZo
             List<DBQueryField> fields = new List<DBQueryField>
             {
                 new DBQueryField("ID", ent.ID, DBDataType.Integer),
-                new DBQueryField("PersonId", ent.PersonInfo.ID),
+                new DBQueryField("PersonId", ent.PersonInfo.ID, DBDataType.Integer),
                 new DBQueryField("Date", ent.Date, DBDataType.Date),
                 new DBQueryField("Price", ent.Price, DBDataType.Double),
                 new DBQueryField("Description", ent.Desc, DBDataType.String),
                 new DBQueryField("LastUpdate", DateTime.Now, DBDataType.Now),
-                new DBQueryField("LastUpdateBy", User.CurrentUser.ID)
+                new DBQueryField("LastUpdateBy", User.CurrentUser.ID, DBDataType.Integer)
             };
             return fields;
         }
@@ -331,7 +327,7 @@ namespace ZalteZo
             int id = 1;
             try
             {
-                id = (int)DataAccess.ExecuteScalar3("Creditors") + 1;
+                id = (int)DataAccess.ExecuteScalar3("SELECT MAX(ID) FROM Creditors") + 1;
             }
             catch
             {

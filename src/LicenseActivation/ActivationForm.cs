@@ -1102,9 +1102,9 @@ namespace LicenseActivation
   this.pageRenewal.SuspendLayout();
   base.SuspendLayout();
   this.openFileDialog.FileName = "0a7h3qIO4AKGJbTuTQVX";
-  this.openFileDialog.Filter = "0KTJGTKZqQqRbWNXOnnu";
+  this.openFileDialog.Filter = "Text (*.txt)|*.txt";
   this.saveFileDialog.FileName = "0a7h3qIO4AKGJbTuTQVX";
-  this.saveFileDialog.Filter = "lTvFpqMZqvnkXzGjiHqA";
+  this.saveFileDialog.Filter = "Text (*.txt)|*.txt";
   this.academyPanel.BackColor = System.Drawing.Color.White;
   this.academyPanel.Controls.Add(this.linkAcademyCourses);
   this.academyPanel.Controls.Add(this.linkAcademySite);

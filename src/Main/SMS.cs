@@ -162,7 +162,7 @@ namespace ValdaLor.Code
         }
         public static void SaveDB()
         {
-            string cols = "#";
+            string cols = Utils.SepCols[0];
             Utils.OpenConnection();
 
             string panels = "";
@@ -170,7 +170,7 @@ namespace ValdaLor.Code
             {
                 if (panels != "")
                 {
-                    panels += "¦";
+                    panels += Utils.SepRows[0];
                 }
                 panels += p.ID.ToString() + cols;
                 panels += p.Provider + cols;
@@ -206,7 +206,7 @@ namespace ValdaLor.Code
             {
                 rules += s.ID.ToString() + cols;
                 rules += s.AutoSend.ToString() + cols;
-                rules += s.Text + "¦";
+                rules += s.Text + Utils.SepRows[0];
             }
 
             csql = "UPDATE adms_sms SET Description=? WHERE O=4";
@@ -219,7 +219,7 @@ namespace ValdaLor.Code
         public static void UpdateSMSCount()
         {
             bool opened = AppHelpers.EnsureConnectionOpen();
-            string reg = SMSCount.ToString() + "$" + LastCountDate.ToShortDateString();
+            string reg = SMSCount.ToString() + Utils.SepCols[0] + LastCountDate.ToShortDateString();
             DataAccess.ExecuteNonQuery3("UPDATE adms_sms SET Description='" + reg + "' WHERE O=3");
             AppHelpers.CloseConnectionIfOpened(opened);
         }
@@ -228,7 +228,7 @@ namespace ValdaLor.Code
         {
             string msgResult;
             bool ret = SendSMS(to, msg, out msgResult);
-            MessageBoxFa.Show(msgResult, Program.programTitle, MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
+            MessageBoxFa.Show(msgResult, LauncherSettings.WindowTitle, MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
             return ret;
         }
         public static bool SendSMS(string to, string msg, out string msgResult)
@@ -378,7 +378,7 @@ namespace ValdaLor.Code
                 msgResult = "شماره بخش اشتباه است.";
                 if (!autoSend)
                 {
-                    MessageBoxFa.Show(msgResult, Program.programTitle, MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
+                    MessageBoxFa.Show(msgResult, LauncherSettings.WindowTitle, MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
                 }
                 return false;
             }

@@ -4,8 +4,7 @@ using System.Data.OleDb;
 using ValdaLor.Code;
 using System.Collections.Generic;
 using ValdaLor.Classes;
-using EasyDateTime;
-using ValdaLor.Classes.Constants;
+using static ValdaLor.Classes.Constants;
 using AccountingData;
 using Branding;
 
@@ -66,9 +65,9 @@ namespace ZalteZo
                 if (computepreDebt)
                 {
                     preDebt.Remain = (double)DataAccess.ExecuteScalar3(string.Format(@"
-SELECT Sum(T.Balance_KBF)
-FROM Transaction T
-WHERE T.ID_MoeenHesab={0} AND T.Transaction_Date < @date
+SELECT F_AMO
+FROM TBL_BANK
+WHERE ID={0}
 ", id));
 
                     if (from.HasValue)
@@ -140,13 +139,13 @@ WHERE T.ID_MoeenHesab={0} AND T.Transaction_Date < @date
         #endregion
         private const string DESC = @"SELECT MH.ID_MoeenHesab, MH.Moein_Hesab, T.Transaction_Date 
        ,CDbl(Nz(T.No_Mdrk,'-'))      AS Code
-       ,CDbl(Nz(T.Description,'-'))  AS Moein_Shrh
+       ,T.Description                AS Moein_Shrh
        ,T.Extra_Description          AS Extra_Desc
        ,Sum(T.Debt)                  AS BedKasr
        ,Sum(T.Credit)                AS BesKasr";
         private const string QUERY = "";
         private const string QUERY1 = @" GROUP BY MH.ID_MoeenHesab, MH.Moein_Hesab, T.Transaction_Date 
-       ,CDbl(Nz(T.No_Mdrk,'-')),CDbl(Nz(T.Description,'-')), T.Extra_Description";
+       ,CDbl(Nz(T.No_Mdrk,'-')),T.Description, T.Extra_Description ORDER BY T.Transaction_Date";
         private const string TQUERY = @"SELECT MH.ID_MoeenHesab, MH.Moein_Hesab, T.Transaction_Date 
         ,CDbl(Nz(T.No_Mdrk,'-'))      AS Code
         ,CDbl(Nz(T.Description,'-'))  AS Moein_Shrh

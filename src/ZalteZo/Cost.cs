@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data.OleDb;
 using ValdaLor.Classes;
-using EasyDateTime;
 using ValdaLor.Code;
 using AccountingData;
 using AcademyDataAccess;
@@ -157,10 +156,10 @@ namespace ZalteZo
             List<Cost> result = new List<Cost>();
             Utils.OpenConnection();
 
-            string query = "SELECT * FROM [Cost] WHERE [Deleted] = FALSE";
+            string query = "SELECT * FROM (SELECT Cost.*, Cost.CostType AS CostTypeID, CostTypes.Name AS CostTypeName, Cost.Bank AS BankID, TBL_BANK.NAME AS BankName FROM (Cost LEFT JOIN CostTypes ON Cost.CostType=CostTypes.ID) LEFT JOIN TBL_BANK ON Cost.Bank=TBL_BANK.ID) WHERE [Deleted] = FALSE";
             query += sf.CostTypeID == null ? "" : string.Format(" AND [CostType] = {0}", sf.CostTypeID);
             query += sf.BankID == null ? "" : string.Format(" AND [Bank] = {0}", sf.BankID);
-            query += " {0}";
+            query += " AND ID IN (SELECT ID FROM Cost WHERE_AND_DATE)";
             query += AcademyDataService.BuildSortClause("Date", false, sf);
 
             OleDbCommand cmd = Utils.GetDateCmd(query, "Date", sf.DateFrom, sf.DateTo);
@@ -179,7 +178,7 @@ namespace ZalteZo
             Cost result = null;
             Utils.OpenConnection();
 
-            string query = "select * FROM [Cost] WHERE [ID] =" + id;
+            string query = "SELECT * FROM (SELECT Cost.*, Cost.CostType AS CostTypeID, CostTypes.Name AS CostTypeName, Cost.Bank AS BankID, TBL_BANK.NAME AS BankName FROM (Cost LEFT JOIN CostTypes ON Cost.CostType=CostTypes.ID) LEFT JOIN TBL_BANK ON Cost.Bank=TBL_BANK.ID) WHERE [ID] =" + id;
             OleDbCommand cmd = new OleDbCommand(query, DataAccess.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();
             if (dr.Read())
@@ -193,7 +192,7 @@ namespace ZalteZo
 
         public static int Insert(Cost item)
         {
-            return DataAccess.DBInsert(GetFullCommand(item, false), "Cost");
+            return DataAccess.InsertWithNewId(GetFullCommand(item, false), "Cost");
         }
 
         public static void InsertPartial(Cost item)
@@ -248,12 +247,12 @@ namespace ZalteZo
         {
             Cost item = new Cost((int)dr["ID"], "")
             {
-                CostTypeInfo = new CostType((int)dr["CostType"], dr["CostType.Name"].ToString()),
+                CostTypeInfo = new CostType((int)dr["CostType"], dr["CostTypeName"].ToString()),
                 Date = (DateTime)dr["Date"],
                 Price = (double)dr["Price"],
                 Desc = dr["Description"].ToString(),
                 Type = (int)dr["Type"],
-                BankInfo = (dr["Bank"] == DBNull.Value) ? new Bank(-1, "") : new Bank((int)dr["Bank"], dr["Bank.Name"].ToString()),
+                BankInfo = (dr["Bank"] == DBNull.Value) ? new Bank(-1, "") : new Bank((int)dr["Bank"], dr["BankName"].ToString()),
                 Deleted = (bool)dr["Deleted"],
                 RegTime = (DateTime)dr["RegTime"],
                 EditTime = (DateTime)dr["EditTime"],

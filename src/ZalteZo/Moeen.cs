@@ -101,8 +101,8 @@ namespace ZalteZo {
                     DataAccess.ExecuteScalar3("select -1*remain from remainview where id=" + id.ToString())
                 ) * -1;
                 if (from != null) {
-                    select += " and s.id=" + id.Value.ToString() + " and d.[InsertDate]<@from";
-                    OleDbCommand cmd = new OleDbCommand(select, DataAccess.MainConnection);
+                    string preSelect = "select CDbl(Nz(sum(d.Owed - d.Due),0)) from DocumentsWithChargesView as d where d.idMoeen=" + id.Value.ToString() + " and d.[InsertDate]<@from";
+                    OleDbCommand cmd = new OleDbCommand(preSelect, DataAccess.MainConnection);
                     cmd.Parameters.AddWithValue("@from", from.Value.Date);
                     preDebt.Remain += (double)cmd.ExecuteScalar();
                 }
@@ -110,7 +110,7 @@ namespace ZalteZo {
                 else if (preDebt.Remain < 0) preDebt.State = DC.Credit;
                 else preDebt.State = DC.Debt;
             }
-            string where_2 = where;
+            string where_2 = select + where;
             where_2 += DS.Open;
             where_2 += groupID == null ? "" : " and s.groupid=" + groupID.Value.ToString() + " ";
             where_2 += id == null ? "" : " and s.id=" + id.Value.ToString() + " ";
@@ -162,7 +162,7 @@ d.Description as c3,
 d.DocDesc as c4,
 d.Owed as c5,
 d.Due as c6,
-dbo.StateCase(briv.age) as c7 {0}
+briv.age as c7 {0}
 from DocumentsWithChargesView as d
 right join briv 
 on briv.id=d.idMoeen where",
@@ -170,12 +170,9 @@ on briv.id=d.idMoeen where",
             whereBetween = @" d.idx10000=10000 {0} ";
 
         static string
-            selectSQL = @"
-,s.age as c7,
-s.debt as c8,
-s.capital as c9,*,0";
+            selectSQL = @"";
         static string
-            whereSQL = @" {0} ";
+            whereSQL = @" ";
         #region Charge
         static string
             selectChargeSQL = @",case when s.tozihat like '_[_][آ][ز][ا][د][_]' then 0 else 1 end as c7";

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data.OleDb;
 using ValdaLor.Classes;
-using ValdaLor.Classes.Constants;
+using static ValdaLor.Classes.Constants;
 using ValdaLor.Code;
-using ValdaLor.Properties;
-using ValdaLor.Validation;
 using AccountingData;
 using AcademyDataAccess;
 using Tools;
@@ -20,11 +18,11 @@ namespace ZalteZo
       var items = new List<Person>();
       Utils.OpenConnection();
 
-      var sq = @"SELECT Persons.ID, IIf($" + Constants.Language + $@" & ""-Name"" =""First-Name"",[FirstName] & "" "" & [LastName],[LastName] & "" "" & [FirstName]) AS FullName, Sum(tblPayPeriodReceive.PridValue) AS SumPrice FROM (((Persons LEFT JOIN Master_StudentClass ON Persons.ID = Master_StudentClass.StudentID) LEFT JOIN Master ON Master_StudentClass.MasterID = Master.ID) INNER JOIN metb ON Persons.ID = metb.PersonID) INNER JOIN (tblReceive INNER JOIN tblPayPeriodReceive ON tblReceive.ReceiveId = tblPayPeriodReceive.PrBdReceiveId) ON metb.metpid = tblPayPeriodReceive.PridPeriod WHERE ";
-      sq += !sf.PersonID.HasValue ? "" : $"Persons.ID={sf.PersonID} AND ";
-      sq += "tblReceive.ReceiveDate >= @fromDate AND tblReceive.ReceiveDate <= @toDate ";
-      sq += AcademyDataService.BuildSortClause("Tables.Persons", true, sf);
-      var cmd = Utils.GetDateCmd(sq, "ReceivesSumList", sf.DateFrom, sf.DateTo);
+      var sq = @"SELECT Person.ID, IIf(" + Constants.Language + $@" & ""-Name"" =""First-Name"",[FirstName] & "" "" & [LastName],[LastName] & "" "" & [FirstName]) AS FullName, Sum(R.Price) AS SumPrice FROM Person INNER JOIN (SELECT * FROM Receive WHERE_AND_DATE) AS R ON Person.ID = R.PersonID WHERE ";
+      sq += !sf.PersonID.HasValue ? "" : $"Person.ID={sf.PersonID} AND ";
+      sq += "R.Deleted = False GROUP BY Person.ID, [FirstName], [LastName]";
+      sq += AcademyDataService.BuildSortClause("FullName", true, sf);
+      var cmd = Utils.GetDateCmd(sq, "[Date]", sf.DateFrom, sf.DateTo);
       var reader = cmd.ExecuteReader();
       while (reader.Read())
       {
@@ -42,11 +40,11 @@ namespace ZalteZo
       var items = new List<Person>();
       Utils.OpenConnection();
 
-      var sq = @"SELECT Persons.ID, IIF($" + Constants.Language + $@" & ""-Name"" = ""First-Name"", [Persons].[FirstName] & "" "" & [Persons].[LastName],[Persons].[LastName] & "" "" & [Persons].[FirstName]) AS FullName, Sum(tblPayPeriodService.PrvValue) AS SumPrice FROM (((Persons LEFT JOIN Master_StudentClass ON Persons.ID = Master_StudentClass.StudentID) LEFT JOIN Master ON Master_StudentClass.MasterID = Master.ID) INNER JOIN metb ON Persons.ID = metb.PersonID) INNER JOIN (tblService INNER JOIN tblPayPeriodService ON tblService.SBServiceID = tblPayPeriodService.PrvBdServiceId) ON metb.metpid = tblPayPeriodService.PrvPeriod WHERE ";
-      sq += !sf.PersonID.HasValue ? "" : $"Persons.ID={sf.PersonID} AND ";
-      sq += "tblService.SBDate >= @fromDate AND tblService.SBDate <= @toDate ";
-      sq += AcademyDataService.BuildSortClause("Tables.Persons", true, sf);
-      var cmd = Utils.GetDateCmd(sq, "ServicesSumList", sf.DateFrom, sf.DateTo);
+      var sq = @"SELECT Person.ID, IIf(" + Constants.Language + $@" & ""-Name"" =""First-Name"",[FirstName] & "" "" & [LastName],[LastName] & "" "" & [FirstName]) AS FullName, Sum(S.Price) AS SumPrice FROM Person INNER JOIN (SELECT * FROM Service WHERE_AND_DATE) AS S ON Person.ID = S.PersonID WHERE ";
+      sq += !sf.PersonID.HasValue ? "" : $"Person.ID={sf.PersonID} AND ";
+      sq += "S.Deleted = False GROUP BY Person.ID, [FirstName], [LastName]";
+      sq += AcademyDataService.BuildSortClause("FullName", true, sf);
+      var cmd = Utils.GetDateCmd(sq, "[Date]", sf.DateFrom, sf.DateTo);
       var reader = cmd.ExecuteReader();
       while (reader.Read())
       {
@@ -64,11 +62,11 @@ namespace ZalteZo
       var items = new List<Person>();
       Utils.OpenConnection();
 
-      var sq = @"SELECT Persons.ID, IIf($" + Constants.Language + $@" & ""-Name"" =""First-Name"", [Persons].[FirstName] & "" "" & [Persons].[LastName],[Persons].[LastName] & "" "" & [Persons].[FirstName]) AS FullName, Sum(metb.AmountDesc) AS SumPrice FROM ((((SELECT * FROM tblBalance WHERE TblBalanceType IN (1,2,3,9)) tblBalance INNER JOIN metb ON tblBalance.TblBalancePeriod = metb.metpID) LEFT JOIN Persons ON metb.PersonID = Persons.ID) LEFT JOIN Master_StudentClass ON Persons.ID = Master_StudentClass.StudentID) LEFT JOIN Master ON Master_StudentClass.MasterID = Master.ID WHERE ";
-      sq += !sf.PersonID.HasValue ? "" : $"Persons.ID={sf.PersonID} AND ";
-      sq += "tblBalance.TblBalanceDate >= @fromDate AND tblBalance.TblBalanceDate <= @toDate ";
-      sq += AcademyDataService.BuildSortClause("Tables.Persons", true, sf);
-      var cmd = Utils.GetDateCmd(sq, "DebtorSumList", sf.DateFrom, sf.DateTo);
+      var sq = @"SELECT Person.ID, IIf(" + Constants.Language + $@" & ""-Name"" =""First-Name"",[FirstName] & "" "" & [LastName],[LastName] & "" "" & [FirstName]) AS FullName, Sum(D.Price) AS SumPrice FROM Person INNER JOIN (SELECT * FROM Debtor WHERE_AND_DATE) AS D ON Person.ID = D.PersonID WHERE ";
+      sq += !sf.PersonID.HasValue ? "" : $"Person.ID={sf.PersonID} AND ";
+      sq += "D.Deleted = False GROUP BY Person.ID, [FirstName], [LastName]";
+      sq += AcademyDataService.BuildSortClause("FullName", true, sf);
+      var cmd = Utils.GetDateCmd(sq, "[Date]", sf.DateFrom, sf.DateTo);
       var reader = cmd.ExecuteReader();
       while (reader.Read())
       {
@@ -86,11 +84,11 @@ namespace ZalteZo
       var items = new List<Person>();
       Utils.OpenConnection();
 
-      var sq = @"SELECT Persons.ID, IIf($" + Constants.Language + $@" & ""-Name"" =""First-Name"", [Persons].[FirstName] & "" "" & [Persons].[LastName],[Persons].[LastName] & "" "" & [Persons].[FirstName]) AS FullName, Sum(metb.AmountCredit) AS SumPrice FROM ((((SELECT * FROM tblBalance WHERE TblBalanceType IN (1,2,3,9,6)) tblBalance INNER JOIN metb ON tblBalance.TblBalancePeriod = metb.metpID) LEFT JOIN Persons ON metb.PersonID = Persons.ID) LEFT JOIN Master_StudentClass ON Persons.ID = Master_StudentClass.StudentID) LEFT JOIN Master ON Master_StudentClass.MasterID = Master.ID WHERE ";
-      sq += !sf.PersonID.HasValue ? "" : $"Persons.ID={sf.PersonID} AND ";
-      sq += "tblBalance.TblBalanceDate >= @fromDate AND tblBalance.TblBalanceDate <= @toDate ";
-      sq += AcademyDataService.BuildSortClause("Tables.Persons", true, sf);
-      var cmd = Utils.GetDateCmd(sq, "CreditorSumList", sf.DateFrom, sf.DateTo);
+      var sq = @"SELECT Person.ID, IIf(" + Constants.Language + $@" & ""-Name"" =""First-Name"",[FirstName] & "" "" & [LastName],[LastName] & "" "" & [FirstName]) AS FullName, Sum(C.Price) AS SumPrice FROM Person INNER JOIN (SELECT * FROM Creditors WHERE_AND_DATE) AS C ON Person.ID = C.PersonID WHERE ";
+      sq += !sf.PersonID.HasValue ? "" : $"Person.ID={sf.PersonID} AND ";
+      sq += "C.Deleted = False GROUP BY Person.ID, [FirstName], [LastName]";
+      sq += AcademyDataService.BuildSortClause("FullName", true, sf);
+      var cmd = Utils.GetDateCmd(sq, "[Date]", sf.DateFrom, sf.DateTo);
       var reader = cmd.ExecuteReader();
       while (reader.Read())
       {
@@ -108,7 +106,7 @@ namespace ZalteZo
     {
       Person item = null;
       Utils.OpenConnection();
-      var sq = @"SELECT *," + Query.PersonGroupJoin + @" FROM " + Tables.Persons + @" P " + Query.PersonGroupInnerJoin + @" WHERE ID=" + id;
+      var sq = @"SELECT P.*," + Query.PersonGroupJoin + @" FROM " + Tables.Persons + @" P " + Query.PersonGroupInnerJoin + @" WHERE P.ID=" + id;
       var cmd = new OleDbCommand(sq, DataAccess.MainConnection);
       var reader = cmd.ExecuteReader();
       if (reader.Read())
@@ -124,7 +122,7 @@ namespace ZalteZo
     {
       Person item = null;
       Utils.OpenConnection();
-      var sq = $@"SELECT Top 1 *," + Query.PersonGroupJoin + $@" FROM " + Tables.Persons + $@" P " + Query.PersonGroupInnerJoin + $@" ORDER BY SubscriptionDate DESC";
+      var sq = $@"SELECT Top 1 P.*," + Query.PersonGroupJoin + $@" FROM " + Tables.Persons + $@" P " + Query.PersonGroupInnerJoin + $@" ORDER BY P.ClubRegDate DESC";
       var cmd = new OleDbCommand(sq, DataAccess.MainConnection);
       var reader = cmd.ExecuteReader();
       if (reader.Read())
@@ -142,11 +140,11 @@ namespace ZalteZo
       string patt;
       if (type == Constants.PersonType.Staff)
       {
-        patt = DataAccess.GenerateNextFactorNumber(Tables.Settings, Settings.StaffCodePattern, Settings.Owner, Owner.GetLocalID(), Constants.FactorPatterns.Coach);
+        patt = DataAccess.GenerateNextFactorNumber(Tables.Persons, "Code", "RegTime", "Code", Constants.FactorPatterns.Coach);
       }
       else
       {
-        patt = DataAccess.GenerateNextFactorNumber(Tables.Settings, Settings.MemberCodePattern, Settings.Owner, Owner.GetLocalID(), ValdaLor.Classes.Constants.FactorPatterns.Member);
+        patt = DataAccess.GenerateNextFactorNumber(Tables.Persons, "Code", "RegTime", "Code", ValdaLor.Classes.Constants.FactorPatterns.Member);
       }
       DataAccess.MainConnection.Close();
       return patt;
@@ -155,7 +153,7 @@ namespace ZalteZo
     public static void ChangeStatus(int id)
     {
       Utils.OpenConnection();
-      var sq = string.Format("UPDATE Persons SET status = IIf(status=1, 0, 1) WHERE ID={0};", id);
+      var sq = string.Format("UPDATE Person SET Status = IIf(Status=0, 1, 0) WHERE ID={0};", id);
       DataAccess.ExecuteNonQuery3(sq);
       DataAccess.MainConnection.Close();
     }
@@ -218,7 +216,7 @@ namespace ZalteZo
       Utils.OpenConnection();
       foreach (var item in items)
       {
-        string sq = string.Format("UPDATE Persons SET Code='{0}', UpdateUserID={1} WHERE ID={2}", item.Code.Replace("'", "''"), ValdaLor.Classes.User.CurrentUser.ID, item.ID);
+        string sq = string.Format("UPDATE Person SET Code='{0}', UserID={1} WHERE ID={2}", item.Code.Replace("'", "''"), ValdaLor.Classes.User.CurrentUser.ID, item.ID);
         DataAccess.ExecuteNonQuery3(sq);
 
         System.Threading.Thread.Sleep(20);
@@ -229,7 +227,7 @@ namespace ZalteZo
     public static void DeletePersonCode(string type, int? groupID)
     {
       Utils.OpenConnection();
-      string sq = string.Format("UPDATE Persons SET Code=Null, UpdateUserID={0} WHERE ID>0", ValdaLor.Classes.User.CurrentUser.ID);
+      string sq = string.Format("UPDATE Person SET Code=Null, UserID={0} WHERE ID>0", ValdaLor.Classes.User.CurrentUser.ID);
       sq += !groupID.HasValue ? "" : $" AND GroupID={groupID}";
       if (!string.IsNullOrEmpty(type))
       {
@@ -242,7 +240,7 @@ namespace ZalteZo
 
     public static int Insert(Person item)
     {
-      return DataAccess.ExecuteInsert(BuildQueryFields(item, false), Tables.Persons);
+      return DataAccess.InsertWithNewId(BuildQueryFields(item, false), Tables.Persons);
     }
 
     public static void InsertPartial(Person item)
@@ -276,12 +274,12 @@ namespace ZalteZo
       }
       if (s == PersonDeleteState.OK)
       {
-        DataAccess.ExecuteNonQuery3("DELETE FROM Persons WHERE ID=" + id);
+        DataAccess.ExecuteNonQuery3("DELETE FROM Person WHERE ID=" + id);
 
-        DataAccess.ExecuteNonQuery3("DELETE FROM metb WHERE PersonID=" + id);
+        DataAccess.ExecuteNonQuery3("DELETE FROM Debtor WHERE PersonID=" + id);
         if (LauncherSettings.SelectedGroup == ValdaLor.Classes.Constants.SoftwareGroups.Club)
         {
-          DataAccess.ExecuteNonQuery3("DELETE FROM MemberRelatives WHERE MemberID=" + id);
+          DataAccess.ExecuteNonQuery3("DELETE FROM Creditors WHERE PersonId=" + id);
         }
       }
       DataAccess.MainConnection.Close();
@@ -293,7 +291,7 @@ namespace ZalteZo
     public static bool CheckDuplicateNational(int idValue, string nationalCode)
     {
       var flag = AppHelpers.EnsureConnectionOpen();
-      var sq = "SELECT Count(*) FROM Persons WHERE NationalCode = @NationalCode";
+      var sq = "SELECT Count(*) FROM Person WHERE NationalCode = @NationalCode";
       sq += idValue <= 0 ? "" : " AND ID<>@ID";
       var cmd = new OleDbCommand(sq, DataAccess.MainConnection);
       cmd.Parameters.AddWithValue("@NationalCode", nationalCode.Trim());
@@ -306,7 +304,7 @@ namespace ZalteZo
     public static bool CheckDuplicateCode(int idValue, string code)
     {
       var flag = AppHelpers.EnsureConnectionOpen();
-      var sq = "SELECT Count(*) FROM Persons WHERE Code = @Code";
+      var sq = "SELECT Count(*) FROM Person WHERE Code = @Code";
       sq += idValue <= 0 ? "" : " AND ID<>@ID";
       var cmd = new OleDbCommand(sq, DataAccess.MainConnection);
       cmd.Parameters.AddWithValue("@Code", code.Trim());
@@ -319,7 +317,7 @@ namespace ZalteZo
     public static bool CheckDuplicateRFID(int idValue, string rfid)
     {
       var flag = AppHelpers.EnsureConnectionOpen();
-      var sq = "SELECT Count(*) FROM Persons WHERE RFID = @RFID";
+      var sq = "SELECT Count(*) FROM Person WHERE RFID = @RFID";
       sq += idValue <= 0 ? "" : " AND ID<>@ID";
       var cmd = new OleDbCommand(sq, DataAccess.MainConnection);
       cmd.Parameters.AddWithValue("@RFID", rfid.Trim());
@@ -332,7 +330,7 @@ namespace ZalteZo
     public static bool CheckDuplicate(int idValue, string firstName, string lastName)
     {
       var flag = AppHelpers.EnsureConnectionOpen();
-      var sq = "SELECT Count(*) FROM Persons WHERE FirstName = @FirstName AND LastName = @LastName";
+      var sq = "SELECT Count(*) FROM Person WHERE FirstName = @FirstName AND LastName = @LastName";
       sq += idValue <= 0 ? "" : " AND ID<>@ID";
       var cmd = new OleDbCommand(sq, DataAccess.MainConnection);
       cmd.Parameters.AddWithValue("@FirstName", firstName.Trim());
@@ -346,7 +344,7 @@ namespace ZalteZo
     public static bool CheckDuplicateMobile(int idValue, string firstName, string lastName, string mobile)
     {
       var flag = AppHelpers.EnsureConnectionOpen();
-      var sq = "SELECT Count(*) FROM Persons WHERE FirstName = @FirstName AND LastName = @LastName AND Mobile = @Mobile";
+      var sq = "SELECT Count(*) FROM Person WHERE FirstName = @FirstName AND LastName = @LastName AND Mobile = @Mobile";
       sq += idValue <= 0 ? "" : " AND ID<>@ID";
       var cmd = new OleDbCommand(sq, DataAccess.MainConnection);
       cmd.Parameters.AddWithValue("@FirstName", firstName);

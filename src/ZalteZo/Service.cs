@@ -172,10 +172,10 @@ namespace ZalteZo
         {
             var items = new List<Service>();
             Utils.OpenConnection();
-            string s = @"select S.ID, ST.ID, ST.Name, PG.ID, PG.Name, P.ID, P.FirstName, P.LastName, P.Sex, P.Father, P.ShSh, P.Tel, P.Mobile, P.Fax,
+            string s = @"select S.ID, ST.serviceTypeID, ST.serviceTypeName, PG.ID, PG.Name, P.ID, P.FirstName, P.LastName, P.Sex, P.Father, P.ShSh, P.Tel, P.Mobile, P.Fax,
             P.Email, P.PostalCode, P.Address, P.Desc, S.Date, S.Price, S.Detail, S.Validate, S.[Desc], S.ReceiveID, S.ReceiveType, BK.ID, BK.Name, S.RegTime, S.EditTime, U.ID, 
-            S.Deleted from ((((Service S INNER JOIN ServiceType ST ON S.ServiceType=ST.ID) LEFT JOIN Bank BK ON S.Bankid=BK.ID) 
-            INNER JOIN Person P ON S.PersonID=P.ID) LEFT JOIN PersonGroup PG ON P.PersonGroup=PG.ID) INNER JOIN [User] U ON S.UserID=U.ID where S.Deleted=false ";
+            S.Deleted from ((((Service S INNER JOIN ServiceTypes ST ON S.ServiceType=ST.serviceTypeID) LEFT JOIN TBL_BANK BK ON S.Bankid=BK.ID) 
+            INNER JOIN Person P ON S.PersonID=P.ID) LEFT JOIN personsgroup PG ON P.GroupID=PG.ID) INNER JOIN USERS U ON S.UserID=U.ID where S.Deleted=false ";
             if (sf.ServiceTypeID != null)
                 s += string.Format(" and S.ServiceType={0}", sf.ServiceTypeID);
             if (sf.PersonID != null)
@@ -183,7 +183,7 @@ namespace ZalteZo
             if (sf.BankID != null)
                 s += string.Format(" and S.BankID={0}", sf.BankID);
             if (sf.PersonGroupID != null)
-                s += string.Format(" and P.PersonGroup={0}", sf.PersonGroupID);
+                s += string.Format(" and P.GroupID={0}", sf.PersonGroupID);
             s += sf.DateString;
             s += AcademyDataService.BuildSortClause("S.Date", false, sf);
             OleDbCommand cmd = Utils.GetDateCmd(s, "S.Date", sf.DateFrom, sf.DateTo);
@@ -199,10 +199,10 @@ namespace ZalteZo
         {
             Service item = null;
             Utils.OpenConnection();
-            string s = @"select S.ID, ST.ID, ST.Name, PG.ID, PG.Name, P.ID, P.FirstName, P.LastName, P.Sex, P.Father, P.ShSh, P.Tel, P.Mobile, P.Fax,
+            string s = @"select S.ID, ST.serviceTypeID, ST.serviceTypeName, PG.ID, PG.Name, P.ID, P.FirstName, P.LastName, P.Sex, P.Father, P.ShSh, P.Tel, P.Mobile, P.Fax,
             P.Email, P.PostalCode, P.Address, P.Desc, S.Date, S.Price, S.Detail, S.Validate, S.[Desc], S.ReceiveID, S.ReceiveType, BK.ID, BK.Name, S.RegTime, S.EditTime, U.ID, 
-            S.Deleted from ((((Service S INNER JOIN ServiceType ST ON S.ServiceType=ST.ID) LEFT JOIN Bank BK ON S.Bankid=BK.ID) 
-            INNER JOIN Person P ON S.PersonID=P.ID) LEFT JOIN PersonGroup PG ON P.PersonGroup=PG.ID) INNER JOIN [User] U ON S.UserID=U.ID where S.Deleted=false and S.ID = " + id.ToString();
+            S.Deleted from ((((Service S INNER JOIN ServiceTypes ST ON S.ServiceType=ST.serviceTypeID) LEFT JOIN TBL_BANK BK ON S.Bankid=BK.ID) 
+            INNER JOIN Person P ON S.PersonID=P.ID) LEFT JOIN personsgroup PG ON P.GroupID=PG.ID) INNER JOIN USERS U ON S.UserID=U.ID where S.Deleted=false and S.ID = " + id.ToString();
             OleDbCommand cmd = new OleDbCommand(s, DataAccess.MainConnection);
             OleDbDataReader dt = cmd.ExecuteReader();
             if (dt.Read())
@@ -216,10 +216,10 @@ namespace ZalteZo
         {
             Service item = null;
             Utils.OpenConnection();
-            string s = @"select S.ID, ST.ID, ST.Name, PG.ID, PG.Name, P.ID, P.FirstName, P.LastName, P.Sex, P.Father, P.ShSh, P.Tel, P.Mobile, P.Fax, 
+            string s = @"select S.ID, ST.serviceTypeID, ST.serviceTypeName, PG.ID, PG.Name, P.ID, P.FirstName, P.LastName, P.Sex, P.Father, P.ShSh, P.Tel, P.Mobile, P.Fax, 
             P.Email, P.PostalCode, P.Address, P.Desc, S.Date, S.Price, S.Detail, S.Validate, S.[Desc], S.ReceiveID, S.ReceiveType, BK.ID, BK.Name, S.RegTime, S.EditTime, U.ID,
-            S.Deleted from ((((Service S INNER JOIN ServiceType ST ON S.ServiceType=ST.ID) LEFT JOIN Bank BK ON S.Bankid=BK.ID) 
-            INNER JOIN Person P ON S.PersonID=P.ID) LEFT JOIN PersonGroup PG ON P.PersonGroup=PG.ID) INNER JOIN [User] U ON S.UserID=U.ID where S.Deleted=false and S.ServiceType = " +
+            S.Deleted from ((((Service S INNER JOIN ServiceTypes ST ON S.ServiceType=ST.serviceTypeID) LEFT JOIN TBL_BANK BK ON S.Bankid=BK.ID) 
+            INNER JOIN Person P ON S.PersonID=P.ID) LEFT JOIN personsgroup PG ON P.GroupID=PG.ID) INNER JOIN USERS U ON S.UserID=U.ID where S.Deleted=false and S.ServiceType = " +
             serviceTypeID.ToString() + @" and S.PersonID = " + personID.ToString();
             OleDbCommand cmd = new OleDbCommand(s, DataAccess.MainConnection);
             OleDbDataReader dt = cmd.ExecuteReader();
@@ -232,7 +232,7 @@ namespace ZalteZo
 
         public static int Insert(Service item)
         {
-            return DataAccess.Insert(GetDBValues(item, false), "Service");
+            return DataAccess.InsertWithNewId(GetDBValues(item, false), "Service");
         }
 
         public static void InsertPartial(Service item)
@@ -265,7 +265,7 @@ namespace ZalteZo
             int remid = 1;
             try
             {
-                remid = (int)DataAccess.ExecuteScalar3("select MAX(ID) from Reminder") + 1;
+                remid = (int)DataAccess.ExecuteScalar3("select MAX(ID) from Reminders") + 1;
             }
             catch
             {
@@ -375,7 +375,7 @@ namespace ZalteZo
                        new DBQueryField("ReceiveID", a.ReceiveID, DBDataType.Integer),
                        new DBQueryField("ReceiveType", a.ReceiveType, DBDataType.Integer),
                        new DBQueryField("Bankid", a.BankInfo.ID, DBDataType.Integer),
-                       new DBQueryField("RegTime", DateTime.Now, DBDataType.Now),
+                       new DBQueryField("EditTime", DateTime.Now, DBDataType.Now),
                        new DBQueryField("UserID", User.CurrentUser.ID, DBDataType.Integer)};
             return res;
         }
@@ -436,7 +436,7 @@ namespace ZalteZo
 		                                     {
 		                                     	new SortItem("S.Date", "فاکتور", false),
 		                                     	new SortItem("PG.Name", "گروه", false),
-                                                new SortItem("ST.Name", "نوع خدمت", true),
+                                                new SortItem("ST.serviceTypeName", "نوع خدمت", true),
                                                 new SortItem("P.FirstName", "نام", true),
                                                 new SortItem("P.LastName", "نام خانوادگی", true),
                                                 new SortItem("S.Validate", "انقضا", false),
@@ -462,7 +462,7 @@ namespace ZalteZo
         public static SortItem[] SortItemsTypeSum = new[]
                                                      {
                                                         new SortItem("PG.Name", "گروه", true),
-                                                        new SortItem("ST.Name", "نوع خدمت", true)
+                                                        new SortItem("ST.serviceTypeName", "نوع خدمت", true)
                                                      };
         public static SortItem[] SortItemsPersonSum = new[]
                                                      {

@@ -9,7 +9,7 @@ namespace ZalteZo
     using System.Collections.Generic;
     using System.Data.OleDb;
     using System.Linq;
-    using Tools;
+    using global::Tools;
 
     public class Tell : IEntity
     {
@@ -31,7 +31,7 @@ namespace ZalteZo
             new SortItem("Mobile", "همراه", true),
             new SortItem("RegTime", "زمان ثبت", true),
             new SortItem("EditTime", "زمان ویرایش", true),
-            new SortItem("[User].[Name]", "کاربر", true),
+            new SortItem("USERS.[Name]", "کاربر", true),
             new SortItem("Jalali_EditTime", "زمان آخرین ویرایش", true) };
 
         public int ID { get { return _ID; } set { _ID = value; } }
@@ -79,9 +79,9 @@ namespace ZalteZo
         {
             List<Tell> list = new List<Tell>();
             Utils.OpenConnection();
-            string query = "SELECT Tell.*,[User].Name FROM ([Tell] INNER JOIN [User] ON Tell.UserIDFK = [User].ID)";
+            string query = "SELECT Tell.*,USERS.Name FROM ([Tell] INNER JOIN USERS ON Tell.UserIDFK = USERS.ID)";
             query += string.IsNullOrEmpty(sf.GroupName) ? "" : " WHERE [Group]=?";
-            query += AcademyDataService.BuildSortClause(" ORDER BY Tell.Name", false, sf);
+            query += AcademyDataService.BuildSortClause("Tell.Name", false, sf);
             OleDbCommand cmd = new OleDbCommand(query, DataAccess.MainConnection);
             if (!string.IsNullOrEmpty(sf.GroupName))
             {
@@ -117,7 +117,7 @@ namespace ZalteZo
         {
             Tell ret = null;
             Utils.OpenConnection();
-            string query = string.Format("SELECT [{0}].*, [User].Name FROM [{0}], [User] WHERE [{0}].UserIDFK=[User].ID AND [{0}].[{1}]={2}", "Tell", "ID", id);
+            string query = string.Format("SELECT [{0}].*, USERS.Name FROM [{0}], USERS WHERE [{0}].UserIDFK=USERS.ID AND [{0}].[{1}]={2}", "Tell", "ID", id);
             OleDbCommand cmd = new OleDbCommand(query, DataAccess.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();
             if (dr.Read())
@@ -131,7 +131,7 @@ namespace ZalteZo
 
         public static int Insert(Tell item)
         {
-            return DataAccess.InsertQuery(GetDBItems(item, false), "Tell");
+            return DataAccess.InsertWithNewId(GetDBItems(item, false), "Tell");
         }
 
         public static void InsertPartial(Tell item)

@@ -134,18 +134,17 @@ namespace ZalteZo
             Utils.OpenConnection();
             string sql = @"SELECT
 a.Forming_id ,
-a.Name ,
-a.Class_id ,
+a.Title ,
+a.Class_id , (SELECT Name FROM Class WHERE ClassID=a.Class_id) AS Class_title,
 a.[Date] ,
 a.[Desc] ,
 a.Deleted ,
 a.RegTime ,
 a.EditTime ,
 a.User_id
-FROM Forming a WHERE 1=1";
+FROM Forming a WHERE a.Forming_id IN (SELECT a.Forming_id FROM Forming a WHERE_AND_DATE)";
             sql += sf.ClassID.HasValue ? string.Format(@" AND a.Class_id={0}", sf.ClassID) : "";
-            sql += @" ORDER BY ";
-            sql += AcademyDataService.BuildSortClause("a", false, sf);
+            sql += AcademyDataService.BuildSortClause("a.[Date]", false, sf);
             OleDbCommand Cmd = Utils.GetDateCmd(sql, "a.Date", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = Cmd.ExecuteReader();
             while (dr.Read())
@@ -165,8 +164,8 @@ FROM Forming a WHERE 1=1";
             Forming item = null;
             //در اینجا کد جهت خواندن یک رکورد و تبدیل آن به آبجکت و بازگرداندن نوشته می شود
             Utils.OpenConnection();
-            string sql = @"SELECT FROM Forming
-WHERE Forming_id='" + id.ToString();
+            string sql = @"SELECT a.*, (SELECT Name FROM Class WHERE ClassID=a.Class_id) AS Class_title FROM Forming a
+WHERE Forming_id=" + id.ToString();
             OleDbCommand Cmd = new OleDbCommand(sql, DataAccess.MainConnection);
             OleDbDataReader dr = Cmd.ExecuteReader();
             if (dr.Read())
@@ -179,7 +178,7 @@ WHERE Forming_id='" + id.ToString();
         }
         public static int Insert(Forming item)
         {
-            int id = DataAccess.InsertQry(GetFields(item, false), "Forming");
+            int id = DataAccess.InsertWithNewId(GetFields(item, false), "Forming");
             return id;
         }
         public static void InsertPartial(Forming item)
@@ -209,7 +208,7 @@ WHERE Forming_id='" + id.ToString();
             }
             if (ds == DeleteStates.OK)
             {
-                DataAccess.ExecuteNonQuery3(@"DELETE FROM Studies WHERE Forming_id=" + id.ToString());
+                DataAccess.ExecuteNonQuery3(@"DELETE FROM FormingDetail WHERE FormingID=" + id.ToString());
                 DataAccess.ExecuteNonQuery3(@"DELETE FROM Forming WHERE Forming_id=" + id.ToString());
             }
             DataAccess.MainConnection.Close();
@@ -265,8 +264,8 @@ WHERE Forming_id='" + id.ToString();
         public static SortItem[] SortItems = new SortItem[]
         {
             new SortItem("RegTime", "تاریخ ثبت", false),
-            new SortItem("Name", "نام", true),
-            new SortItem("Category_title", "موضوع", true),
+            new SortItem("Title", "نام", true),
+            new SortItem("Class_title", "موضوع", true),
             new SortItem("Form_name", "فرم", true),
         };
     }

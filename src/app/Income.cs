@@ -67,11 +67,11 @@ namespace ZalteZo
         {
             List<Income> l = new List<Income>();
             Utils.OpenConnection();
-            string srch = "select * from Incomes";
+            string srch = "select Incomes.*, T.Name AS IncomeTypeName, B.NAME AS BankName from (Incomes LEFT JOIN IncomeType AS T ON Incomes.IncomeTypeID=T.ID) LEFT JOIN TBL_BANK AS B ON Incomes.BankID=B.ID where 1=1";
             srch += sf.IncomeTypeID == null ? "" : string.Format(" and IncomeTypeID='{0}' ", sf.IncomeTypeID);
             srch += sf.BankID == null ? "" : string.Format(" and BankID='{0}' ", sf.BankID);
             srch += " and Deleted=False";
-            srch += AcademyDataService.BuildSortClause("order by Date desc", false, sf);
+            srch += AcademyDataService.BuildSortClause("Date", false, sf);
             OleDbCommand cmd = Utils.GetDateCmd(srch, "Date", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
@@ -85,7 +85,7 @@ namespace ZalteZo
         {
             Income i = null;
             Utils.OpenConnection();
-            string q = "select * from Incomes where ID=" + id.ToString();
+            string q = "select Incomes.*, T.Name AS IncomeTypeName, B.NAME AS BankName from (Incomes LEFT JOIN IncomeType AS T ON Incomes.IncomeTypeID=T.ID) LEFT JOIN TBL_BANK AS B ON Incomes.BankID=B.ID where Incomes.ID=" + id.ToString();
             OleDbCommand cmd = new OleDbCommand(q, DataAccess.MainConnection);
             OleDbDataReader dr = (OleDbDataReader)cmd.ExecuteReader();
             if (dr.Read())
@@ -97,7 +97,7 @@ namespace ZalteZo
 
         public static int Insert(Income item)
         {
-            return DataAccess.InsertRecord(GetQueryFields(item, false), "Incomes");
+            return DataAccess.InsertWithNewId(GetQueryFields(item, false), "Incomes");
         }
 
         public static int Update(Income item)
@@ -174,12 +174,12 @@ namespace ZalteZo
 
         public static SortItem[] SortItems =
         {
-            new SortItem("Income.ID", "ID", false),
+            new SortItem("Incomes.ID", "ID", false),
             new SortItem("Income.Name", "نام", false),
-            new SortItem("Income.Date", "تاریخ", true),
-            new SortItem("IncomeTypes.No", "نوع", true),
-            new SortItem("Banks.No", "بانک", true),
-            new SortItem("Income.Price", "میزان", true),
+            new SortItem("Incomes.Date", "تاریخ", true),
+            new SortItem("IncomeTypeName", "نوع", true),
+            new SortItem("BankName", "بانک", true),
+            new SortItem("Incomes.Price", "میزان", true),
             new SortItem("Incomes.Deleted", "وضعیت", true),
             new SortItem("Price", "", true),
         };

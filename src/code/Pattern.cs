@@ -1,7 +1,7 @@
 using System.Data.OleDb;
 using System;
 using System.Globalization;
-using ValdaLor.Classes.Constants;
+using static ValdaLor.Classes.Constants;
 
 namespace ValdaLor.Code
 {
@@ -85,12 +85,12 @@ namespace ValdaLor.Code
 
         public static void SaveDB()
         {
-            string sep = ";";
+            string sep = Utils.SepCols[0];
             Utils.OpenConnection();
             string finalstring = "";
             foreach (Pattern pat in Branding.LauncherSettings.Patterns)
             {
-                if (finalstring != "") finalstring += "|";
+                if (finalstring != "") finalstring += Utils.SepRows[0];
                 finalstring += pat.ID.ToString() + sep;
                 finalstring += pat.PatternCode + sep;
                 finalstring += pat.ResetCode + sep;

@@ -61,14 +61,14 @@ namespace ZalteZo
         public static void ChangeStatus(int id)
         {
             Utils.OpenConnection();
-            DataAccess.ExecuteNonQuery3(@"UPDATE hm_Class
+            DataAccess.ExecuteNonQuery3(@"UPDATE Class
                                     SET Status = NOT Status WHERE ClassID=" + id.ToString());
             DataAccess.MainConnection.Close();
         }
 
         public static bool CheckDuplicate(int id, string name)
         {
-            return DataAccess.RecordExists(@"hm_Class", @"ClassID", name.Trim(), @"Name", id);
+            return DataAccess.RecordExists(@"Class", @"Name", name.Trim(), @"ClassID", id);
         }
 
         public string CoachName
@@ -144,7 +144,7 @@ namespace ZalteZo
             if (check)
                 result = CanDelete(id);
             if (result == DeleteStates.OK)
-                DataAccess.ExecuteNonQuery3(@"DELETE FROM hm_Class WHERE ClassID=" + id.ToString());
+                DataAccess.ExecuteNonQuery3(@"DELETE FROM Class WHERE ClassID=" + id.ToString());
 
             DataAccess.MainConnection.Close();
             return result;
@@ -157,24 +157,24 @@ namespace ZalteZo
             Utils.OpenConnection();
             foreach (var item in list)
             {
-                DataAccess.ExecuteNonQuery3(@"DELETE FROM hm_Invoice WHERE PersonClassID=" + item.ID.ToString() + StringLookup.Get(717096943 >> 3 ^ 89632925));
-                DataAccess.ExecuteNonQuery3(@"DELETE FROM hm_Work WHERE PersonClassID=" + item.ID.ToString());
+                DataAccess.ExecuteNonQuery3(@"DELETE FROM PersonInvoice WHERE PersonClassID=" + item.ID.ToString());
+                DataAccess.ExecuteNonQuery3(@"DELETE FROM PersonClassActivity WHERE PersonClassID=" + item.ID.ToString());
                 if (item.ValidateType == ValidateTypes.PermanentTime)
                 {
-                    string qu = @"DELETE FROM hm_Attendance WHERE PersonID=" + item.ID.ToString() + @" AND AttendanceType=@AttendanceType";
+                    string qu = @"DELETE FROM hm_Attendance WHERE PersonID=@PersonID AND AttendanceType=@AttendanceType";
                     OleDbCommand cmd = new OleDbCommand(qu, DataAccess.MainConnection);
 
                     cmd.Parameters.AddWithValue(@"PersonID", item.PersonInfo.ID.ToString());
                     cmd.Parameters.AddWithValue(@"AttendanceType", StringLookup.Get(1064469112 - 706941484 ^ 357530792));
                     cmd.ExecuteNonQuery();
                 }
-                DataAccess.ExecuteNonQuery3(@"DELETE FROM hm_PersonClass WHERE PersonClassID=" + item.ID.ToString());
+                DataAccess.ExecuteNonQuery3(@"DELETE FROM PersonClass WHERE ID=" + item.ID.ToString());
             }
 
-            DataAccess.ExecuteNonQuery3(@"DELETE FROM hm_ClassTime WHERE ClassID=" + classID.ToString() + StringLookup.Get(-(-1845776342) ^ 1845772214));
+            DataAccess.ExecuteNonQuery3(@"DELETE FROM ClassSessions WHERE ClassID=" + classID.ToString());
             DataAccess.ExecuteNonQuery3(@"DELETE FROM hm_Payment WHERE ClassID=" + classID.ToString());
             DataAccess.ExecuteNonQuery3(StringLookup.Get(1199729221 ^ 1200075103) + classID.ToString());
-            DataAccess.ExecuteNonQuery3(@"DELETE FROM hm_Class WHERE ClassID=" + classID.ToString());
+            DataAccess.ExecuteNonQuery3(@"DELETE FROM Class WHERE ClassID=" + classID.ToString());
             DataAccess.MainConnection.Close();
         }
 
@@ -435,20 +435,19 @@ namespace ZalteZo
         {
             var list = new List<Class>();
             Utils.OpenConnection();
-            var qu = @"SELECT [ClassID],[Name],sp.[SportID],sp.[Name] AS [SportName],ps.[PersonID],ps.[Name] AS [CoachName]
-                              ,[Headquarter],[Schedule],[FixedFee],[CreditType],[Sessions],[Sex],[StartDate] , [FinishDate]
+            var qu = @"SELECT [ClassID],cl.[Name],sp.[SportID],sp.[Name] AS [SportName],ps.[ID] AS [PersonID],ps.[FirstName] & ' ' & ps.[LastName] AS [CoachName]
+                              ,[Headquarter],[Schedule],[FixedFee],[CreditType],[Sessions],cl.[Sex],[StartDate] , [FinishDate]
                               ,[Description],[FullTime],[ClassType],[MaxCapacity]
-                              ,(SELECT COUNT(1) FROM hm_PersonClass pc INNER JOIN hm_Person pp ON pc.PersonID=pp.PersonID WHERE pc.ClassID=cl.ClassID AND pc.Status>0) AS [MemberCount]
-                              ,(SELECT COUNT(1) FROM hm_PersonClass pc INNER JOIN hm_Person pp ON pc.PersonID=pp.PersonID WHERE pc.ClassID=cl.ClassID AND pc.Status=0) AS [FormingCount]
+                              ,(SELECT COUNT(1) FROM PersonClass pc INNER JOIN Person pp ON pc.PersonID=pp.ID WHERE pc.ClassID=cl.ClassID AND pc.Status>0) AS [MemberCount]
+                              ,(SELECT COUNT(1) FROM PersonClass pc INNER JOIN Person pp ON pc.PersonID=pp.ID WHERE pc.ClassID=cl.ClassID AND pc.Status=0) AS [FormingCount]
                               ,cl.[Status],cl.[Deleted],cl.[RegTime],cl.[RegUserID],cl.[EditTime] 
-                            FROM hm_Class cl
-                            INNER JOIN hm_Sport sp ON cl.SportID=sp.SportID
-                            LEFT JOIN hm_Person ps ON cl.CoachID=ps.PersonID
-                            WHERE Deleted=false";
+                            FROM Class cl
+                            INNER JOIN Sport sp ON cl.SportID=sp.SportID
+                            LEFT JOIN Person ps ON cl.CoachID=ps.ID
+                            WHERE cl.Deleted=false";
             qu += (sf.Status != null ? @" AND cl.Status=" + sf.Status : "");
             qu += (sf.SportID != null ? string.Format(" AND sp.SportID={0}", sf.SportID) : "");
             qu += StringLookup.Get(-(-1569126387) ^ 1568878693);
-            qu += " ORDER BY SportName,CoachName, Name";
             qu += AcademyDataService.BuildSortClause(StringLookup.Get(-444643988 ^ -444952832), false, sf);
 
             var cmd = Utils.GetDateCmd(qu, "StartDate", sf.DateFrom, sf.DateTo);
@@ -468,13 +467,15 @@ namespace ZalteZo
             Class ret = null;
             bool closed = global::Tools.AppHelpers.EnsureConnectionOpen();
 
-            var qu = @"SELECT [ClassID],[Name],sp.[SportID],sp.[Name] AS [SportName],ps.[PersonID],ps.[Name] AS [CoachName]
-                              ,[Headquarter],[Schedule],[FixedFee],[CreditType],[Sessions],[Sex],[StartDate],[FinishDate]
-                              ,[Description],[FullTime],[ClassType],[MaxCapacity],[Status],[Deleted],[RegTime],[RegUserID],[EditTime] 
-                            FROM hm_Class cl
-                            INNER JOIN hm_Sport sp ON cl.SportID=sp.SportID
-                            LEFT JOIN hm_Person ps ON cl.CoachID=ps.PersonID
-                            WHERE Deleted=false
+            var qu = @"SELECT [ClassID],cl.[Name],sp.[SportID],sp.[Name] AS [SportName],ps.[ID] AS [PersonID],ps.[FirstName] & ' ' & ps.[LastName] AS [CoachName]
+                              ,[Headquarter],[Schedule],[FixedFee],[CreditType],[Sessions],cl.[Sex],[StartDate],[FinishDate]
+                              ,[Description],[FullTime],[ClassType],[MaxCapacity],cl.[Status],cl.[Deleted],cl.[RegTime],cl.[RegUserID],cl.[EditTime] 
+                              ,(SELECT COUNT(1) FROM PersonClass pc INNER JOIN Person pp ON pc.PersonID=pp.ID WHERE pc.ClassID=cl.ClassID AND pc.Status>0) AS [MemberCount]
+                              ,(SELECT COUNT(1) FROM PersonClass pc INNER JOIN Person pp ON pc.PersonID=pp.ID WHERE pc.ClassID=cl.ClassID AND pc.Status=0) AS [FormingCount]
+                            FROM Class cl
+                            INNER JOIN Sport sp ON cl.SportID=sp.SportID
+                            LEFT JOIN Person ps ON cl.CoachID=ps.ID
+                            WHERE cl.Deleted=false
                             AND ClassID=" + id.ToString() + "";
             var cmd = new OleDbCommand(qu, DataAccess.MainConnection);
             var reader = cmd.ExecuteReader();
@@ -505,12 +506,12 @@ namespace ZalteZo
 
         public static int Insert(Class item)
         {
-            return DataAccess.InsertReturningId(QueryFields(item, false), @"hm_Class");
+            return DataAccess.InsertWithNewId(QueryFields(item, false), @"Class");
         }
 
         public static void InsertPartial(Class item)
         {
-            DataAccess.InsertRecord(QueryFields(item, false), @"hm_Class");
+            DataAccess.InsertRecord(QueryFields(item, false), @"Class");
         }
 
         public static int Update(Class item)
@@ -566,7 +567,7 @@ namespace ZalteZo
             list.Add(new DBQueryField(@"FullTime", item.FullTime, DBDataType.Boolean));
             list.Add(new DBQueryField(@"ClassType", item.ClassType, DBDataType.Integer));
             list.Add(new DBQueryField(@"MaxCapacity", item.MaxCapacity, DBDataType.Integer));
-            list.Add(new DBQueryField(@"RegTime", DateTime.Now, DBDataType.Now));
+            list.Add(new DBQueryField(@"EditTime", DateTime.Now, DBDataType.Now));
             list.Add(new DBQueryField(@"RegUserID", ValdaLor.Classes.User.CurrentUser.ID, DBDataType.Integer));
 
             return list;
@@ -575,19 +576,19 @@ namespace ZalteZo
         {
             var list = new List<Class>();
             Utils.OpenConnection();
-            var qu = @"SELECT [ClassID],[Name],sp.[SportID],sp.[Name] AS [SportName],ps.[PersonID],ps.[Name] AS [CoachName]
-                              ,[Headquarter],[Schedule],[FixedFee],[CreditType],[Sessions],[Sex],[StartDate],[Description],[FullTime],[ClassType],[MaxCapacity]
+            var qu = @"SELECT [ClassID],cl.[Name],sp.[SportID],sp.[Name] AS [SportName],ps.[ID] AS [PersonID],ps.[FirstName] & ' ' & ps.[LastName] AS [CoachName]
+                              ,[Headquarter],[Schedule],[FixedFee],[CreditType],[Sessions],cl.[Sex],[StartDate],[Description],[FullTime],[ClassType],[MaxCapacity]
                               ,cl.[Status],cl.[Deleted],cl.[RegTime],cl.[RegUserID],cl.[EditTime] 
-                              ,(SELECT COUNT(1) FROM hm_PersonClass pc WHERE pc.ClassID=cl.ClassID AND pc.Status>0) AS [MemberCount]
-                              ,(SELECT COUNT(1) FROM hm_PersonClass pc WHERE pc.ClassID=cl.ClassID AND pc.Status=0) AS [FormingCount]
+                              ,(SELECT COUNT(1) FROM PersonClass pc WHERE pc.ClassID=cl.ClassID AND pc.Status>0) AS [MemberCount]
+                              ,(SELECT COUNT(1) FROM PersonClass pc WHERE pc.ClassID=cl.ClassID AND pc.Status=0) AS [FormingCount]
                               ,FinishDate, (SELECT [Type] FROM hm_Payment WHERE ClassID=cl.ClassID) AS [Type]
-                            FROM hm_Class cl
-                            INNER JOIN hm_Sport sp ON cl.SportID=sp.SportID
-                            LEFT JOIN hm_Person ps ON cl.CoachID=ps.PersonID
+                            FROM Class cl
+                            INNER JOIN Sport sp ON cl.SportID=sp.SportID
+                            LEFT JOIN Person ps ON cl.CoachID=ps.ID
                             WHERE cl.Deleted=false";
             qu += StringLookup.Get(-1544009532 << 3 ^ 533176450);
 
-            qu += @" ORDER BY [SportName],[CoachName], [Name]";
+            qu += @" ORDER BY [SportName],[CoachName], cl.[Name]";
 
             var cmd = Utils.GetDateCmd(qu, StringLookup.Get(536192941 ^ 501957910 ^ 35334359), null, null);
             var reader = cmd.ExecuteReader();
@@ -633,12 +634,12 @@ namespace ZalteZo
             var temp = Array.Find(LauncherSettings.SmsSections, s => s.ID == 8);
             var list = new List<SMSMessage>();
             Utils.OpenConnection();
-            var qu = @"SELECT ps.[Name], ps.[Phone], sp.[Name] AS [SportName] , [FixedFee], [Schedule]
-                            FROM hm_PersonClass pc
-                            INNER JOIN hm_Person ps ON pc.PersonID=ps.PersonID
-                            INNER JOIN hm_Class cl ON pc.ClassID=cl.ClassID
-                            INNER JOIN hm_Sport sp ON cl.SportID=sp.SportID
-                            WHERE pc.Status=2 AND ps.Sex IN ({0}) AND pc.ClassID={1}";
+            var qu = @"SELECT ps.[FirstName] & ' ' & ps.[LastName] AS [Name], ps.[Mobile] AS [Phone], sp.[Name] AS [SportName] , [FixedFee], [Schedule], [Headquarter]
+                            FROM PersonClass pc
+                            INNER JOIN Person ps ON pc.PersonID=ps.ID
+                            INNER JOIN Class cl ON pc.ClassID=cl.ClassID
+                            INNER JOIN Sport sp ON cl.SportID=sp.SportID
+                            WHERE pc.Status=2 AND pc.ClassID={1}";
             qu = string.Format(qu, Person.GetSexTitleDB(), id.ToString());
             var cmd = new OleDbCommand(qu, DataAccess.MainConnection);
             var reader = cmd.ExecuteReader();

@@ -3,14 +3,8 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using ValdaLor.Classes;
 using ValdaLor.Code;
-using ValdaLor.Core;
 using System.Windows.Forms;
-using ZalteZo.Configs;
-using ZalteZo.Modules.Home;
-using ZalteZo.Modules.Reports;
 using ValdaLor;
-using ValdaLor.EasyExcel.Core;
-using ZalteZo.Classes;
 using AccountingData;
 using AcademyDataAccess;
 using Branding;
@@ -238,14 +232,14 @@ namespace ZalteZo
 
             Utils.OpenConnection();
             string cmdText =
-                @"SELECT p.ID, p.Name, p.GroupID, p.Sex, p.FirstName, p.LastName, p.Code,
-                p.FullName, p.Father, p.Mobile, p.Tel, p.Fax, p.Email,
+                @"SELECT p.ID, p.GroupID, p.Sex, p.FirstName, p.LastName, p.Code,
+                p.Father, p.Mobile, p.Tel, p.Fax, p.Email,
                 p.PostalCode, p.Address, p.NationalCode, p.ShSh, p.Marital, p.Birthday,
-                p.Type, p.FileNo, p.PreDebt, p.Insurance, p.Blood, p.Description,
+                p.Type, p.FileNo, p.PreDebt, p.Insurance, p.Blood, p.[Desc],
                 p.RFID, p.ClubRegDate, p.Validate, p.Status, p.RegTime, 
-                p.EditTime, p.RegUserID,pg.Name as GroupName " +
+                p.EditTime, p.Deleted, p.UserID,pg.Name as GroupName " +
                 @"FROM Person p
-                INNER JOIN PersonGroup pg ON (p.GroupID = pg.ID)";
+                INNER JOIN personsgroup pg ON (p.GroupID = pg.id)";
 
             if (sf.PersonGroupID != null)
                 cmdText = cmdText += @" AND GroupID = " + sf.PersonGroupID.ToString();
@@ -263,10 +257,10 @@ namespace ZalteZo
             if (sf.Status != null)
             {
                 cmdText = cmdText + ((cmdText == @"WHERE") ? Strings.WHERE : Strings.AND) +
-                          "Status = " + sf.Status.ToString();
+                          "p.Status = " + sf.Status.ToString();
             }
 
-            cmdText = cmdText + AcademyDataService.BuildSortClause("p", true, sf);
+            cmdText = cmdText + AcademyDataService.BuildSortClause("p.ID", true, sf);
 
             var cmd = new OleDbCommand(cmdText, DataAccess.MainConnection);
 
@@ -340,7 +334,7 @@ namespace ZalteZo
 
             qry = qry +
                   @" AND (ID NOT IN
-                (SELECT PersonID AS ID FROM Roster WHERE ClassID = " + classID.ToString() +
+                (SELECT PersonID AS ID FROM PersonClass WHERE ClassID = " + classID.ToString() +
                   @") ) ORDER BY Name";
 
             qry = qry ?? "";

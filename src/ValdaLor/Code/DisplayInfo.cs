@@ -436,7 +436,7 @@ namespace ValdaLor.Code
             string tmp = "";
             foreach (string item in this.ShowValues)
                 tmp += item + '#';
-            DataAccess.ExecuteNonQuery3("Update Display set ShowValues ='" + tmp.Replace("'", "''") + "'");
+            DataAccess.ExecuteNonQuery3("Update Display set ShowValues ='" + tmp.Replace("'", "''") + "' WHERE ID=9");
             DataAccess.MainConnection.Close();
             this.Read();
         }
@@ -447,7 +447,7 @@ namespace ValdaLor.Code
             for (int i = 0; i < 50; i++)
                 tmp += "#0";
 
-            DataAccess.ExecuteNonQuery3("Update Display set ShowValues ='" + tmp + "'");
+            DataAccess.ExecuteNonQuery3("Update Display set ShowValues ='" + tmp + "' WHERE ID=9");
             DataAccess.MainConnection.Close();
         }
         public static Bitmap[] Backgrounds = {ZalteZo.Properties.Resources.Back_BlueDark,ZalteZo.Properties.Resources.Back_BlueLight,ZalteZo.Properties.Resources.Back_RedDark,ZalteZo.Properties.Resources.Back_RedLight,ZalteZo.Properties.Resources.Back_GreenDark,ZalteZo.Properties.Resources.Back_GreenLight,ZalteZo.Properties.Resources.Back_GrayDark,

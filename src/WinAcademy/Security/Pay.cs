@@ -52,7 +52,7 @@ namespace ZalteZo
         {
             List<Pay> list = new List<Pay>();
             Utils.OpenConnection();
-            string sqlPay = "SELECT PayID,PersonID,Date,Price,Type,BankID,[Desc],[Deleted],RegTime,EditTime,UserID,PersonGroupID FROM Pay WHERE 1=1";
+            string sqlPay = "SELECT * FROM vwPay WHERE 1=1";
             sqlPay += sf.PersonID == null ? "" : String.Format(" and PersonID={0}", sf.PersonID);
             sqlPay += sf.BankID == null ? "" : String.Format(" and BankID={0}", sf.BankID);
             sqlPay += sf.PersonGroupID == null ? "" : String.Format(" and PersonGroupID={0}", sf.PersonGroupID);
@@ -85,7 +85,7 @@ namespace ZalteZo
         }
         public static int Insert(Pay item)
         {
-            return DataAccess.Insert(GetQueryFields(item), "Pay");
+            return DataAccess.InsertWithNewId(GetQueryFields(item), "Pay");
         }
         public static void InsertPartial(Pay item)
         {
@@ -149,7 +149,7 @@ namespace ZalteZo
             Pay item = new Pay((int)dr["PayID"], "")
             {
                 PersonGroupInfo = new PersonGroup((int)dr["PersonGroupID"], dr["PersonGroupName"].ToString()),
-                PersonInfo = new Person((int)dr["PersonID"], dr["PersonName"].ToString(), dr["PersonFullName"].ToString(), dr["PersonMobile"].ToString(), dr["PersonPrefix"].ToString(), dr["PersonCode"].ToString())
+                PersonInfo = new Person((int)dr["PersonID"], dr["PersonName"].ToString(), dr["PersonLastName"].ToString(), dr["PersonMobile"].ToString(), dr["PersonPrefix"].ToString(), dr["PersonCode"].ToString())
                 {
                     Sex = dr["PersonSex"].ToString(),
                     Father = dr["PersonFather"].ToString(),
@@ -233,8 +233,8 @@ namespace ZalteZo
             if (pay.PersonInfo != null)
             {
                 text = text.Replace("%gender%", Person.GetSexTitle(pay.PersonInfo.Sex));
-                text = text.Replace("%lastname%", pay.PersonInfo.FirstName);
-                text = text.Replace("%prename%", pay.PersonInfo.LastName);
+                text = text.Replace("%lastname%", pay.PersonInfo.LastName);
+                text = text.Replace("%prename%", pay.PersonInfo.FirstName);
             }
             return text;
         }

@@ -117,9 +117,9 @@ namespace ZalteZo
 			
 			ValdaLor.Code.Utils.OpenConnection();
             
-            string cmdText = "Select e.ID, e.Name, p.Price, sum(p.Count) AS SumPrice From ((CostTypes AS e INNER JOIN CheckoutCosts AS c ON e.ID = c.CostTypeID) INNER JOIN Checkouts AS ch ON c.CheckoutID = ch.ID) INNER JOIN Prices AS p ON ch.PriceID = p.ID ";
+            string cmdText = "Select e.ID, e.Name, sum(p.Price) AS SumPrice From CostTypes AS e INNER JOIN Cost AS p ON (e.ID = p.CostType AND p.Deleted = False) ";
             cmdText += sf.CostTypeID == null ? "" : string.Format(" where e.ID={0}", sf.CostTypeID);
-            cmdText += " group by e.ID, e.Name, p.Price";
+            cmdText += " group by e.ID, e.Name";
             cmdText += AcademyDataService.BuildSortClause("e.Name", true, sf);
 
 			OleDbCommand cmd = Utils.GetDateCmd(cmdText, "p.Date", sf.DateFrom, sf.DateTo);
@@ -129,7 +129,7 @@ namespace ZalteZo
 			{
 				list.Add(new CostType((int)dr["ID"], dr["Name"].ToString())
 				         	{
-				         		SumPrice = (double)dr["Price"]
+				         		SumPrice = (double)dr["SumPrice"]
 				         	});
 			}
 			dr.Close();
@@ -176,7 +176,7 @@ namespace ZalteZo
 
 		public static int Insert(CostType item)
 		{
-			return DataAccess.InsertWReturn(GetFields(item, false), "CostTypes");
+			return DataAccess.InsertWithNewId(GetFields(item, false), "CostTypes");
 		}
 		
 		public static void InsertPartial(CostType item)
@@ -243,7 +243,7 @@ namespace ZalteZo
             
             list.Add(new DBQueryField("Name", item.Name, DBDataType.StringTrim));
             list.Add(new DBQueryField("EditTime", DateTime.Now, DBDataType.Now));
-            list.Add(new DBQueryField("EditUserID", User.CurrentUser.ID, DBDataType.Integer));
+            list.Add(new DBQueryField("RegUserID", User.CurrentUser.ID, DBDataType.Integer));
 
             return list;
         }
@@ -262,7 +262,7 @@ namespace ZalteZo
 
         public static bool HasCost(int id)
         {
-            return DataAccess.CheckFactorExists("Costs", "CostTypeID", id); 
+            return DataAccess.CheckFactorExists("Cost", "CostType", id); 
         }
 		
 		#endregion

@@ -45,7 +45,7 @@ namespace ZalteZo
 
         private static string GetSelectWithAmount()
         {
-            string sel = "SELECT {0} FROM TBL_BANK";
+            string sel = "SELECT *,{0} FROM TBL_BANK AS B";
             string[] fields = new string[] { "ID", "NAME", "F_AMO", "AMOUNT", "NO", "CART", "SHABA", "DSC", "STATUS" };
             int[] indexes = new int[] { 0, 1, 2, 3, 4, 5, 6 };
             if (LauncherSettings.SelectedGroup == Constants.SoftwareGroups.Charge)
@@ -83,7 +83,7 @@ namespace ZalteZo
 
             string sel = "SELECT ID,NAME,F_AMO,AMOUNT,NO,CART,SHABA,DSC,STATUS,R_DEL,R_TIME,E_TIME,USER_ID,DEF FROM TBL_BANK";
             sel += sf.Status.HasValue == false ? "" : string.Format(" WHERE {0}={1} AND ID>0", "STATUS", sf.Status);
-            sel += AcademyDataService.BuildSortClause(" ORDER BY DEF DESC", true, sf);
+            sel += AcademyDataService.BuildSortClause("DEF", false, sf);
             OleDbCommand cmd = new OleDbCommand(sel, DataAccess.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
@@ -106,10 +106,10 @@ namespace ZalteZo
             List<Bank> list = new List<Bank>();
             Utils.OpenConnection();
 
-            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM TBL_DOC_PAY AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
+            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT BankID AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Pay) AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
             sel += sf.BankID.HasValue == false ? "" : string.Format(" AND D.I_BAN={0}", sf.BankID);
             sel += " GROUP BY D.I_BAN,B.NAME";
-            sel += AcademyDataService.BuildSortClause(" ORDER BY B.NAME", true, sf);
+            sel += AcademyDataService.BuildSortClause("B.NAME", true, sf);
             OleDbCommand cmd = Utils.GetDateCmd(sel, "TP_PAY", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
@@ -124,10 +124,10 @@ namespace ZalteZo
             List<Bank> list = new List<Bank>();
             Utils.OpenConnection();
 
-            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM TBL_DOC_REC AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
+            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT BankID AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Receive) AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
             sel += sf.BankID.HasValue == false ? "" : string.Format(" AND D.I_BAN={0}", sf.BankID);
             sel += " GROUP BY D.I_BAN,B.NAME";
-            sel += AcademyDataService.BuildSortClause(" ORDER BY B.NAME", true, sf);
+            sel += AcademyDataService.BuildSortClause("B.NAME", true, sf);
             OleDbCommand cmd = Utils.GetDateCmd(sel, "TP_REC", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
@@ -142,12 +142,12 @@ namespace ZalteZo
             List<Bank> list = new List<Bank>();
             Utils.OpenConnection();
 
-            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM TBL_DOC_COST AS D RIGHT JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
+            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT Bank AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Cost) AS D RIGHT JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
             if (LauncherSettings.SelectedGroup == Constants.SoftwareGroups.Charge)
                 sel += " AND SALAR<>TRUE";
             sel += sf.BankID.HasValue == false ? "" : string.Format(" AND D.I_BAN={0}", sf.BankID);
             sel += " GROUP BY D.I_BAN,B.NAME";
-            sel += AcademyDataService.BuildSortClause(" ORDER BY B.NAME", true, sf);
+            sel += AcademyDataService.BuildSortClause("B.NAME", true, sf);
             OleDbCommand cmd = Utils.GetDateCmd(sel, "TP_COST", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
@@ -162,10 +162,10 @@ namespace ZalteZo
             List<Bank> list = new List<Bank>();
             Utils.OpenConnection();
 
-            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM TBL_DOC_INCOME AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
+            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT BankID AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Incomes) AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
             sel += sf.BankID.HasValue == false ? "" : string.Format(" AND D.I_BAN={0}", sf.BankID);
             sel += " GROUP BY D.I_BAN,B.NAME";
-            sel += AcademyDataService.BuildSortClause(" ORDER BY B.NAME", true, sf);
+            sel += AcademyDataService.BuildSortClause("B.NAME", true, sf);
             OleDbCommand cmd = Utils.GetDateCmd(sel, "TP_DATE", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
@@ -180,10 +180,10 @@ namespace ZalteZo
             List<Bank> list = new List<Bank>();
             Utils.OpenConnection();
 
-            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM TBL_SERVICE AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
+            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT Bankid AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Service) AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
             sel += sf.BankID.HasValue == false ? "" : string.Format(" AND D.I_BAN={0}", sf.BankID);
             sel += " GROUP BY D.I_BAN,B.NAME";
-            sel += AcademyDataService.BuildSortClause(" ORDER BY B.NAME", true, sf);
+            sel += AcademyDataService.BuildSortClause("B.NAME", true, sf);
             OleDbCommand cmd = Utils.GetDateCmd(sel, "TP_EXIT", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
@@ -199,7 +199,7 @@ namespace ZalteZo
             Bank o = null;
             Utils.OpenConnection();
 
-            string sel = string.Format("SELECT *,{0} FROM ({1}) WHERE B.ID={2}", "B.TP_AMO", "TABL_BANK AS B INNER JOIN TABL_UZER AS U ON B.USER_ID=U.ID", id);
+            string sel = string.Format("SELECT *,{0} FROM ({1}) WHERE B.ID={2}", "B.AMOUNT", "TBL_BANK AS B INNER JOIN USERS AS U ON B.USER_ID=U.ID", id);
             OleDbCommand cmd = new OleDbCommand(sel, DataAccess.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();
             if (dr.Read())
@@ -214,7 +214,7 @@ namespace ZalteZo
             Bank o = null;
             Utils.OpenConnection();
 
-            string sel = "SELECT * FROM TABL_BANK WHERE DEF=1";
+            string sel = "SELECT * FROM TBL_BANK WHERE DEF=1";
             OleDbCommand cmd = new OleDbCommand(sel, DataAccess.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();
             if (dr.Read())
@@ -229,7 +229,7 @@ namespace ZalteZo
         {
             Utils.OpenConnection();
 
-            string sel = "SELECT AMOUNT FROM TABL_BANK WHERE ID=?";
+            string sel = "SELECT AMOUNT FROM TBL_BANK WHERE ID=?";
             OleDbCommand cmd = new OleDbCommand(sel, DataAccess.MainConnection);
             cmd.Parameters.AddWithValue("P1", id);
             double val = (double)cmd.ExecuteScalar();
@@ -239,7 +239,7 @@ namespace ZalteZo
         }
         public static int Insert(Bank item)
         {
-            return DataAccess.InsertRecordWithId(GetSQLParams(item, false), "TBL_BANK");
+            return DataAccess.InsertWithNewId(GetSQLParams(item, false), "TBL_BANK");
         }
         public static void InsertPartial(Bank item)
         {
@@ -286,7 +286,7 @@ namespace ZalteZo
             Utils.OpenConnection();
 
             string sel = GetSelectWithAmount();
-            sel += AcademyDataService.BuildSortClause(" ORDER BY B.DEF DESC", true, sf);
+            sel += AcademyDataService.BuildSortClause("B.DEF", false, sf);
             OleDbCommand cmd = new OleDbCommand(sel, DataAccess.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
@@ -346,7 +346,7 @@ namespace ZalteZo
             List<DBQueryField> pars = new List<DBQueryField> {
                 new DBQueryField("ID", item.ID, DBDataType.Integer), new DBQueryField("NAME", item.Name.Replace("(نقدی)",""), DBDataType.StringTrim), new DBQueryField("F_AMO", item.FirstAmount, DBDataType.Double), new DBQueryField("NO", item.No, DBDataType.StringTrim), new DBQueryField("CART", item.Cart, DBDataType.StringTrim), 
                 new DBQueryField("SHABA", item.Shaba, DBDataType.StringTrim), new DBQueryField("DSC", item.Desc, DBDataType.String), 
-                new DBQueryField("E_TIME", DateTime.Now, DBDataType.Now), new DBQueryField("USER_ED", User.CurrentUser.ID, DBDataType.Integer)
+                new DBQueryField("E_TIME", DateTime.Now, DBDataType.Now), new DBQueryField("USER_ID", User.CurrentUser.ID, DBDataType.Integer)
              };
             if (!edit)
                 pars.Add(new DBQueryField("STATUS", 1, DBDataType.Integer));
@@ -384,15 +384,15 @@ namespace ZalteZo
 
         public static bool HasPay(int id)
         {
-            return DataAccess.CheckFactorExists("TBL_DOC_PAY", "I_BAN", id);
+            return DataAccess.CheckFactorExists("Pay", "BankID", id);
         }
         public static bool HasReceive(int id)
         {
-            return DataAccess.CheckFactorExists("TBL_DOC_REC", "I_BAN", id);
+            return DataAccess.CheckFactorExists("Receive", "BankID", id);
         }
         public static bool HasCost(int id)
         {
-            return DataAccess.CheckFactorExists("TBL_DOC_COST", "I_BAN", id);
+            return DataAccess.CheckFactorExists("Cost", "Bank", id);
         }
         public static bool HasTransfer(int id)
         {
@@ -403,7 +403,7 @@ namespace ZalteZo
         }
         public static bool HasIncome(int id)
         {
-            return DataAccess.CheckFactorExists("TBL_DOC_INCOME", "I_BAN", id);
+            return DataAccess.CheckFactorExists("Incomes", "BankID", id);
         }
         public static bool HasFactor(int id)
         {

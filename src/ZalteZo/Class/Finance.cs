@@ -72,7 +72,7 @@ namespace ZalteZo
                 case Constants.Softwares.Club:
                     arr = new string[] { AccountNameColumn, TypeNameColumn, BankNameColumn, OperationTypeColumn, PersonIdColumn, BankIdColumn, DateColumn, GroupNameColumn, PriceColumn };
                     preSQL = @"
-                    SELECT SUM(fin.Price)
+                    SELECT CDbl(Nz(SUM(fin.Price),0))
                     FROM (((FinancialStatement fin
                     LEFT JOIN Accountants acc ON fin.PersonID=acc.ID)
                     LEFT JOIN FinancialType typ ON (fin.FinType = typ.ID)
@@ -80,7 +80,7 @@ namespace ZalteZo
                     LEFT JOIN Groups g ON (fin.GroupID=g.ID)
                     AND (acc.GroupID=g.ID))
                     LEFT JOIN Banks b ON fin.BankID=b.ID
-                    WHERE fin.Date<?
+                    WHERE fin.Date<? AND fin.BankID=?
                     ";
                     break;
                 case Constants.Softwares.GameClub:
@@ -136,12 +136,13 @@ namespace ZalteZo
                 }
             }
             #region
-            var sSQL = "SELECT ";
+            string sSQL = "SELECT ", types = "";
             foreach (int i in indices)
-                sSQL += arr[i] + ",\r\n       ";
-            sSQL = sSQL.Substring(0, sSQL.Length - 10);
+                types += "," + i;
+            foreach (string c in new[] { AccountNameColumn, RegTimeColumn, CodeColumn, OperationTypeColumn, DateColumn, BriefColumn, PayTypeColumn, PerCodeColumn, PriceColumn })
+                sSQL += (sSQL == "SELECT " ? "" : ", ") + c + " AS [" + c + "]";
             sSQL += @" 
-            FROM ((((FinancialStatement fin
+            FROM (((((SELECT * FROM FinancialStatement fin WHERE_AND_DATE) fin
             LEFT JOIN Accountants acc ON fin.PersonID=acc.ID)
             LEFT JOIN Groups g ON fin.GroupID=g.ID)
             LEFT JOIN Banks b ON fin.BankID=b.ID)
@@ -150,7 +151,8 @@ namespace ZalteZo
             WHERE (_typ.Date IS NULL)";
             sSQL += sf.PersonID == null ? "" : @" AND fin.PersonID=" + sf.PersonID;
             sSQL += sf.BankID == null ? "" : @" AND fin.BankID=" + sf.BankID;
-            sSQL += " AND " + AcademyDataService.BuildSortClause("fin.FinType", false, sf);
+            sSQL += " AND fin.FinType IN (" + types.Substring(1) + ")";
+            sSQL += AcademyDataService.BuildSortClause("fin.FinType", false, sf);
             OleDbCommand command = Utils.GetDateCmd(sSQL, "fin.Date", sf.DateFrom, sf.DateTo);
             #endregion
             OleDbDataReader dr = command.ExecuteReader();
@@ -167,7 +169,7 @@ namespace ZalteZo
                     Date = (DateTime)dr[DateColumn],
                     Brief = dr[BriefColumn].ToString(),
                     PayType = AppHelpers.GetLabel((int)dr[PayTypeColumn]),
-                    Desc = dr[PriceColumn].ToString(),
+                    Desc = dr[PerCodeColumn].ToString(),
                     Price = (double)dr[PriceColumn],
                 };
                 l.Add(o);

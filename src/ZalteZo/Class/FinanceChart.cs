@@ -26,11 +26,11 @@ namespace ZalteZo
             SELECT SUM(Price) AS Amount, Date,Date As Date2,Date As Date3,Date AS Date4
             FROM FinancialStatement fin 
             WHERE", @"
-            SELECT SUM(Price) AS Price, fin.Date,fin.Date As Date2,fin.Date As Date3,fin.Date AS Date4
+            SELECT SUM(Price) AS Amount, fin.Date,fin.Date As Date2,fin.Date As Date3,fin.Date AS Date4
             FROM FinancialStatement fin
             LEFT JOIN  FinancialType typ ON (fin.FinType = typ.ID) AND (fin.Date = typ.Date)
             WHERE", @"
-            SELECT SUM(Price) AS Price, fin.Date,fin.Date As Date2,fin.Date As Date3,fin.Date AS Date4
+            SELECT SUM(Price) AS Amount, fin.Date,fin.Date As Date2,fin.Date As Date3,fin.Date AS Date4
             FROM FinancialStatement fin 
             INNER JOIN Accountants acc ON acc.ID=fin.PersonID
             WHERE " };
@@ -39,7 +39,7 @@ namespace ZalteZo
             List<ChartData> l = new List<ChartData>();
             #region
             Utils.OpenConnection();
-            string cond = bankID == null ? "" : " AND fin.BankID=" + bankID + " ";
+            string cond = " fin.Date IN (SELECT fin.Date FROM FinancialStatement fin WHERE_AND_DATE)" + (bankID == null ? "" : " AND fin.BankID=" + bankID + " ");
             string sSQL;
             if (finType == 0 || finType == 1 || finType == 4)
             {
@@ -53,7 +53,7 @@ namespace ZalteZo
             }
             else
             {
-                cond += typeID == null ? "" : " AND " + beforeSQL[finType] + ".FinType=" + typeID + " ";
+                cond += typeID == null ? "" : " AND fin.FinType=" + typeID + " ";
                 sSQL = string.Format(@"
                         {0}
                         {1}
@@ -61,7 +61,7 @@ namespace ZalteZo
                         ORDER BY fin.Date", beforeSQL[finType], cond);
             }
             #endregion
-            OleDbCommand command = Utils.GetDateCmd(sSQL, beforeSQL[finType] + " fin.Date", from, to);
+            OleDbCommand command = Utils.GetDateCmd(sSQL, "fin.Date", from, to);
             OleDbDataReader dr = command.ExecuteReader();
             while (dr.Read())
             {

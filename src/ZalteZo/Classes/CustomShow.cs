@@ -180,7 +180,7 @@ namespace ValdaLor.Classes {
 		/// <param name="item">نمایش سفارشی مورد نظر</param>
 		/// <returns>نتیجه عملیات درج</returns>
         public static int Insert(CustomShow item) {
-            return DataAccess.ExecuteInsertSQLWithCheckDuplicate(exportQueryFields(item), "tblCustomShow");
+            return DataAccess.InsertWithNewId(exportQueryFields(item), "tblCustomShow");
         }
 
 		/// <summary>
@@ -234,7 +234,7 @@ namespace ValdaLor.Classes {
         }
 
 		private static CustomShow GetObject(OleDbDataReader rs) {
-			CustomShow result = new CustomShow((int)rs["ID"], rs["Name"].ToString()) {
+			CustomShow result = new CustomShow((int)rs["ID"], rs["FormName"].ToString()) {
 				ColumnName = rs["ColumnName"].ToString(),
 				ColumnNameFa = rs["ColumnNameFa"].ToString(),
 				RegTime = (DateTime)rs["RegTime"],
@@ -250,7 +250,7 @@ namespace ValdaLor.Classes {
 				new DBQueryField("FormName", item.FormName,  DBDataType.StringTrim), 
 				new DBQueryField("ColumnName", item.ColumnName,  DBDataType.StringTrim), 
 				new DBQueryField("ColumnNameFa", item.ColumnNameFa,  DBDataType.StringTrim), 
-				new DBQueryField("RegTime", DateTime.Now,  DBDataType.Now), 
+				new DBQueryField(edit ? "EditTime" : "RegTime", DateTime.Now,  DBDataType.Now), 
 				new DBQueryField("UserID", User.CurrentUser.ID,  DBDataType.Integer), 
 			};
             return Fields;

@@ -226,7 +226,7 @@ namespace ValdaLor.Classes {
 		/// <param name="item">نمونه مرتب سازی مورد نظر</param>
 		/// <returns>نتیجه عملیات درج</returns>
         public static int Insert(CustomSort item) {
-            return DataAccess.ExecuteInsertSQLWithCheckDuplicate(exportQueryFields(item), "tblCustomSort");
+            return DataAccess.InsertWithNewId(exportQueryFields(item), "tblCustomSort");
         }
 
 		/// <summary>
@@ -261,7 +261,7 @@ namespace ValdaLor.Classes {
 				new DBQueryField("Level2Name", item.Level2Name,  DBDataType.StringTrim), 
 				new DBQueryField("Level2Asc", item.Level2Asc,  DBDataType.Boolean), 
 				new DBQueryField("UseCustomShow", item.UseCustomShow,  DBDataType.Boolean), 
-				new DBQueryField("RegTime", DateTime.Now,  DBDataType.Now), 
+				new DBQueryField(edit ? "EditTime" : "RegTime", DateTime.Now,  DBDataType.Now), 
 				new DBQueryField("UserID", User.CurrentUser.ID,  DBDataType.Integer), 
 			};
             return Fields;

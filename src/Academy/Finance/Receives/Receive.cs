@@ -199,7 +199,7 @@ namespace ZalteZo
 
         public static int Insert(Receive item)
         {
-            return DataAccess.ExecuteInsert(Pack(item, false), QUERY_INSERT);
+            return DataAccess.InsertWithNewId(Pack(item, false), QUERY_INSERT);
         }
         public static void InsertPartial(Receive item)
         {
@@ -211,7 +211,7 @@ namespace ZalteZo
             SMSSection S = Array.Find<SMSSection>(LauncherSettings.SmsSections, s => s.ID == 2);
             Utils.OpenConnection();
             int id = 1;
-            try { id = (1 + (int)DataAccess.ExecuteScalar3("MAX(" + ID_FIELD + ")")); }
+            try { id = (1 + (int)DataAccess.ExecuteScalar3("SELECT MAX(" + ID_FIELD + ") FROM " + TABLE_NAME)); }
             catch { }
             foreach(Person p in people)
             {
@@ -445,7 +445,7 @@ namespace ZalteZo
             Utils.OpenConnection();
             
             int id = 1;
-            try { id = (1 + (int)DataAccess.ExecuteScalar3("MAX(" + ID_FIELD + ")")); }
+            try { id = (1 + (int)DataAccess.ExecuteScalar3("SELECT MAX(" + ID_FIELD + ") FROM " + TABLE_NAME)); }
             catch { }
 
             
@@ -464,8 +464,8 @@ namespace ZalteZo
                     }
 
                     int type; int bankId = -1;
-                    string bankName = item.Values[4].ToString().Trim();
-                    switch (item.Values[3].ToString().Trim())
+                    string bankName = item.Values[3].ToString().Trim();
+                    switch (item.Values[4].ToString().Trim())
                     {
                         case "نقدی":
                             type = 1; bankId = 0;

@@ -123,12 +123,12 @@ namespace ValdaLor.Classes
         {
             var opened = AppHelpers.EnsureConnectionOpen();
             List<string> result = new List<string>();
-            string stm = String.Format("select permitted_type from USER_PAGES where user_id = {0};", userid);
+            string stm = String.Format("select page_type from USERS_PAGE_ACCESS where user_id = {0};", userid);
             var cmd = new OleDbCommand(stm, DataAccess.MainConnection);
             var reader = cmd.ExecuteReader();
             while (reader.Read())
             {
-                result.Add(reader["permitted_type"].ToString());
+                result.Add(reader["page_type"].ToString());
             }
             reader.Close();
             AppHelpers.CloseConnectionIfOpened(opened);
@@ -152,7 +152,7 @@ namespace ValdaLor.Classes
         }
         public static int Insert(User item)
         {
-            int id = DataAccess.InsertRecord(Sql_Write(item, false),
+            int id = DataAccess.InsertWithNewId(Sql_Write(item, false),
                 "USERS");
             InsertAccessList(item.AccessList, id);          
             return id;

@@ -7,7 +7,6 @@ using System.Text;
 using ValdaLor.Code;
 using Branding;
 using Formatting;
-using Launcher;
 using StringTable;
 
 namespace Reporting
@@ -739,7 +738,7 @@ namespace Reporting
         {
             StringBuilder sb = new StringBuilder();
 
-            if(!AppStartup.LicenseService.tghQjgY98K)
+            if(!LauncherSettings.OptionEnabled)
             {
                 sb.Append(StringLookup.WLwPSz9dCRr(-2147363801 ^ -2147324901) + backHeader
                     + StringLookup.WLwPSz9dCRr(unchecked(1064469112 - 706941484) ^ 357353602));

@@ -1,0 +1,43 @@
+using System.Globalization;
+using System.Numerics;
+
+namespace Licensing
+{
+    /// <summary>
+    /// عدد صحیح ۱۲۸ بیتی برای ساخت کد سخت‌افزار (net48 این نوع را ندارد)
+    /// </summary>
+    public struct Int128
+    {
+        private readonly BigInteger value;
+
+        private Int128(BigInteger value)
+        {
+            this.value = value;
+        }
+
+        public static Int128 Parse(string text)
+        {
+            return new Int128(BigInteger.Parse(text, CultureInfo.InvariantCulture));
+        }
+
+        public static Int128 Parse(string text, NumberStyles style)
+        {
+            // رقم صفر در آغاز: متن شانزده‌شانزدهی مثبت خوانده شود
+            return new Int128(BigInteger.Parse("0" + text, style, CultureInfo.InvariantCulture));
+        }
+
+        public static implicit operator Int128(int value) { return new Int128(value); }
+        public static explicit operator long(Int128 value) { return (long)value.value; }
+        public static explicit operator int(Int128 value) { return (int)value.value; }
+        public static Int128 operator %(Int128 a, Int128 b) { return new Int128(a.value % b.value); }
+        public static Int128 operator /(Int128 a, Int128 b) { return new Int128(a.value / b.value); }
+        public static Int128 operator *(Int128 a, Int128 b) { return new Int128(a.value * b.value); }
+        public static bool operator <(Int128 a, Int128 b) { return a.value < b.value; }
+        public static bool operator >(Int128 a, Int128 b) { return a.value > b.value; }
+        public static bool operator ==(Int128 a, Int128 b) { return a.value == b.value; }
+        public static bool operator !=(Int128 a, Int128 b) { return a.value != b.value; }
+        public override bool Equals(object obj) { return obj is Int128 && ((Int128)obj).value == value; }
+        public override int GetHashCode() { return value.GetHashCode(); }
+        public override string ToString() { return value.ToString(CultureInfo.InvariantCulture); }
+    }
+}

@@ -1,0 +1,57 @@
+using System.Drawing;
+
+namespace ValdaLor.Classes
+{
+    /// <summary>
+    /// ثابت‌های مشترک نرم‌افزارها
+    /// </summary>
+    public static class Constants
+    {
+        public enum Softwares { Club, Academy, Fitness, GameClub, Queue, Charge, Building, Apartment, Shift, AS, Factor, Coin, Taxpayer, Inventory, Guard, AccountingPlus, Accounting, SnookerClub, SecGameClub, Password }
+
+        public enum SoftwareGroups { Club, Charge, Salary, Exchange }
+
+        /// <summary>
+        /// الگوی شماره‌گذاری: برابر شناسه الگو در جدول Patterns
+        /// </summary>
+        public enum FactorPatterns { Member = 12, Coach = 13 }
+
+        public static class SoftwareColors
+        {
+            public static readonly Color Purple = Color.FromArgb(102, 45, 145);
+        }
+
+        public static class PersonType
+        {
+            public const string Staff = "Staff";
+        }
+
+        public static class Lang
+        {
+            public static string Name = "نام";
+            public static string View = "زمان ثبت";
+            public static string Code = "کد";
+            public static string OperationType = "نوع عملیات";
+            public static string Date = "تاریخ";
+            public static string Desc = "توضیحات";
+            public static string Type = "نوع";
+            public static string AccID = "شماره حساب";
+            public static string Price = "مبلغ";
+            public static string Amount = "مبلغ";
+        }
+
+        /// <summary>
+        /// ترتیب نمایش نام: First-Name یا Last-Name
+        /// </summary>
+        public static string Language = "\"First\"";
+        public static string SMSReceive = "%price%";
+        public static string SMSRECEIVE = "{0} %name% مبلغ %price% ریال در تاریخ %date% از شما دریافت شد. کد {1}";
+
+        public const string PERSON_TYPE_BOTH = "Both";
+        public const string PERSON_TYPE_MALE = "Male";
+        public const string PERSON_TYPE_FEMALE = "Female";
+        public const string PERSON_TYPE_ACADEMY = "Academy";
+        public const string PERSON_TYPE_FITNESS = "Fitness";
+        public const string PERSON_TYPE_TENANT = "Tenant";
+    }
+}

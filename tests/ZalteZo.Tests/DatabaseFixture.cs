@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using AccountingData;
+using Branding;
+using ValdaLor.Classes;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ZalteZo.Tests
+{
+    /// <summary>
+    /// A fresh copy of the built database for each test class, opened the way the program opens it
+    /// (Databases\Data.mdb relative to the working folder), after the start-up steps that come before MainForm.
+    /// </summary>
+    public class DatabaseFixture : IDisposable
+    {
+        public readonly string Folder;
+
+        public DatabaseFixture()
+        {
+            string built = Path.Combine(Path.GetDirectoryName(new Uri(typeof(DatabaseFixture).Assembly.CodeBase).LocalPath), "Databases", "Data.mdb");
+            Folder = Path.Combine(Path.GetTempPath(), "ZalteZo.Tests." + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(Folder, "Databases"));
+            File.Copy(built, Path.Combine(Folder, "Databases", "Data.mdb"));
+            Environment.CurrentDirectory = Folder;
+            // As AppStartup's static init does, the settings come before DataAccess builds its connection string.
+            LauncherSettings.InitializeSettings();
+            LauncherSettings.ExecutableDirectory = LauncherSettings.ExecutableFolder = Folder;
+            Start();
+        }
+
+        private static void Start()
+        {
+            DataAccess.MainConnection.Close();
+            DataAccess.BackupConnection.Close();
+            AcademyDataAccess.AcademyDataService.RunStartupChecks();
+            User.CurrentUser = User.Get(1);
+            ValdaLor.Code.Utils.InitValues();
+        }
+
+        public void Dispose()
+        {
+            DataAccess.MainConnection.Close();
+            DataAccess.BackupConnection.Close();
+            try { Directory.Delete(Folder, true); } catch (IOException) { }
+        }
+    }
+}
