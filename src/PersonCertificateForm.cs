@@ -103,7 +103,7 @@ namespace ZalteZo.Framework
 		private System.Windows.Forms.Label messageHeightLabel;
 		private ValdaLor.Controls.NumericTextBox messageHeightBox;
 		private ValdaLor.Controls.NumericTextBox messageWidthBox;
-		private System.Windows.Forms.GroupBox messageGroupBox;
+		private System.Windows.Forms.GroupBox dateGroupBox;
 		private System.Windows.Forms.TextBox signTextBox;
 		private System.Windows.Forms.CheckBox signTextDisplayCheck;
 		private System.Windows.Forms.Label signTextLabel;
@@ -137,10 +137,10 @@ namespace ZalteZo.Framework
 			certificateSourceComboBox.SelectedIndex = 0;
 			ValdaLor.Code.Utils.SetPrinterMargin();
 			classes = Class.GetList();
-			Tools.AppHelpers.FillEntityCompletionToolStripComboBox<Class>(classes, ref classComboBox);
+			global::Tools.AppHelpers.FillEntityCompletionToolStripComboBox<Class>(classes, ref classComboBox);
 			if (this.initialClassId > 0)
 			{
-				classComboBox.SelectedIndex = Tools.AppHelpers.IndexOfEntityId(this.initialClassId, classes.ToArray());
+				classComboBox.SelectedIndex = global::Tools.AppHelpers.IndexOfEntityId(this.initialClassId, classes.ToArray());
 				initialClassId = 0;
 			}
 			refreshTimer.Interval = 300;
@@ -210,7 +210,7 @@ namespace ZalteZo.Framework
 			c.Update();
 			try
 			{
-				var s = string.Format(Branding.LauncherSettings.ExecutableDirectory + @"PhotoFrame\Photo{0}.jpg", classes[classComboBox.SelectedIndex].ID.ToString());
+				var s = string.Format(Branding.LauncherSettings.ExecutableDirectory + "/PhotoFrame/Photo{0}.jpg", classes[classComboBox.SelectedIndex].ID.ToString());
 				backgroundImage.Save(s);
 			}
 			catch (System.Exception) { }
@@ -221,7 +221,7 @@ namespace ZalteZo.Framework
 			{
 				a.DrawImage(backgroundImage, 0, 0, (int)backWidthBox.GetValue(), (int)backHeightBox.GetValue());
 			}
-			var f = Branding.LauncherSettings.ExecutableDirectory + @"PhotoFrame\Logo.jpg";
+			var f = Branding.LauncherSettings.ExecutableDirectory + "/PhotoFrame/Logo.jpg";
 			if (System.IO.File.Exists(f) && logoDisplayCheck.Checked)
 			{
 				var ni = System.Drawing.Image.FromFile(f);
@@ -229,14 +229,14 @@ namespace ZalteZo.Framework
 				a.DrawImage(ni, (int)logoXBox.GetValue(), (int)logoYBox.GetValue(), (int)logoWidthBox.GetValue(), (int)j);
 			}
 			var st = (selectedPerson == null ? 0 : selectedPerson.PersonInfo.ID);
-			var ff = Branding.LauncherSettings.ExecutableDirectory + @"PhotoFrame\" + Branding.LauncherSettings.LinkText + "Photo" + st.ToString() + ".jpg";
+			var ff = Branding.LauncherSettings.ExecutableDirectory + "/PhotoFrame/" + Branding.LauncherSettings.LinkText + "Photo" + st.ToString() + ".jpg";
 			if (System.IO.File.Exists(ff) && personDisplayCheck.Checked)
 			{
 				var im = System.Drawing.Image.FromFile(ff);
 				var hh = im.Height * personWidthBox.GetValue() / im.Width;
 				a.DrawImage(im, (int)personXBox.GetValue(), (int)personYBox.GetValue(), (int)personWidthBox.GetValue(), (int)hh);
 			}
-			var fs = Branding.LauncherSettings.ExecutableDirectory + @"PhotoFrame\Sign.jpg";
+			var fs = Branding.LauncherSettings.ExecutableDirectory + "/PhotoFrame/Sign.jpg";
 			if (System.IO.File.Exists(fs) && signDisplayCheck.Checked)
 			{
 				var imm = System.Drawing.Image.FromFile(fs);
@@ -278,8 +278,8 @@ namespace ZalteZo.Framework
 			if (certificateSourceComboBox.SelectedIndex == 0)
 			{
 				var cid = (classComboBox.SelectedIndex < 0 ? -1 : classes[classComboBox.SelectedIndex].ID);
-				var si = string.Format(Branding.LauncherSettings.ExecutableDirectory + @"PhotoFrame\Photo{0}.jpg", cid.ToString());
-				temp = Branding.LauncherSettings.ExecutableDirectory + @"PhotoFrame\Back.jpg";
+				var si = string.Format(Branding.LauncherSettings.ExecutableDirectory + "/PhotoFrame/Photo{0}.jpg", cid.ToString());
+				temp = Branding.LauncherSettings.ExecutableDirectory + "/PhotoFrame/Back.jpg";
 				if (!load && System.IO.File.Exists(si))
 				{
 					temp = si;
@@ -287,7 +287,7 @@ namespace ZalteZo.Framework
 			}
 			else
 			{
-				temp = string.Format(Branding.LauncherSettings.ExecutableDirectory + @"PhotoFrame\DefBack{0}.jpg", certificateSourceComboBox.SelectedIndex);
+				temp = string.Format(Branding.LauncherSettings.ExecutableDirectory + "/PhotoFrame/DefBack{0}.jpg", certificateSourceComboBox.SelectedIndex);
 				certificate = Certificate.DefineCerts[certificateSourceComboBox.SelectedIndex - 1];
 				PopulateControls();
 			}
@@ -343,12 +343,16 @@ namespace ZalteZo.Framework
 			{
 				li.Add(pc.PersonInfo);
 			}
-			Tools.AppHelpers.FillPersonToolStripComboBox(ref personComboBox, li);
+			global::Tools.AppHelpers.FillPersonToolStripComboBox(ref personComboBox, li);
 			if (initialPersonId > 0)
 			{
 				personComboBox.SelectedIndex = classPeople.FindIndex(MatchesInitialPerson);
 				this.initialPersonId = 0;
 			}
+		}
+		private bool MatchesInitialPerson(PersonClass pc)
+		{
+			return pc.PersonInfo.ID == initialPersonId;
 		}
 		private void OnPersonSelectionChanged(object a, System.EventArgs b)
 		{

@@ -734,7 +734,7 @@ namespace AccountingData
         }
         public static bool CheckDatabaseFile()
         {
-            string fileName = Path.Combine(LauncherSettings.ExecutableDirectory, LauncherSettings.ButtonText, "Data.mdb");
+            string fileName = LauncherSettings.ExecutableDirectory + @"\" + LauncherSettings.ButtonText + @"\Data.mdb";
             if (!File.Exists(fileName))
             {
                 MessageBoxFa.Show("فایل پشتیبان یافت نشد\r\n" + fileName, "بازیابی", MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
@@ -946,7 +946,7 @@ namespace AccountingData
             string[] bkName = { "Bazar", "Default", "WebUpdate", "Resi", "Factors", "Items", "Hesab", "Jari", "Casting", "Prsnl", "PrsF", "Image", "Dranger", "Wkshp", "Word07", "Periphal", "Wkshp07", "PreWkshp07", "Rep" };
             string[] bkFolderName = { "بازار", "پیش فرض", "به روز رسانی", "پسماندها", "فاکتورها", "کالاها و خدمات", "حساب ها", "گزارش جاری", "قالب های سربرگ", "افراد حقیقی", "فرم های فردی", "تصاویر", "جامه های گزارش", "جامه های کارگاه", "سند ساز وُرد", "کارگاهی تغییر خورده", "کارگاهی 07 پشتیبان", "کارگاهی پیشفرض", "گزارش" };
 
-            string fileName = DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss") + bkName[(int)bkType] + specificName;
+            string fileName = DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss") + ((int)bkType < bkName.Length ? bkName[(int)bkType] : bkType.ToString()) + specificName;
             string folderPath2 = folderPath;
             if (!folderPath2.EndsWith(@"\"))
             {
@@ -964,7 +964,7 @@ namespace AccountingData
             else
             {
                 folderPath2 = Path.Combine(folderPath2, LauncherSettings.TitleText + @"\" + fileName);
-                Directory.CreateDirectory(folderPath2);
+                Directory.CreateDirectory(Path.Combine(folderPath2, LauncherSettings.ButtonText));
                 sourceFile = Path.Combine(LauncherSettings.ExecutableDirectory, LauncherSettings.ButtonText + @"\Data.mdb");
                 destFile = Path.Combine(folderPath2, LauncherSettings.ButtonText + @"\Data.mdb");
             }
@@ -1008,7 +1008,7 @@ namespace AccountingData
                     break;
             }
 
-            Log logEntry = new Log() { Name = bkFolderName[(int)bkType], Type = 1, Desc = path6 };
+            Log logEntry = new Log() { Name = (int)bkType < bkFolderName.Length ? bkFolderName[(int)bkType] : bkType.ToString(), Type = 1, Desc = path6 };
             Log.Insert(logEntry);
             return path6;
         }

@@ -284,6 +284,7 @@ namespace ZalteZo
                 new DBQueryField("Date", fo.Date, DBDataType.Date),
                 new DBQueryField("Number", fo.Number, DBDataType.Integer),
                 new DBQueryField("PersonID", fo.PersonInfo == null || fo.PersonInfo.ID < 0 ? DBNull.Value : (object)fo.PersonInfo.ID, DBDataType.Integer),
+                new DBQueryField("PersonName", fo.PersonInfo == null || fo.PersonInfo.ID < 0 ? "" : fo.PersonInfo.Name ?? "", DBDataType.String),
                 new DBQueryField("Type", fo.Type.Trim(), DBDataType.String),
                 new DBQueryField("RefID", fo.RefID == 0? DBNull.Value : (object)fo.RefID, DBDataType.Integer),
                 new DBQueryField("EditTime", DateTime.Now, DBDataType.DateTime),

@@ -29,10 +29,16 @@ namespace Branding
         public static bool DualMode;
         public static bool IsNetworkMode;
         public static string RfMsNSsovx;
+        public static string LogoPath;
+        /// <summary>
+        /// سطر نام نرم‌افزار زیر رسید حرارتی
+        /// </summary>
+        public static string FooterText => SubtitleText;
         public static String InitializeSettings()
         {
             ExecutableDirectory = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
             ExecutableFolder = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
+            LogoPath = RfMsNSsovx = System.IO.Path.Combine(ExecutableDirectory, "Logo.jpg");
             SelectedGroup = SoftwareGroups.Club;
             SelectedSoftware = Softwares.Academy;
             TitleText = StringResolver.StringLookup.WLwPSz9dCRr(1326841692 ^ 1326552194);

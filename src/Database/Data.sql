@@ -313,3 +313,13 @@ CREATE VIEW remainview AS SELECT ID AS id, PreDebt AS remain FROM Person;
 -- tblHeader/tblPays (Brief.GetListAcademy): the payments (receives) of each person.
 CREATE VIEW tblHeader AS SELECT ID AS HID, ID, FirstName || ' ' || LastName AS Name, Code AS UserName, RegTime AS [Date] FROM Person;
 CREATE VIEW tblPays AS SELECT PersonID AS HID, Price, [Date] FROM Receive WHERE Deleted = 0;
+-- card terminals
+-- PosList: one configured card terminal (ValdaLor.Classes.Pos; table key 338622, columns 338718.. "Pos*" as the length
+--   hint fits them). PosDeviceID: Pos.PosDeviceList (1 Dej .. 8 Zarinpal kiosk); PosConType 1 LAN, 2 COM, 3/4 kiosk;
+--   PosIP "a.b.c.d" or "a.b.c.d:port"; PosDefault 1 = the default terminal (SetDefault); BankID -> TBL_BANK.ID.
+--   Insert writes every column; Update all but PosDefault and PosStatus.
+CREATE TABLE PosList (PosID INTEGER PRIMARY KEY, PosName TEXT, PosMethodID INTEGER, PSPID INTEGER, PosDeviceID INTEGER,
+    PosConType INTEGER, PosCom TEXT, PosIP TEXT, BankID INTEGER, PosTerminal TEXT, PosDefault INTEGER DEFAULT 0, PosStatus BIT DEFAULT 1);
+-- log: what DataAccess.CreateBackup and WebBackupLoadingForm record (ValdaLor.Classes.Log)
+CREATE TABLE [Log] (ID INTEGER PRIMARY KEY, Name TEXT, Type INTEGER NOT NULL DEFAULT 0, [Desc] TEXT,
+    RegTime DATETIME DEFAULT (datetime('now','localtime')), UserID INTEGER NOT NULL DEFAULT 0);

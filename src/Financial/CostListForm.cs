@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
+using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
@@ -355,13 +356,13 @@ namespace ZalteZo.Financial
             // 
             // olvColumn2
             // 
-            olvColumn2.AspectName = "CostTypeName";
+            olvColumn2.AspectName = "CostTypeInfo";
             olvColumn2.Text = "Cost type";
             olvColumn2.Width = 132;
             // 
             // olvColumn3
             // 
-            olvColumn3.AspectName = "BankName";
+            olvColumn3.AspectName = "BankInfo";
             olvColumn3.Text = "Bank";
             olvColumn3.Width = 113;
             // 
@@ -387,7 +388,7 @@ namespace ZalteZo.Financial
             // 
             // olvColumn7
             // 
-            olvColumn7.AspectName = "Description";
+            olvColumn7.AspectName = "Desc";
             olvColumn7.Text = "Description";
             olvColumn7.Width = 240;
             // 

@@ -30,5 +30,28 @@ namespace FormHelpers
         {
             Run(control, () => control.Enabled = enabled);
         }
+
+        /// <summary>
+        /// نتیجه کارتخوان در راهنمای کنار دکمه
+        /// </summary>
+        public static void ShowResultsInToolTip(Form form, ToolTip toolTip, string result, Button button)
+        {
+            Run(form, () => toolTip.Show(result, button, new System.Drawing.Point(0, button.Height), 5000));
+        }
+
+        public static void ApplyPosResult(Form form, ToolTip toolTip, string result, Button button)
+        {
+            ShowResultsInToolTip(form, toolTip, result, button);
+        }
+
+        public static void EnabledButtonAndObserveToolTip(Button button, bool enabled)
+        {
+            SetEnabled(button, enabled);
+        }
+
+        public static void SetButtonsEnable(Button button, bool enabled)
+        {
+            SetEnabled(button, enabled);
+        }
     }
 }

@@ -32,11 +32,11 @@ namespace ZalteZo.Framework
             switch (Name)
             {
                 case "New":
-                    AddForm = new ClassAddForm(1, "ثبت نام");
+                    AddForm = new ClassAddForm(1, "زمانی");
                     break;
 
                 case "Rewia":
-                    AddForm = new ClassAddForm(1, "ویرایش ثبت نام");
+                    AddForm = new ClassAddForm(1, "جلسات");
                     break;
 
                 default:

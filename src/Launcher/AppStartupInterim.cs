@@ -2,10 +2,14 @@ namespace Launcher
 {
     /// <summary>
     /// Interim: until the program's start (app/AppStartup.cs with MainForm) comes into the build, this stands in for
-    /// AppStartup.CloseSplash, which ActivationForm calls; there is no splash before then. Deleted when AppStartup joins.
+    /// AppStartup.CloseSplash, which ActivationForm calls (there is no splash before then), and AppStartup.MainWindow,
+    /// the MDI parent that list screens give the screens they open (none yet: they open on their own).
+    /// Deleted when AppStartup joins.
     /// </summary>
     internal static class AppStartup
     {
+        public static System.Windows.Forms.Form MainWindow;
+
         public static void CloseSplash()
         {
         }

@@ -1,10 +1,7 @@
 using ValdaLor.Classes;
 using ValdaLor.Code;
-using ZalteZo.Report.ReoirtPsychologyDS;
 using ValdaLor.Controls;
-using ValdaLor.Controls.VisualIDE.Design;
 using ValdaLor.Forms;
-using ValdaLor.Web;
 using Formatting;
 using Notifications;
 using PrintReports;
@@ -100,9 +97,10 @@ namespace ZalteZo.Report
             if (performing)
             {
                 recordss.Add(new List<Notice>());
-                recordss[iiiiii].Add(new Notice(moeen.Name, CellAlignment.Title, Count - 2));
-                recordss[iiiiii].Add(new Notice(moeen.State, CellAlignment.Title, 1));
-                recordss[iiiiii++].Add(new Notice(Math.Abs(moeen.Remain).ToNumberString(true), CellAlignment.Title, 1));
+                recordss[iiiiii].Add(new Notice(moeen.Name, CellAlignment.Title, Enumerable.Range(0, 7).Count(k => chkListItems.GetItemChecked(k))));
+                if (chkListItems.GetItemChecked(7)) recordss[iiiiii].Add(new Notice(moeen.State, CellAlignment.Title, 1));
+                if (chkListItems.GetItemChecked(8)) recordss[iiiiii].Add(new Notice(Math.Abs(moeen.Remain).ToNumberString(true), CellAlignment.Title, 1));
+                iiiiii++;
                 if (res.Count == 0)
                 {
                     if (moeen.Remain > 0)
@@ -156,11 +154,9 @@ namespace ZalteZo.Report
 
             iiiiii++;
             recordss.Add(new List<Notice>());
-            recordss[iiiiii].Add(new Notice(linePasokh[0], CellAlignment.Title, HeadersExcel.Count - 4));
-            recordss[iiiiii].Add(new Notice(linePasokh[1], CellAlignment.Title, 1));
-            recordss[iiiiii].Add(new Notice(linePasokh[2], CellAlignment.Title, 1));
-            recordss[iiiiii].Add(new Notice(linePasokh[3], CellAlignment.Title, 1));
-            recordss[iiiiii].Add(new Notice(linePasokh[4], CellAlignment.Title, 1));
+            recordss[iiiiii].Add(new Notice(linePasokh[0], CellAlignment.Title, Enumerable.Range(0, 5).Count(k => chkListItems.GetItemChecked(k))));
+            for (int k = 1; k < 5; k++)
+                if (chkListItems.GetItemChecked(k + 4)) recordss[iiiiii].Add(new Notice(linePasokh[k], CellAlignment.Title, 1));
             webBrowser1.DocumentText = ReceiptPrinter.BuildDocument(recordss, Paper, 1);
         }
 

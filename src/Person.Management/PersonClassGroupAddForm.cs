@@ -12,7 +12,7 @@ namespace ZalteZo.PersonManage
         private double PriceDifference = 0;
 
         private List<Person> Personlist = new List<Person>();
-        private List<ZalteZo.Classes.Class> ClassList = new List<ZalteZo.Classes.Class>();
+        private List<ZalteZo.Class> ClassList = new List<ZalteZo.Class>();
         private List<Person> Coachlist = new List<Person>();
 
         private List<Bank> Banklist = new List<Bank>();
@@ -86,7 +86,7 @@ namespace ZalteZo.PersonManage
             {
                 this.lbl_CoachID.Text = ZalteZo.Classes.Constants.ClassGroups.Default.LName_ForMode1 + ":";
             }
-            cbo_Type.Items.AddRange(new object[] { ZalteZo.Classes.Constants.Archives.Default.DefaultTitle_Cash, ZalteZo.Classes.Constants.Archives.Default.DefaultTitle_POS });
+            cbo_Type.Items.AddRange(new object[] { "عمومی", "خصوصی", "پرسنل" });
             classID = cid;
         }
         private void frmPersonAdd_Load(object sender, EventArgs e)
@@ -115,7 +115,7 @@ namespace ZalteZo.PersonManage
                 return;
             }
 
-            ClassList = ZalteZo.Classes.Class.GetList();
+            ClassList = ZalteZo.Class.GetList();
             if (ClassList == null || ClassList.Count == 0)
             {
                 ValdaLor.Controls.MessageBoxFa.Show(ClassGroups.Default.Title_PersonClassGroup_AddForm_2, CommonTitles.Default.DefaultTitle_Error, ValdaLor.Controls.MessageBoxFaButtons.OK, ValdaLor.Controls.MessageBoxFaIcon.Information);
@@ -126,11 +126,11 @@ namespace ZalteZo.PersonManage
             global::Tools.AppHelpers.FillEntityCompletionComboBox(ClassList, ref cbo_Classes);
 
             Coachlist = new List<Person>() { new Person(-1, CommonTitles.Default.DefaultTitle_NoCoach) };
-            Coachlist.AddRange(ZalteZo.Classes.Person.GetList(ZalteZo.Classes.Constants.Archives.Default.PersonKindCode_Coach));
+            Coachlist.AddRange(ZalteZo.Person.GetList(ZalteZo.Classes.Constants.Archives.Default.PersonKindCode_Coach));
             global::Tools.AppHelpers.FillPersonComboBox(ref cbo_Coaches, Coachlist);
             cbo_Coaches.SelectedIndex = 0;
 
-            Banklist = ZalteZo.Classes.Bank.GetList();
+            Banklist = ZalteZo.Bank.GetList();
             global::Tools.AppHelpers.FillEntityComboBox(Banklist, ref cbo_Bank);
             if (cbo_Bank.Items.Count > 0)
             {
@@ -145,7 +145,7 @@ namespace ZalteZo.PersonManage
 
             if (ClassInfo.ClassType == 1)
             {
-                Personlist = ZalteZo.Classes.Person.GetListExcludeClass(classID, ZalteZo.Classes.Constants.Archives.Default.PersonKindCode_Student);
+                Personlist = ZalteZo.Person.GetListExcludeClass(classID, ZalteZo.Classes.Constants.Archives.Default.PersonKindCode_Student);
                 if (Personlist == null || Personlist.Count == 0)
                 {
                     ValdaLor.Controls.MessageBoxFa.Show(ClassGroups.Default.Title_PersonClassGroup_AddForm_3, ValdaLor.Code.Utils.DisplayData.DecodeWord("تذکر", "Information"), ValdaLor.Controls.MessageBoxFaButtons.OK, ValdaLor.Controls.MessageBoxFaIcon.Information);
@@ -183,7 +183,7 @@ namespace ZalteZo.PersonManage
                 }
             }
 
-            if (ClassInfo.CreditType == "1" && ClassInfo.ClassType == 1 && ClassInfo.FinishDate<System.DateTime.Today)
+            if (ClassInfo.CreditType == "زمانی" && ClassInfo.ClassType == 1 && ClassInfo.FinishDate<System.DateTime.Today)
             {
                 if (ValdaLor.Controls.MessageBoxFa.Show(ClassGroups.Default.Title_PersonClassGroup_AddForm_6, CommonTitles.Default.DefaultTitle_Question, ValdaLor.Controls.MessageBoxFaButtons.YesNo, ValdaLor.Controls.MessageBoxFaIcon.Question) != ValdaLor.Controls.MBFDialogResult.Yes)
                 {
@@ -211,7 +211,7 @@ namespace ZalteZo.PersonManage
 
             PersonClass PersonClass = new PersonClass {
                 ClassInfo = this.ClassInfo,
-                ValidateType = ZalteZo.Classes.PersonClass.GetValidateType(this.ClassInfo),
+                ValidateType = ZalteZo.PersonClass.GetValidateType(this.ClassInfo),
                 FirstStartDate = txt_StartDate.Value.Value,
                 LastStartDate = txt_StartDate.Value.Value,
                 LastFinishDate = txt_EndDate.Value,
@@ -229,14 +229,14 @@ namespace ZalteZo.PersonManage
             {
                 Person person = Personlist[index];
 
-                PersonClass PersonClass_Old = ZalteZo.Classes.PersonClass.Get(this.ClassInfo.ID, person.ID);
+                PersonClass PersonClass_Old = ZalteZo.PersonClass.Get(this.ClassInfo.ID, person.ID);
                 PersonClass CurrentPersonClass;
 
-                if (Receive.BankInfo.ID > -1)
+                if (Receive.ID > -1)
                 {
                     Receive.ID = ReceiveID;
                     Receive.PersonInfo = person;
-                    ZalteZo.Classes.Receive.InsertPartial(Receive);
+                    ZalteZo.Receive.InsertPartial(Receive);
                     ReceiveID++;
                 }
 
@@ -244,7 +244,7 @@ namespace ZalteZo.PersonManage
                 {
                     PersonClass.ID = PersonClassID;
                     PersonClass.PersonInfo = person;
-                    ZalteZo.Classes.PersonClass.InsertPartial(PersonClass);
+                    ZalteZo.PersonClass.InsertPartial(PersonClass);
                     PersonClassID++;
                     CurrentPersonClass = PersonClass;
                 }
@@ -271,14 +271,14 @@ namespace ZalteZo.PersonManage
                     Desc = txt_Desc.Text
                 };
                 PersonClassDetailID++;
-                ZalteZo.Classes.PersonClassDetail.InsertPartial(PersonClassDetail);
+                ZalteZo.PersonClassDetail.InsertPartial(PersonClassDetail);
 
                 string message = SmsText.Replace(SMSSections.Default.SMSKeyWord_SexTitle, Person.GetSexTitle(person.Sex));
                 message = message.Replace(SMSSections.Default.SMSKeyWord_Name, person.FirstName);
                 message = message.Replace(SMSSections.Default.SMSKeyWord_Family, person.LastName);
                 SmslList.Add(new ValdaLor.Code.SMSMessage(person.Name, person.Mobile, message));
 
-                if (chk_SendReminder.Checked && txt_CreditType.Text == "1" && cbo_Type.SelectedIndex == 1)
+                if (chk_SendReminder.Checked && txt_CreditType.Text == "زمانی" && cbo_Type.SelectedIndex == 1)
                 {
                     Reminder Reminder = new Reminder(ReminderID, CommonTitles.Default.DefaultTitle_Reminder + "رسید کلاس" + ClassInfo.Name + "دریافت گردیده" + person.Name)
                     {
@@ -287,7 +287,7 @@ namespace ZalteZo.PersonManage
                         PersonInfo = new Person(person.ID, person.Name),
                         Type = CommonTitles.Default.Reminder_Type_System
                     };
-                    ZalteZo.Classes.Reminder.InsertPartial(Reminder);
+                    ZalteZo.Reminder.InsertPartial(Reminder);
                     ReminderID++;
                 }                
             }
@@ -306,28 +306,28 @@ namespace ZalteZo.PersonManage
             PersonClassDetailID = 1;
             try
             {
-                PersonClassDetailID = (int)AccountingData.DataAccess.ExecuteScalar3("PersonClassDetails") + 1;
+                PersonClassDetailID = (int)AccountingData.DataAccess.ExecuteScalar3("SELECT MAX(ID) FROM PersonClassDetail") + 1;
             }
             catch
             { }
             PersonClassID = 1;
             try
             {
-                PersonClassID = (int)AccountingData.DataAccess.ExecuteScalar3("PersonClasses") + 1;
+                PersonClassID = (int)AccountingData.DataAccess.ExecuteScalar3("SELECT MAX(ID) FROM PersonClass") + 1;
             }
             catch
             { }
             ReceiveID = 1;
             try
             {
-                ReceiveID = (int)AccountingData.DataAccess.ExecuteScalar3("Receives") + 1;
+                ReceiveID = (int)AccountingData.DataAccess.ExecuteScalar3("SELECT MAX(ID) FROM Receive") + 1;
             }
             catch
             { }
             ReminderID = 1;
             try
             {
-                ReminderID = (int)AccountingData.DataAccess.ExecuteScalar3("Reminders") + 1;
+                ReminderID = (int)AccountingData.DataAccess.ExecuteScalar3("SELECT MAX(ID) FROM Reminders") + 1;
             }
             catch
             { }
@@ -383,11 +383,11 @@ namespace ZalteZo.PersonManage
         {
             if (cbo_PersonGroup.SelectedIndex <= 0)
             {
-                Personlist = Person.GetList();
+                Personlist = Person.GetList(Archives.Default.PersonKindCode_Student);
             }
             else
             {
-                Personlist = Person.GetList(PGroup[cbo_PersonGroup.SelectedIndex].ID, "", null);
+                Personlist = Person.GetList(PGroup[cbo_PersonGroup.SelectedIndex].ID, Archives.Default.PersonKindCode_Student, null);
             }
             lst_Persons.SetData(Personlist.ToArray());
         }
@@ -406,19 +406,19 @@ namespace ZalteZo.PersonManage
             cbo_Type.SelectedIndex = ClassInfo.ClassType - 1;
             txt_CreditType.Text = ClassInfo.CreditType;
             txt_Sessions.Text = ClassInfo.Sessions.ToString();
-            lbl_Sessions.Text = (ClassInfo.CreditType == "1") ? "تعداد جلسه:" : "مدت کلاس(ماه):";
+            lbl_Sessions.Text = (ClassInfo.CreditType == "جلسات") ? "تعداد جلسه:" : "مدت کلاس(ماه):";
             cbo_Coaches.SelectedIndex = (ClassInfo.CoachInfo != null) ? global::Tools.AppHelpers.IndexOfEntityId(ClassInfo.CoachInfo.ID, Coachlist.ToArray()) : 0;
             if (ClassInfo.ClassType == 1)
             {
                 txt_StartDate.Value = ClassInfo.StartDate;
-                txt_EndDate.Value = (ClassInfo.CreditType == "1") ? ClassInfo.FinishDate : null;
+                txt_EndDate.Value = (ClassInfo.CreditType == "زمانی") ? ClassInfo.FinishDate : null;
             }
             else if (ClassInfo.ClassType == 2)
             {
                 txt_StartDate.Enabled = txt_Sessions.Enabled = true;
                 txt_StartDate.Value = System.DateTime.Today;
-                txt_EndDate.Value = (ClassInfo.CreditType == "1") ? (DateTime?)System.DateTime.Today.AddDays(txt_Sessions.GetValue()) : null;
-                chk_SendReminder.Visible = (ClassInfo.CreditType == "1");
+                txt_EndDate.Value = (ClassInfo.CreditType == "زمانی") ? (DateTime?)System.DateTime.Today.AddDays(txt_Sessions.GetValue()) : null;
+                chk_SendReminder.Visible = (ClassInfo.CreditType == "زمانی");
                 chk_SendReminder.Checked = true;
             }
         }
@@ -457,7 +457,7 @@ namespace ZalteZo.PersonManage
         }
         private void RefreshDateControls()
         {
-            if (txt_StartDate.Value.HasValue && ClassInfo.ClassType == 2 && ClassInfo.CreditType == "1")
+            if (txt_StartDate.Value.HasValue && ClassInfo.ClassType == 2 && ClassInfo.CreditType == "زمانی")
             {
                 txt_EndDate.Value = txt_StartDate.Value.Value.AddDays(txt_Sessions.GetValue());
             }

@@ -154,7 +154,7 @@ namespace ZalteZo.PersonManage
             //Coach Combobox
             coachList = new List<Person>();
             coachList.Add(new Person(-1, "مدیریت"));
-            coachList.AddRange(Person.GetList("مربی"));
+            coachList.AddRange(Person.GetList("Coach"));
             AppHelpers.FillPersonComboBox(ref coachComboBox, coachList);
             coachComboBox.SelectedIndex = 0;
 
@@ -390,7 +390,7 @@ namespace ZalteZo.PersonManage
             if (personClassDetail != null && (personClassDetail.ClassInfo.CreditType == "زمانی"))
             {
                 if (personClassDetail.ClassInfo.ClassType == 2 || personClassDetail.ClassInfo.ClassType == 3)
-                    Reminder.Delete(personClassDetail.ClassInfo.FinishDate, personInfo.ID, "پایان کلاس");
+                    Reminder.Delete(personClassDetail.FinishDate, personInfo.ID, "پایان کلاس");
             }
 
             //Reminder
@@ -401,7 +401,7 @@ namespace ZalteZo.PersonManage
                                          Date = finishDatePicker.Value.Value,
                                          Number = 3,
                                          PersonInfo = new Person(personInfo.ID, personInfo.Name),
-                                         Type = "ظایر شماره همراه"
+                                         Type = "پایان کلاس"
                                      };
                 Reminder.Insert(remin);
             }
@@ -485,7 +485,7 @@ namespace ZalteZo.PersonManage
 
             personInfo = personList[personComboBox.SelectedIndex];
             statusTextBox.Text = PersonClass.GetStatus(classInfo, personInfo);
-            string PicPath = string.Format("{0}{1}\\{2}.jpg", LauncherSettings.ExecutableDirectory, LauncherSettings.LinkText, personList[personComboBox.SelectedIndex].ID);
+            string PicPath = string.Format("{0}\\{1}\\{2}.jpg", LauncherSettings.ExecutableDirectory, LauncherSettings.LinkText, personList[personComboBox.SelectedIndex].ID);
             if (File.Exists(PicPath))
                 personPictureBox.ImageLocation = PicPath;
             else
@@ -526,7 +526,7 @@ namespace ZalteZo.PersonManage
                 sessionsTextBox.Enabled = true;
 
                 startDatePicker.Value = DateTime.Today;
-                finishDatePicker.Value = classInfo.CreditType == "جلسات" ? (DateTime?)DateTime.Today.AddDays(sessionsTextBox.GetValue()) : null;
+                finishDatePicker.Value = classInfo.CreditType == "زمانی" ? (DateTime?)DateTime.Today.AddDays(sessionsTextBox.GetValue()) : null;
 
                 reminderCheckBox.Visible = classInfo.CreditType == "زمانی";
                 reminderCheckBox.Checked = true;
@@ -626,7 +626,8 @@ namespace ZalteZo.PersonManage
             PersonAddForm pa = new PersonAddForm(0, ClubPassword);
             if (pa.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                coachList = Person.GetList("مربی");
+                coachList = Person.GetList("Coach");
+                coachList.Insert(0, new Person(-1, "مدیریت"));
                 AppHelpers.FillPersonComboBox(ref coachComboBox, coachList);
                 coachComboBox.SelectedIndex = coachComboBox.Items.Count - 1;
             }
@@ -664,7 +665,7 @@ namespace ZalteZo.PersonManage
 
         private void GetBmiPosResult(string Result)
         {
-            ControlHelper.ApplyPosResult(this, posToolTip, Result, firstPosButton);
+            ControlHelper.ApplyPosResult(this, posToolTip, Result, secondPosButton);
             ControlHelper.SetButtonsEnable(secondPosButton, true);
         }
 
@@ -1010,7 +1011,7 @@ namespace ZalteZo.PersonManage
             this.okButton.Name = "okButton";
             this.okButton.Size = new System.Drawing.Size(75, 23);
             this.okButton.TabIndex = 2;
-            this.okButton.Text = "";
+            this.okButton.Text = "تایید";
             this.okButton.UseVisualStyleBackColor = true;
             this.okButton.Click += new System.EventHandler(this.okButton_Click);
             // 
@@ -1022,7 +1023,7 @@ namespace ZalteZo.PersonManage
             this.cancelButton.Name = "cancelButton";
             this.cancelButton.Size = new System.Drawing.Size(75, 23);
             this.cancelButton.TabIndex = 3;
-            this.cancelButton.Text = "";
+            this.cancelButton.Text = "انصراف";
             this.cancelButton.UseVisualStyleBackColor = true;
             this.cancelButton.Click += new System.EventHandler(this.cancelButton_Click);
             // 
@@ -1048,7 +1049,7 @@ namespace ZalteZo.PersonManage
             this.mainGroupBox.Size = new System.Drawing.Size(645, 488);
             this.mainGroupBox.TabIndex = 0;
             this.mainGroupBox.TabStop = false;
-            this.mainGroupBox.Text = "";
+            this.mainGroupBox.Text = "مشخصات ثبت نام";
             // 
             // personComboBox
             // 
@@ -1090,7 +1091,7 @@ namespace ZalteZo.PersonManage
             this.sportLabel.Name = "sportLabel";
             this.sportLabel.Size = new System.Drawing.Size(74, 13);
             this.sportLabel.TabIndex = 95;
-            this.sportLabel.Text = "";
+            this.sportLabel.Text = "رشته ورزشی:";
             this.sportLabel.Visible = false;
             // 
             // addPersonButton
@@ -1122,7 +1123,7 @@ namespace ZalteZo.PersonManage
             this.statusLabel.Name = "statusLabel";
             this.statusLabel.Size = new System.Drawing.Size(78, 13);
             this.statusLabel.TabIndex = 55;
-            this.statusLabel.Text = "";
+            this.statusLabel.Text = "وضعیت عضو:";
             // 
             // statusTextBox
             // 
@@ -1162,7 +1163,7 @@ namespace ZalteZo.PersonManage
             this.paymentGroupBox.Size = new System.Drawing.Size(619, 152);
             this.paymentGroupBox.TabIndex = 5;
             this.paymentGroupBox.TabStop = false;
-            this.paymentGroupBox.Text = "";
+            this.paymentGroupBox.Text = "پرداخت";
             // 
             // totalPriceTextBox
             // 
@@ -1186,7 +1187,7 @@ namespace ZalteZo.PersonManage
             this.totalPriceLabel.Name = "totalPriceLabel";
             this.totalPriceLabel.Size = new System.Drawing.Size(54, 13);
             this.totalPriceLabel.TabIndex = 102;
-            this.totalPriceLabel.Text = "";
+            this.totalPriceLabel.Text = "مبلغ کل:";
             // 
             // totalPriceCurrencyLabel
             // 
@@ -1241,7 +1242,7 @@ namespace ZalteZo.PersonManage
             this.taxPercentLabel.Name = "taxPercentLabel";
             this.taxPercentLabel.Size = new System.Drawing.Size(18, 13);
             this.taxPercentLabel.TabIndex = 96;
-            this.taxPercentLabel.Text = "";
+            this.taxPercentLabel.Text = "%";
             // 
             // taxLabel
             // 
@@ -1250,7 +1251,7 @@ namespace ZalteZo.PersonManage
             this.taxLabel.Name = "taxLabel";
             this.taxLabel.Size = new System.Drawing.Size(39, 13);
             this.taxLabel.TabIndex = 95;
-            this.taxLabel.Text = "";
+            this.taxLabel.Text = "مالیات:";
             // 
             // discountCurrencyLabel
             // 
@@ -1296,7 +1297,7 @@ namespace ZalteZo.PersonManage
             this.discountPercentLabel.Name = "discountPercentLabel";
             this.discountPercentLabel.Size = new System.Drawing.Size(18, 13);
             this.discountPercentLabel.TabIndex = 91;
-            this.discountPercentLabel.Text = "";
+            this.discountPercentLabel.Text = "%";
             // 
             // discountLabel
             // 
@@ -1305,7 +1306,7 @@ namespace ZalteZo.PersonManage
             this.discountLabel.Name = "discountLabel";
             this.discountLabel.Size = new System.Drawing.Size(41, 13);
             this.discountLabel.TabIndex = 90;
-            this.discountLabel.Text = "";
+            this.discountLabel.Text = "تخفیف:";
             // 
             // receiptTypeComboBox
             // 
@@ -1313,8 +1314,8 @@ namespace ZalteZo.PersonManage
             this.receiptTypeComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.receiptTypeComboBox.FormattingEnabled = true;
             this.receiptTypeComboBox.Items.AddRange(new object[] {
-            "",
-            ""});
+            "ثبت بدون دریافت",
+            "ثبت دریافت"});
             this.receiptTypeComboBox.Location = new System.Drawing.Point(369, 92);
             this.receiptTypeComboBox.Name = "receiptTypeComboBox";
             this.receiptTypeComboBox.Size = new System.Drawing.Size(150, 21);
@@ -1335,7 +1336,7 @@ namespace ZalteZo.PersonManage
             this.bankLabel.Name = "bankLabel";
             this.bankLabel.Size = new System.Drawing.Size(58, 13);
             this.bankLabel.TabIndex = 84;
-            this.bankLabel.Text = "";
+            this.bankLabel.Text = "صندوق/بانک:";
             // 
             // receiveDescLabel
             // 
@@ -1344,7 +1345,7 @@ namespace ZalteZo.PersonManage
             this.receiveDescLabel.Name = "receiveDescLabel";
             this.receiveDescLabel.Size = new System.Drawing.Size(84, 13);
             this.receiveDescLabel.TabIndex = 89;
-            this.receiveDescLabel.Text = "";
+            this.receiveDescLabel.Text = "شرح دریافت:";
             // 
             // bankComboBox
             // 
@@ -1364,7 +1365,7 @@ namespace ZalteZo.PersonManage
             this.receiptTypeLabel.Name = "receiptTypeLabel";
             this.receiptTypeLabel.Size = new System.Drawing.Size(64, 13);
             this.receiptTypeLabel.TabIndex = 88;
-            this.receiptTypeLabel.Text = "";
+            this.receiptTypeLabel.Text = "نوع دریافت:";
             // 
             // classGroupBox
             // 
@@ -1400,7 +1401,7 @@ namespace ZalteZo.PersonManage
             this.classGroupBox.Size = new System.Drawing.Size(619, 173);
             this.classGroupBox.TabIndex = 3;
             this.classGroupBox.TabStop = false;
-            this.classGroupBox.Text = "";
+            this.classGroupBox.Text = "مشخصات کلاس";
             // 
             // coachComboBox
             // 
@@ -1439,9 +1440,9 @@ namespace ZalteZo.PersonManage
             this.sexComboBox.Enabled = false;
             this.sexComboBox.FormattingEnabled = true;
             this.sexComboBox.Items.AddRange(new object[] {
-            "",
-            "",
-            ""});
+            "مختلط",
+            "آقایان",
+            "بانوان"});
             this.sexComboBox.Location = new System.Drawing.Point(369, 81);
             this.sexComboBox.Name = "sexComboBox";
             this.validator.SetRequired(this.sexComboBox, true);
@@ -1465,7 +1466,7 @@ namespace ZalteZo.PersonManage
             this.reminderCheckBox.Name = "reminderCheckBox";
             this.reminderCheckBox.Size = new System.Drawing.Size(59, 17);
             this.reminderCheckBox.TabIndex = 23;
-            this.reminderCheckBox.Text = "";
+            this.reminderCheckBox.Text = "یادآوری پایان کلاس";
             this.reminderCheckBox.UseVisualStyleBackColor = true;
             this.reminderCheckBox.Visible = false;
             // 
@@ -1499,7 +1500,7 @@ namespace ZalteZo.PersonManage
             this.sessionsUnitLabel.Name = "sessionsUnitLabel";
             this.sessionsUnitLabel.Size = new System.Drawing.Size(20, 13);
             this.sessionsUnitLabel.TabIndex = 15;
-            this.sessionsUnitLabel.Text = "";
+            this.sessionsUnitLabel.Text = "جلسه";
             // 
             // startDatePicker
             // 
@@ -1523,7 +1524,7 @@ namespace ZalteZo.PersonManage
             this.finishDateLabel.Name = "finishDateLabel";
             this.finishDateLabel.Size = new System.Drawing.Size(86, 13);
             this.finishDateLabel.TabIndex = 21;
-            this.finishDateLabel.Text = "";
+            this.finishDateLabel.Text = "تاریخ پایان:";
             // 
             // classTypeLabel
             // 
@@ -1532,7 +1533,7 @@ namespace ZalteZo.PersonManage
             this.classTypeLabel.Name = "classTypeLabel";
             this.classTypeLabel.Size = new System.Drawing.Size(55, 13);
             this.classTypeLabel.TabIndex = 5;
-            this.classTypeLabel.Text = "";
+            this.classTypeLabel.Text = "نوع کلاس:";
             // 
             // startDateLabel
             // 
@@ -1541,7 +1542,7 @@ namespace ZalteZo.PersonManage
             this.startDateLabel.Name = "startDateLabel";
             this.startDateLabel.Size = new System.Drawing.Size(63, 13);
             this.startDateLabel.TabIndex = 19;
-            this.startDateLabel.Text = "";
+            this.startDateLabel.Text = "تاریخ شروع:";
             // 
             // sessionsTextBox
             // 
@@ -1584,7 +1585,7 @@ namespace ZalteZo.PersonManage
             this.coachLabel.Name = "coachLabel";
             this.coachLabel.Size = new System.Drawing.Size(52, 13);
             this.coachLabel.TabIndex = 16;
-            this.coachLabel.Text = "";
+            this.coachLabel.Text = "مربی:";
             // 
             // sessionsLabel
             // 
@@ -1593,7 +1594,7 @@ namespace ZalteZo.PersonManage
             this.sessionsLabel.Name = "sessionsLabel";
             this.sessionsLabel.Size = new System.Drawing.Size(60, 13);
             this.sessionsLabel.TabIndex = 13;
-            this.sessionsLabel.Text = "";
+            this.sessionsLabel.Text = "تعداد جلسات:";
             // 
             // creditTypeLabel
             // 
@@ -1602,7 +1603,7 @@ namespace ZalteZo.PersonManage
             this.creditTypeLabel.Name = "creditTypeLabel";
             this.creditTypeLabel.Size = new System.Drawing.Size(54, 13);
             this.creditTypeLabel.TabIndex = 7;
-            this.creditTypeLabel.Text = "";
+            this.creditTypeLabel.Text = "نوع اعتبار:";
             // 
             // sexLabel
             // 
@@ -1611,7 +1612,7 @@ namespace ZalteZo.PersonManage
             this.sexLabel.Name = "sexLabel";
             this.sexLabel.Size = new System.Drawing.Size(48, 13);
             this.sexLabel.TabIndex = 9;
-            this.sexLabel.Text = "";
+            this.sexLabel.Text = "جنسیت:";
             // 
             // salonTextBox
             // 
@@ -1631,7 +1632,7 @@ namespace ZalteZo.PersonManage
             this.salonLabel.Name = "salonLabel";
             this.salonLabel.Size = new System.Drawing.Size(70, 13);
             this.salonLabel.TabIndex = 11;
-            this.salonLabel.Text = "";
+            this.salonLabel.Text = "سالن:";
             // 
             // classLabel
             // 
@@ -1640,7 +1641,7 @@ namespace ZalteZo.PersonManage
             this.classLabel.Name = "classLabel";
             this.classLabel.Size = new System.Drawing.Size(53, 13);
             this.classLabel.TabIndex = 0;
-            this.classLabel.Text = "";
+            this.classLabel.Text = "کلاس:";
             // 
             // classComboBox
             // 
@@ -1660,7 +1661,7 @@ namespace ZalteZo.PersonManage
             this.priceLabel.Name = "priceLabel";
             this.priceLabel.Size = new System.Drawing.Size(37, 13);
             this.priceLabel.TabIndex = 2;
-            this.priceLabel.Text = "";
+            this.priceLabel.Text = "شهریه:";
             // 
             // mainPriceTextBox
             // 
@@ -1683,7 +1684,7 @@ namespace ZalteZo.PersonManage
             this.personLabel.Name = "personLabel";
             this.personLabel.Size = new System.Drawing.Size(48, 13);
             this.personLabel.TabIndex = 31;
-            this.personLabel.Text = "";
+            this.personLabel.Text = "نام عضو:";
             // 
             // descTextBox
             // 
@@ -1701,7 +1702,7 @@ namespace ZalteZo.PersonManage
             this.descLabel.Name = "descLabel";
             this.descLabel.Size = new System.Drawing.Size(51, 13);
             this.descLabel.TabIndex = 17;
-            this.descLabel.Text = "";
+            this.descLabel.Text = "توضیحات:";
             // 
             // validator
             // 
@@ -1714,7 +1715,7 @@ namespace ZalteZo.PersonManage
             this.firstPosButton.Name = "firstPosButton";
             this.firstPosButton.Size = new System.Drawing.Size(140, 23);
             this.firstPosButton.TabIndex = 1;
-            this.firstPosButton.Text = "";
+            this.firstPosButton.Text = "کارتخوان سوپا";
             this.firstPosButton.UseVisualStyleBackColor = true;
             this.firstPosButton.Click += new System.EventHandler(this.firstPosButton_Click);
             // 
@@ -1732,7 +1733,7 @@ namespace ZalteZo.PersonManage
             this.secondPosButton.Name = "secondPosButton";
             this.secondPosButton.Size = new System.Drawing.Size(140, 23);
             this.secondPosButton.TabIndex = 4;
-            this.secondPosButton.Text = "";
+            this.secondPosButton.Text = "کارتخوان پاسارگاد";
             this.secondPosButton.UseVisualStyleBackColor = true;
             this.secondPosButton.Click += new System.EventHandler(this.secondPosButton_Click);
             // 

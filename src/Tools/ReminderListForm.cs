@@ -244,32 +244,32 @@ public class ReminderListForm : ValdaLor.Forms.ListForm
 		// 
 		// columnHeader1
 		// 
-		this.columnHeader1.AspectName = "";
-		this.columnHeader1.Text = "";
+		this.columnHeader1.AspectName = "Date";
+		this.columnHeader1.Text = "تاریخ";
 		this.columnHeader1.Width = 80;
 		// 
 		// columnHeader2
 		// 
-		this.columnHeader2.AspectName = "";
-		this.columnHeader2.Text = "";
+		this.columnHeader2.AspectName = "PersonInfo";
+		this.columnHeader2.Text = "شخص";
 		this.columnHeader2.Width = 132;
 		// 
 		// columnHeader3
 		// 
-		this.columnHeader3.AspectName = "";
-		this.columnHeader3.Text = "";
+		this.columnHeader3.AspectName = "Type";
+		this.columnHeader3.Text = "نوع";
 		this.columnHeader3.Width = 131;
 		// 
 		// columnHeader4
 		// 
-		this.columnHeader4.AspectName = "";
-		this.columnHeader4.Text = "";
+		this.columnHeader4.AspectName = "Name";
+		this.columnHeader4.Text = "شرح";
 		this.columnHeader4.Width = 296;
 		// 
 		// columnHeader5
 		// 
-		this.columnHeader5.AspectName = "";
-		this.columnHeader5.Text = "";
+		this.columnHeader5.AspectName = "Number";
+		this.columnHeader5.Text = "تعداد";
 		this.columnHeader5.Width = 109;
 		// 
 		// toolStrip1
@@ -298,9 +298,9 @@ public class ReminderListForm : ValdaLor.Forms.ListForm
 		this.toolStripBtnNew.ImageTransparentColor = System.Drawing.Color.Magenta;
 		this.toolStripBtnNew.Name = "";
 		this.toolStripBtnNew.Size = new System.Drawing.Size(52, 66);
-		this.toolStripBtnNew.Text = "";
+		this.toolStripBtnNew.Text = "جدید";
 		this.toolStripBtnNew.TextImageRelation = TextImageRelation.ImageAboveText;
-		this.toolStripBtnNew.ToolTipText = "";
+		this.toolStripBtnNew.ToolTipText = "ثبت یک یادآوری جدید";
 		this.toolStripBtnNew.Click += new EventHandler(this.btnAdd_Click);
 		// 
 		// toolStripBtnEdit
@@ -311,9 +311,9 @@ public class ReminderListForm : ValdaLor.Forms.ListForm
 		this.toolStripBtnEdit.ImageTransparentColor = System.Drawing.Color.Magenta;
 		this.toolStripBtnEdit.Name = "";
 		this.toolStripBtnEdit.Size = new System.Drawing.Size(52, 66);
-		this.toolStripBtnEdit.Text = "";
+		this.toolStripBtnEdit.Text = "ویرایش";
 		this.toolStripBtnEdit.TextImageRelation = TextImageRelation.ImageAboveText;
-		this.toolStripBtnEdit.ToolTipText = "";
+		this.toolStripBtnEdit.ToolTipText = "ویرایش یادآوری انتخاب شده";
 		this.toolStripBtnEdit.Click += new EventHandler(this.btnEdit_Click);
 		// 
 		// toolStripBtnDelete
@@ -324,9 +324,9 @@ public class ReminderListForm : ValdaLor.Forms.ListForm
 		this.toolStripBtnDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
 		this.toolStripBtnDelete.Name = "";
 		this.toolStripBtnDelete.Size = new System.Drawing.Size(52, 66);
-		this.toolStripBtnDelete.Text = "";
+		this.toolStripBtnDelete.Text = "حذف";
 		this.toolStripBtnDelete.TextImageRelation = TextImageRelation.ImageAboveText;
-		this.toolStripBtnDelete.ToolTipText = "";
+		this.toolStripBtnDelete.ToolTipText = "حذف یادآوری انتخاب شده";
 		this.toolStripBtnDelete.Click += new EventHandler(this.btnDelete_Click);
 		// 
 		// toolStripLabel2
@@ -347,9 +347,9 @@ public class ReminderListForm : ValdaLor.Forms.ListForm
 		this.toolStripBtnCopy.ImageTransparentColor = System.Drawing.Color.Magenta;
 		this.toolStripBtnCopy.Name = "";
 		this.toolStripBtnCopy.Size = new System.Drawing.Size(52, 66);
-		this.toolStripBtnCopy.Text = "";
+		this.toolStripBtnCopy.Text = "مشابه";
 		this.toolStripBtnCopy.TextImageRelation = TextImageRelation.ImageAboveText;
-		this.toolStripBtnCopy.ToolTipText = "";
+		this.toolStripBtnCopy.ToolTipText = "افزودن یک یادآوری مشابه";
 		this.toolStripBtnCopy.Click += new EventHandler(this.btnCopy_Click);
 		// 
 		// toolStripBtnStatus
@@ -360,9 +360,9 @@ public class ReminderListForm : ValdaLor.Forms.ListForm
 		this.toolStripBtnStatus.ImageTransparentColor = System.Drawing.Color.Magenta;
 		this.toolStripBtnStatus.Name = "";
 		this.toolStripBtnStatus.Size = new System.Drawing.Size(150, 66);
-		this.toolStripBtnStatus.Text = "";
+		this.toolStripBtnStatus.Text = "تغییر وضعیت";
 		this.toolStripBtnStatus.TextImageRelation = TextImageRelation.ImageAboveText;
-		this.toolStripBtnStatus.ToolTipText = "";
+		this.toolStripBtnStatus.ToolTipText = "تغییر وضعیت یادآوری انتخاب شده (F)";
 		this.toolStripBtnStatus.Click += new EventHandler(this.toolStripBtnStatus_Click);
 		// 
 		// toolStripSeparator1
@@ -378,9 +378,9 @@ public class ReminderListForm : ValdaLor.Forms.ListForm
 		this.toolStripBtnReport.ImageTransparentColor = System.Drawing.Color.Magenta;
 		this.toolStripBtnReport.Name = "";
 		this.toolStripBtnReport.Size = new System.Drawing.Size(52, 66);
-		this.toolStripBtnReport.Text = "";
+		this.toolStripBtnReport.Text = "گزارش";
 		this.toolStripBtnReport.TextImageRelation = TextImageRelation.ImageAboveText;
-		this.toolStripBtnReport.ToolTipText = "";
+		this.toolStripBtnReport.ToolTipText = "گزارش یادآوری ها";
 		this.toolStripBtnReport.Click += new EventHandler(this.toolStripBtnReport_Click);
 		// 
 		// toolStrip2
@@ -399,7 +399,7 @@ public class ReminderListForm : ValdaLor.Forms.ListForm
 		this.toolStripLabel1.Font = new System.Drawing.Font("", 9F);
 		this.toolStripLabel1.Name = "";
 		this.toolStripLabel1.Size = new System.Drawing.Size(63, 22);
-		this.toolStripLabel1.Text = "";
+		this.toolStripLabel1.Text = "شخص:";
 		// 
 		// cboFilterPerson
 		// 
@@ -416,9 +416,9 @@ public class ReminderListForm : ValdaLor.Forms.ListForm
 		this.AutoScaleMode = AutoScaleMode.Font;
 		this.ClientSize = new System.Drawing.Size(858, 379);
 		this.DisplayDate = true;
-		this.Icon = ((System.Drawing.Icon)(resources.GetObject("")));
-		this.Name = "";
-		this.Text = "";
+		this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+		this.Name = "ReminderListForm";
+		this.Text = "یادآوری ها";
 		this.KeyDown += new KeyEventHandler(this.FormReminderList_KeyDown);
 		this.panel1.ResumeLayout(false);
 		this.panel1.PerformLayout();

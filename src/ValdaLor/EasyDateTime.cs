@@ -12,6 +12,9 @@ namespace ValdaLor
         private static readonly PersianCalendar calendar = new PersianCalendar();
 
         public event EventHandler ValueChanged;
+        public bool UsePersianFormat { get; set; } = true;
+        public RightToLeft CalendarRightToLeft { get; set; }
+        public System.Drawing.Color CalendarTitleBackColor { get; set; }
 
         public EasyDateTime()
         {

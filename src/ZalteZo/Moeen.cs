@@ -149,8 +149,8 @@ namespace ZalteZo {
             new SortItem("Desc","سند#شرح سند",true),
             new SortItem("Creditor","سند#بستانکار",true),
             new SortItem("Debtor","سند#بدهکار",true),
-            new SortItem("Remain","سند#مانده",true),
-            new SortItem("ExtraDesc","سند#تکمیل شرح",true)
+            new SortItem("State","سند#وضعیت",true),
+            new SortItem("Remain","سند#مانده",true)
         };
         static string
             selectHeader = @" select 

@@ -158,6 +158,19 @@ namespace ZalteZo
       DataAccess.MainConnection.Close();
     }
 
+    /// <summary>
+    /// پیامک ثبت نام عضو (بخش MemberReg: عنوان، نام، نام خانوادگی، تاریخ ثبت)
+    /// </summary>
+    public static bool SendMemberRegisterSMS(int id, bool auto)
+    {
+      var fields = new[] { "Title", "FirstName", "LastName", "RegTime" };
+      var sq = string.Format("SELECT Mobile, {0} AS Title, FirstName, LastName, RegTime FROM Person WHERE ID={1}", GetSexTitleDB(), id);
+      if (!auto)
+        return SMS.SendSectionSMS((int)SMS.SMSSections.MemberReg, sq, fields);
+      string result;
+      return SMS.SendAutoSectionSMS((int)SMS.SMSSections.MemberReg, sq, fields, out result);
+    }
+
     public static void UpdatePersonCode(string type, int? groupID, bool update, string pattern, int start)
     {
       var persons = GetList(null, "", null);

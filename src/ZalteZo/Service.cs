@@ -388,7 +388,7 @@ namespace ZalteZo
         public static bool SendSMS(int id, bool auto)
         {
             string[] pat = new string[] {"%ServiceType%", "%Price%", "%NowDate%", "%Exp%", "%Sex%", "%FirstName%", "%LastName%"};
-            string s = "<سرویس><اخطار>";
+            string s = "SELECT P.Mobile, ST.serviceTypeName AS [%ServiceType%], S.Price AS [%Price%], S.[Date] AS [%NowDate%], S.Validate AS [%Exp%], {0} AS [%Sex%], P.FirstName AS [%FirstName%], P.LastName AS [%LastName%] FROM (Service S INNER JOIN ServiceTypes ST ON S.ServiceType=ST.serviceTypeID) INNER JOIN Person P ON S.PersonID=P.ID WHERE S.ID={1}";
             s = string.Format(s, Person.GetSexTitleDB(), id.ToString());
             if (!auto)
                 return SMS.SendSectionSMS(12, s, pat);

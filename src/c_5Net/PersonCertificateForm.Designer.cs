@@ -161,7 +161,7 @@ namespace ZalteZo.Framework
             this.toolbarCloseButton.Name = "tbtnRefresh";
             this.toolbarCloseButton.Size = new System.Drawing.Size(99, 22);
             this.toolbarCloseButton.Text = "تازه سازی";
-            this.toolbarCloseButton.Click += new System.EventHandler(this.OnOptionChanged);
+            this.toolbarCloseButton.Click += new System.EventHandler(this.OnDisplayOptionChanged);
             this.toolbarCertificateButton.Image = (System.Drawing.Image)global::ZalteZo.Properties.Resources.Save_16;
             this.toolbarCertificateButton.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.toolbarCertificateButton.Name = "tbtnSave";

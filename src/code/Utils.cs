@@ -632,6 +632,10 @@ namespace ValdaLor.Code
 
         #endregion
 
+        public static string ToNumberString(double value)
+        {
+            return ToNumberString(value, false);
+        }
         public static string ToNumberString(double value, bool money)
         {
             return ToNumberString(value, money, DisplayData);

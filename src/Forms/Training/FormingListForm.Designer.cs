@@ -198,13 +198,13 @@ namespace ZalteZo.PersonManage {
             // 
             // colDate
             // 
-            this.colDate.AspectName = "DateInfo";
+            this.colDate.AspectName = "Date";
             this.colDate.Text = "تاریخ";
             this.colDate.Width = 120;
             // 
             // colDescription
             // 
-            this.colDescription.AspectName = "DescriptionInfo";
+            this.colDescription.AspectName = "Desc";
             this.colDescription.Text = "توضیحات";
             this.colDescription.Width = 200;
             // 

@@ -44,7 +44,7 @@ namespace ZalteZo.PersonManage {
         }
 
         protected override void ControlsEnable(bool en) {
-            tsbCopy.Enabled = tsbAdd.Enabled =
+            tsbCopy.Enabled =
             tsbEdit.Enabled = tsbDelete.Enabled =
             tsbPrint.Enabled = tsbSMS.Enabled = en;
         }

@@ -181,6 +181,11 @@ namespace ZalteZo
             return GetList(new SearchFilter { Type = type });
         }
 
+        public static List<Person> GetList(int? groupID, string type)
+        {
+            return GetList(groupID, type, null);
+        }
+
         public static List<Person> GetList(int? groupID, string type, bool? status)
         {
             return GetList(new SearchFilter
@@ -305,7 +310,7 @@ namespace ZalteZo
                     where += ")";
                     break;
                 default:
-                    where = where + "UCASE(p.Type) = " + Strings.WDQ + EscapeSqlText(type) + Strings.WDQ;
+                    where = where + "UCASE(p.Type) = " + Strings.WDQ + EscapeSqlText(type).ToUpperInvariant() + Strings.WDQ;
                     break;
             }
             return where;
@@ -326,16 +331,16 @@ namespace ZalteZo
 
             Utils.OpenConnection();
             string qry =
-                @"SELECT ID, Name, GroupID, FirstName, LastName, Code, 
-                FullName, Tel, Email, Mobile, NationalCode, 
-                Address, Insurance, Marital, FileNo FROM Person WHERE ";
+                @"SELECT p.*, pg.Name AS GroupName 
+                FROM Person p 
+                INNER JOIN personsgroup pg ON (p.GroupID = pg.id) WHERE ";
 
-            qry += type == "" ? "" : "UCASE(Type) = " + Strings.WDQ + EscapeSqlText(type) + Strings.WDQ;
+            qry += type == "" ? "" : "UCASE(Type) = " + Strings.WDQ + EscapeSqlText(type).ToUpperInvariant() + Strings.WDQ;
 
             qry = qry +
-                  @" AND (ID NOT IN
+                  @" AND (p.ID NOT IN
                 (SELECT PersonID AS ID FROM PersonClass WHERE ClassID = " + classID.ToString() +
-                  @") ) ORDER BY Name";
+                  @") ) ORDER BY p.LastName";
 
             qry = qry ?? "";
 

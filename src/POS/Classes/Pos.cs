@@ -496,7 +496,7 @@ namespace ValdaLor.Classes
             PosTerminal.TerminalClient device = new PosTerminal.TerminalClient();
             if (ConType == 1)
             {
-                device.SetTransport(PosTerminal.TerminalClient.TransportKind.Tcp);
+                device.SetTransport(PosTerminal.TerminalClient.TransportKind.Network);
                 string[] IPPORT = GetIPPort(IP);
                 if (IPPORT.Length > 1)
                 {
@@ -639,7 +639,7 @@ namespace ValdaLor.Classes
                         CheckPosResult(StringLookup.GetString(671988));
                 }
                 else
-                    _azarakhshPos.SendSetRegisterRequest();
+                    _azarakhshPos.SendRequest();
             });
             newThread.Start();
         }
@@ -986,7 +986,7 @@ namespace ValdaLor.Classes
         }
         public static int Insert(Pos item)
         {
-            int result = DataAccess.InsertRecord(GetFields(item, false), StringLookup.GetString(338622));
+            int result = DataAccess.InsertWithNewId(GetFields(item, false), StringLookup.GetString(338622));
             return result;
         }
         public static int Update(Pos item)

@@ -15,11 +15,11 @@ namespace ZalteZo.Framework
                 return;
             }
 
-            ready = false;
+            previewInvalidated = false;
             System.Drawing.FontConverter fc = new System.Drawing.FontConverter();
 
             backWidthBox.Text = certificate.BackWidth.ToString();
-            TXTBackHeight.Text = certificate.BackHeight.ToString();
+            backHeightBox.Text = certificate.BackHeight.ToString();
 
             logoDisplayCheck.Checked = certificate.LogoDisplay;
             logoWidthBox.Text = certificate.LogoWidth.ToString();
@@ -27,7 +27,7 @@ namespace ZalteZo.Framework
             logoYBox.Text = certificate.LogoY.ToString();
 
             personDisplayCheck.Checked = certificate.PersonDisplay;
-            TXTPersonWidth.Text = certificate.PersonWidth.ToString();
+            personWidthBox.Text = certificate.PersonWidth.ToString();
             personXBox.Text = certificate.PersonX.ToString();
             personYBox.Text = certificate.PersonY.ToString();
 
@@ -36,17 +36,17 @@ namespace ZalteZo.Framework
             signXBox.Text = certificate.SignX.ToString();
             signYBox.Text = certificate.SignY.ToString();
 
-            clubFont = certificate.ClubFont == null ? new Font(LS("ÛÅÝÍÞùåÜÊáýìçâáÈí")/*S_408047*/, 14) : certificate.ClubFont;
+            clubFont = certificate.ClubFont == null ? new Font("Arial"/*S_408047*/, 14) : certificate.ClubFont;
             chooseFontButton.Text = fc.ConvertToString(certificate.ClubFont);
             clubColorButton.BackColor = certificate.ClubColor;
             clubXBox.Text = certificate.ClubX.ToString();
             clubYBox.Text = certificate.ClubY.ToString();
 
-            dateFont = certificate.DateFont == null ? new Font(LS("ÛÅÝÍÞùåÜÊáýìçâáÈí")/*S_521039*/, 10) : certificate.DateFont;
+            dateFont = certificate.DateFont == null ? new Font("Arial"/*S_521039*/, 10) : certificate.DateFont;
             dateFontButton.Text = fc.ConvertToString(certificate.DateFont);
             dateColorButton.BackColor = certificate.DateColor;
             dateDisplayCheck.Checked = certificate.DateDisplay;
-            DTPDateClass.Value = certificate.DateClass;
+            datePicker.Value = certificate.DateClass;
             dateXBox.Text = certificate.DateX.ToString();
             dateYBox.Text = certificate.DateY.ToString();
 
@@ -55,7 +55,7 @@ namespace ZalteZo.Framework
             noXBox.Text = certificate.NoX.ToString();
             noYBox.Text = certificate.NoY.ToString();
 
-            messageFont = certificate.MessageFont == null ? new Font(LS("ÛÅÝÍÞùåÜÊáýìçâáÈí")/*S_490707*/, 12) : certificate.MessageFont;
+            messageFont = certificate.MessageFont == null ? new Font("Arial"/*S_490707*/, 12) : certificate.MessageFont;
             messageFontButton.Text = fc.ConvertToString(certificate.MessageFont);
             messageColorButton.BackColor = certificate.MessageColor;
             signTextDisplayCheck.Checked = certificate.SignTextDisplay;
@@ -68,7 +68,7 @@ namespace ZalteZo.Framework
             messageYBox.Text = certificate.MessageY.ToString();
             messageTextBox.Text = certificate.Message;
 
-            ready = true;
+            previewInvalidated = true;
         }
 
         private void OnPreviewInvalidated(object sender, InvalidateEventArgs e)
@@ -77,13 +77,13 @@ namespace ZalteZo.Framework
 
             previewBox.Update();
 
-            DrawCertificate(previewBox.CreateGraphics());
+            using (var g = previewBox.CreateGraphics()) DrawCertificate(g);
             isPainting = false;
         }
 
         private void OnRefreshTick(object sender, EventArgs e)
         {
-            ready = true;
+            previewInvalidated = true;
             RedrawPreview();
             refreshTimer.Stop();
         }
@@ -106,7 +106,7 @@ namespace ZalteZo.Framework
             DrawCertificate(e.Graphics);
         }
 
-        private void OnOptionChanged(object sender, EventArgs e)
+        private void OnDisplayOptionChanged(object sender, EventArgs e)
         {
             RedrawPreview();
         }
@@ -114,18 +114,18 @@ namespace ZalteZo.Framework
         private void OnSaveClick(object sender, EventArgs e)
         {
             SaveCertificate();
-            MessageBoxFa.Show(LS("ÈÉÎÍÝÑĬÍÞ۽")/*S_622316*/, LS("²ÈàÔäçëÜ")/*S_431983*/, MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
+            MessageBoxFa.Show("اطلاعات با موفقیت ذخیره شد", "ذخیره", MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
         }
 
         private void OnLogoBrowseClick(object sender, EventArgs e)
         {
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
-                backgroundImage.Dispose();
-                File.Copy(openFileDialog.FileName, Branding.LauncherSettings.ExecutableDirectory + LS("ËÂبÞàÚÍÔڼڳàÑĬÛݧٝ")/*S_513162*/, true);
-                ready = false;
+                backgroundImage?.Dispose();
+                File.Copy(openFileDialog.FileName, Branding.LauncherSettings.ExecutableDirectory + "/PhotoFrame/Back.jpg", true);
+                previewInvalidated = false;
                 certificateSourceComboBox.SelectedIndex = 0;
-                ready = true;
+                previewInvalidated = true;
                 LoadBackgroundImage(true);
                 RedrawPreview();
             }
@@ -147,11 +147,11 @@ namespace ZalteZo.Framework
 
         private void OnClubColorClick(object sender, EventArgs e)
         {
-            colorDialog1.Color = clubColorButton.BackColor;
+            colorDialog.Color = clubColorButton.BackColor;
 
-            if (colorDialog1.ShowDialog() == DialogResult.OK)
+            if (colorDialog.ShowDialog() == DialogResult.OK)
             {
-                clubColorButton.BackColor = colorDialog1.Color;
+                clubColorButton.BackColor = colorDialog.Color;
                 RedrawPreview();
             }
         }
@@ -172,11 +172,11 @@ namespace ZalteZo.Framework
 
         private void OnDateColorClick(object sender, EventArgs e)
         {
-            colorDialog1.Color = dateColorButton.BackColor;
+            colorDialog.Color = dateColorButton.BackColor;
 
-            if (colorDialog1.ShowDialog() == DialogResult.OK)
+            if (colorDialog.ShowDialog() == DialogResult.OK)
             {
-                dateColorButton.BackColor = colorDialog1.Color;
+                dateColorButton.BackColor = colorDialog.Color;
                 RedrawPreview();
             }
         }
@@ -197,11 +197,11 @@ namespace ZalteZo.Framework
 
         private void OnMessageColorClick(object sender, EventArgs e)
         {
-            colorDialog1.Color = messageColorButton.BackColor;
+            colorDialog.Color = messageColorButton.BackColor;
 
-            if (colorDialog1.ShowDialog() == DialogResult.OK)
+            if (colorDialog.ShowDialog() == DialogResult.OK)
             {
-                messageColorButton.BackColor = colorDialog1.Color;
+                messageColorButton.BackColor = colorDialog.Color;
                 RedrawPreview();
             }
         }
@@ -228,14 +228,14 @@ namespace ZalteZo.Framework
 
         private void OnNameTokenInsert(object sender, EventArgs e)
         {
-            string txt = LS("ºº") + nameTokenList.SelectedItems[0].Text + LS("ºº")/*S_555863*/;
+            string txt = " " + nameTokenList.SelectedItems[0].Text + " ";
             InsertAtCursor(txt);
         }
 
         private void OnDateTokenInsert(object sender, EventArgs e)
         {
             {
-                string txt = LS("ãã") + classListView.SelectedItems[0].Text + LS("ãã")/*S_984615*/;
+                string txt = " " + classListView.SelectedItems[0].Text + " ";
                 InsertAtCursor(txt);
             }
         }

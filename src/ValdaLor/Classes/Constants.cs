@@ -12,6 +12,10 @@ namespace ValdaLor.Classes
         public enum SoftwareGroups { Club, Charge, Salary, Exchange }
 
         /// <summary>
+        /// نوع شخص (Person.Type به صورت عدد): مربی
+        /// </summary>
+
+        /// <summary>
         /// الگوی شماره‌گذاری: برابر شناسه الگو در جدول Patterns
         /// </summary>
         public enum FactorPatterns { Member = 12, Coach = 13 }
@@ -24,6 +28,16 @@ namespace ValdaLor.Classes
         public static class PersonType
         {
             public const string Staff = "Staff";
+        }
+
+        /// <summary>
+        /// عنوان‌های آکادمی (AcademyTitles.resx)، از نمونه Default خوانده می‌شود
+        /// </summary>
+        public class AcademyTitles
+        {
+            private static readonly System.Resources.ResourceManager resources = new System.Resources.ResourceManager("ZalteZo.ValdaLor.Classes.AcademyTitles", typeof(AcademyTitles).Assembly);
+            public static AcademyTitles Default { get; } = new AcademyTitles();
+            public string DefaultTitle_All => resources.GetString("DefaultTitle_All");
         }
 
         public static class Lang

@@ -142,6 +142,11 @@ namespace ValdaLor.Code
         public int NumberLanguage = 2;
         public int DateLanguage = 2;
         public int EnterDateLanguage = 2;
+        /// <summary>
+        /// زبان نمایش: en برای ارقام لاتین، fa برای فارسی
+        /// </summary>
+        public string DisplayLanguageName { get { return NumberLanguage == 1 ? "en" : "fa"; } }
+        public string DecodeWord(string fa, string en) { return NumberLanguage == 1 ? en : fa; }
         public int ShowMobile = 2;
         public int AutoStore = 2;
         public int ShowYourProfit = 2;

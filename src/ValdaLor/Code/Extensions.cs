@@ -11,5 +11,20 @@ namespace ValdaLor.Code
         {
             return StringTools.GetExcellNumber(str);
         }
+
+        public static string ToNumberString(this double value, bool money = false)
+        {
+            return Utils.ToNumberString(value, money);
+        }
+
+        public static string ToNumberString(this int value, bool money = false)
+        {
+            return Utils.ToNumberString(value, money);
+        }
+
+        public static string ToNumberStringList(this double value, bool money = false)
+        {
+            return Utils.ToNumberStringList(value, money);
+        }
     }
 }

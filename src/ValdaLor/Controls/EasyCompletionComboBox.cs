@@ -2,11 +2,16 @@ using System.Windows.Forms;
 
 namespace ValdaLor.Controls
 {
+    public enum StringMatchingMethod { NoWildcards, UseWildcards, UseRegexs }
+
     /// <summary>
     /// کامبو با تکمیل خودکار از میان گزینه‌ها
     /// </summary>
     public class EasyCompletionComboBox : ComboBox
     {
+        public bool HighlightMatches { get; set; }
+        public StringMatchingMethod MatchingMethod { get; set; }
+
         public EasyCompletionComboBox()
         {
             AutoCompleteMode = AutoCompleteMode.SuggestAppend;
@@ -19,10 +24,19 @@ namespace ValdaLor.Controls
     /// </summary>
     public class EasyCompletionToolStripComboBox : ToolStripComboBox
     {
+        public bool HighlightMatches { get; set; }
+        public StringMatchingMethod MatchingMethod { get; set; }
+
         public EasyCompletionToolStripComboBox()
         {
             AutoCompleteMode = AutoCompleteMode.SuggestAppend;
             AutoCompleteSource = AutoCompleteSource.ListItems;
+        }
+
+        public bool IntegralHeight
+        {
+            get { return ComboBox.IntegralHeight; }
+            set { ComboBox.IntegralHeight = value; }
         }
     }
 }

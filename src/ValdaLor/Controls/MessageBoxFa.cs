@@ -28,7 +28,7 @@ namespace ValdaLor.Controls
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
             Padding = new Padding(10);
 
-            FlowLayoutPanel buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, FlowDirection = FlowDirection.RightToLeft };
+            FlowLayoutPanel buttonPanel = new FlowLayoutPanel { Dock = DockStyle.Bottom, AutoSize = true, WrapContents = false, FlowDirection = FlowDirection.RightToLeft };
             switch (buttons)
             {
                 case MessageBoxFaButtons.OK:
@@ -44,7 +44,7 @@ namespace ValdaLor.Controls
                     AddButton(buttonPanel, "انصراف", MBFDialogResult.Cancel);
                     break;
             }
-            Label label = new Label { Text = text, AutoSize = true, MaximumSize = new Size(420, 0), Dock = DockStyle.Fill, Padding = new Padding(8) };
+            Label label = new Label { Text = text, AutoSize = true, TextAlign = ContentAlignment.MiddleRight, MinimumSize = new Size(260, 40), MaximumSize = new Size(420, 0), Dock = DockStyle.Fill, Padding = new Padding(8) };
             Controls.Add(label);
             Icon systemIcon = icon == MessageBoxFaIcon.Information ? SystemIcons.Information : icon == MessageBoxFaIcon.Question ? SystemIcons.Question
                 : icon == MessageBoxFaIcon.Warning ? SystemIcons.Warning : icon == MessageBoxFaIcon.Error ? SystemIcons.Error : null;

@@ -21,7 +21,7 @@ namespace ValdaLor.Controls
         public double GetValue()
         {
             double value;
-            return double.TryParse(Text.Replace(",", ""), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : 0;
+            return double.TryParse(Formatting.PersianDateHelper.ToLatinDigits(Text).Replace(",", "").Replace('/', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : 0;
         }
 
         protected override void OnKeyPress(KeyPressEventArgs e)

@@ -82,7 +82,7 @@ namespace ZalteZo
             Utils.OpenConnection();
 
             string sel = "SELECT ID,NAME,F_AMO,AMOUNT,NO,CART,SHABA,DSC,STATUS,R_DEL,R_TIME,E_TIME,USER_ID,DEF FROM TBL_BANK";
-            sel += sf.Status.HasValue == false ? "" : string.Format(" WHERE {0}={1} AND ID>0", "STATUS", sf.Status);
+            sel += sf.Status.HasValue == false ? "" : string.Format(" WHERE {0}={1}", "STATUS", sf.Status);
             sel += AcademyDataService.BuildSortClause("DEF", false, sf);
             OleDbCommand cmd = new OleDbCommand(sel, DataAccess.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();

@@ -267,10 +267,10 @@ namespace ZalteZo.Financial
 
             switch (Type)
             {
-                case FinanceTypes.Pay: sql = "SELECT Pay.*, Person.*, Company." + company + ", " + fundCurrencyFieldName + " Pay.PayCode FROM ((Pay LEFT JOIN Person ON Pay.PersonCode=Person.PersonCode) LEFT JOIN Company ON Pay.CompanyCode=Company.CompanyCode) LEFT JOIN FundCurrency ON Pay.CurrencyCode=FundCurrency.CurrencyCode WHERE Pay.PayCode=" + Id; break;
-                case FinanceTypes.Received: sql = "SELECT Receive.*, Person.*, Company." + company + ", " + fundCurrencyFieldName + " Receive.ReceiveCode FROM ((Receive LEFT JOIN Person ON Receive.PersonCode=Person.PersonCode) LEFT JOIN Company ON Receive.CompanyCode=Company.CompanyCode) LEFT JOIN FundCurrency ON Receive.CurrencyCode=FundCurrency.CurrencyCode WHERE Receive.ReceiveCode=" + Id; break;
-                case FinanceTypes.Cost: sql = "SELECT * FROM Cost WHERE CostCode=" + Id; break;
-                case FinanceTypes.Income: sql = "SELECT * FROM Income WHERE IncomeCode=" + Id; break;
+                case FinanceTypes.Pay: sql = "SELECT Pay.*, P.FirstName & ' ' & P.LastName AS PersonName, P.Address AS PersonAddress, P.Tel AS PersonPhone, P.Mobile AS PersonMobile, 0 AS PaySign, Pay.Price AS PayAmount, Pay.[Date] AS PayEntryTime, Pay.[Desc] AS PayDescription, P.FirstName & ' ' & P.LastName AS UserPersonalPropertyName FROM Pay LEFT JOIN Person AS P ON Pay.PersonID=P.ID WHERE Pay.PayID=" + Id; break;
+                case FinanceTypes.Received: sql = "SELECT Receive.*, P.FirstName & ' ' & P.LastName AS PersonName, P.Address AS PersonAddress, P.Tel AS PersonPhone, P.Mobile AS PersonMobile, 0 AS ReceiveSign, Receive.Price AS ReceiveAmount, Receive.[Date] AS ReceiveEntryTime, Receive.[Desc] AS ReceiveDescription, P.FirstName & ' ' & P.LastName AS UserPersonalPropertyName FROM Receive LEFT JOIN Person AS P ON Receive.PersonID=P.ID WHERE Receive.ID=" + Id; break;
+                case FinanceTypes.Cost: sql = "SELECT Cost.*, T.Name AS CostName, 0 AS CostSign, Cost.Price AS CostAmount, Cost.[Date] AS CostEntryTime, Cost.Description AS CostDescription, '' AS UserPersonalPropertyName FROM Cost LEFT JOIN CostTypes AS T ON Cost.CostType=T.ID WHERE Cost.ID=" + Id; break;
+                case FinanceTypes.Income: sql = "SELECT Incomes.*, T.Name AS IncomeName, 0 AS IncomeSign, Incomes.Price AS IncomeAmount, Incomes.[Date] AS IncomeEntryTime, Incomes.[Desc] AS IncomeDescription, '' AS UserPersonalPropertyName FROM Incomes LEFT JOIN IncomeType AS T ON Incomes.IncomeTypeID=T.ID WHERE Incomes.ID=" + Id; break;
                 case FinanceTypes.Transfer: sql = "SELECT * FROM Transfer WHERE TransferCode=" + Id; break;
                 case FinanceTypes.Dealing: sql = "SELECT Dealing.*, Company." + company + " FROM (Dealing LEFT JOIN Company ON Dealing.CompanyCode=Company.CompanyCode) LEFT JOIN " + table + " AS R ON Dealing.RepresentativeCode=R.RepresentativeCode WHERE Dealing.DealingCode=" + Id; break;
                 case FinanceTypes.BuyCheck: sql = "SELECT Checks.*, Person.*, Company." + company + " FROM (Checks LEFT JOIN Person ON Checks.PersonCode=Person.PersonCode) LEFT JOIN Company ON Checks.CompanyCode=Company.CompanyCode WHERE Checks.CheckCode=" + Id; break;
@@ -296,7 +296,7 @@ namespace ZalteZo.Financial
                 case FinanceTypes.Fund:
                 case FinanceTypes.Harvest:
                 case FinanceTypes.Wage:
-                    title = ReceiptLayout.BuildAddressLine(Reader["PersonName"].ToString(), Reader["PersonAddress"].ToString(), Reader["PersonPhone"].ToString(), Reader["PersonMobile"].ToString(), Mode == PrintTypes.Thermal ? PrintTypes.Thermal : PrintTypes.A5);
+                    title = ReceiptLayout.BuildAddressLine(Reader["PersonName"].ToString(), Reader["PersonPhone"].ToString(), Reader["PersonMobile"].ToString(), Reader["PersonAddress"].ToString(), Mode == PrintTypes.Thermal ? PrintTypes.Thermal : PrintTypes.A5);
                     break;
                 case FinanceTypes.Cost:
                     title = Reader["CostDescription"].ToString();

@@ -6,7 +6,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using AccountingData;
-using ValdaLor.Code.Utils;
+using static ValdaLor.Code.Utils;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
 using StringTable;
@@ -165,7 +165,7 @@ namespace ZalteZo.Financial
                 Date = dtpDate.Value.Value,
                 Price = NumPrice.GetValue(),
                 Detail = txtDetail.Text,
-                Validate = dtpValidate.Value,
+                Validate = chkValidate.Checked ? dtpValidate.Value : null,
                 Desc = TxtDesc.Text,
                 ReceiveType = ReceiveType,
                 BankInfo = new Bank(bankID, BankName),
@@ -193,7 +193,7 @@ namespace ZalteZo.Financial
                 return null;
             }
             string Type = ZalteZo.Resource1.reminder_Service_Desc;
-            string Desc = Resource1.ThisPersonShouldPay + ServiceTypeList[cmbService.SelectedIndex].Name + Resource1.Money;
+            string Desc = Resource1.ThisPersonShouldPay + ServiceTypeList[cmbService.SelectedIndex].Name;
             if (ServiceTypeList[cmbService.SelectedIndex].ID == 1)
             {
                 Type = ZalteZo.Resource1.reminder_EnrollmentServiceDesc;

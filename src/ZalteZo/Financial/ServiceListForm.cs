@@ -406,7 +406,7 @@ namespace ZalteZo.Financial
             // 
             // olvColumn2
             // 
-            this.olvColumn2.AspectName = "PersonName";
+            this.olvColumn2.AspectName = "PersonInfo";
             this.olvColumn2.Text = "نام و نام خانوادگی";
             this.olvColumn2.Width = 120;
             // 
@@ -418,13 +418,13 @@ namespace ZalteZo.Financial
             // 
             // olvColumn4
             // 
-            this.olvColumn4.AspectName = "ServiceTypeName";
+            this.olvColumn4.AspectName = "ServiceTypeInfo";
             this.olvColumn4.Text = "نوع دوره";
             this.olvColumn4.Width = 120;
             // 
             // olvColumn5
             // 
-            this.olvColumn5.AspectName = "StartDate";
+            this.olvColumn5.AspectName = "Date";
             this.olvColumn5.Text = "تاریخ شروع";
             this.olvColumn5.Width = 80;
             // 
@@ -462,7 +462,7 @@ namespace ZalteZo.Financial
             // 
             // olvColumn11
             // 
-            this.olvColumn11.AspectName = "BankName";
+            this.olvColumn11.AspectName = "BankInfo";
             this.olvColumn11.Text = "بانک";
             this.olvColumn11.Width = 100;
             // 

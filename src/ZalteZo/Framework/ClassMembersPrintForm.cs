@@ -44,9 +44,9 @@ namespace ZalteZo.Framework
         private List<string> headerList = new List<string>
             (new string[] {
                 AppCms.grdTableNumber,
-                AppCms.grdCode,
                 AppCms.grdFirstName,
                 AppCms.grdLastName,
+                AppCms.grdCode,
             });
 
         public ClassMembersPrintForm(List<PersonClass> pcList, PrintTypes mode)

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ValdaLor;
 using ValdaLor.Classes;
-using ValdaLor.Code.Utils;
+using static ValdaLor.Code.Utils;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
 using ZalteZo.Framework;
@@ -199,7 +199,7 @@ namespace ZalteZo.Financial
                 Date = edtDate.Value.Value,
                 Price = txtPrice.GetValue(),
                 Detail = txtDetail.Text,
-                Validate = edtValidate.Value,
+                Validate = chkNoFace.Checked ? edtValidate.Value : null,
                 Desc = txtReceiveDetail.Text,
                 ReceiveType = receiveType,
                 BankInfo = new Bank(bankID, bankName),
@@ -218,7 +218,7 @@ namespace ZalteZo.Financial
                 Service.Update(info2);
             }
 
-            string type = Localization.Get(Loc.RegularMessageLocalKey, DisplayData.DisplayLanguageName);
+            string type = Localization.Get(Loc.ExperienceMessageLocalKey, DisplayData.DisplayLanguageName);
             string name = Localization.Get(Loc.ServiceLocalKey, DisplayData.DisplayLanguageName) + " " + _serviceTypeList[cmbServiceType.SelectedIndex].Name + " " + Localization.Get(Loc.AddLocalKey, DisplayData.DisplayLanguageName);
             if (_serviceTypeList[cmbServiceType.SelectedIndex].ID == 1)
             {
@@ -376,7 +376,7 @@ namespace ZalteZo.Financial
             {
                 _serviceTypeList = ServiceType.GetList();
                 AppHelpers.FillEntityComboBox<ServiceType>(_serviceTypeList, ref cmbServiceType);
-                cmbServiceType.SelectedIndex = cmbServiceType.Items.Count - 1;
+                cmbServiceType.SelectedIndex = AppHelpers.IndexOfEntityId(System.Linq.Enumerable.Max(_serviceTypeList, x => x.ID), _serviceTypeList.ToArray());
             }
         }
         private void btnPos_Click(object sender, EventArgs e)
@@ -499,7 +499,7 @@ namespace ZalteZo.Financial
             this.btnSave.Name = "btnSave";
             this.btnSave.Size = new System.Drawing.Size(75, 23);
             this.btnSave.TabIndex = 2;
-            this.btnSave.Text = "";
+            this.btnSave.Text = "ثبت";
             this.btnSave.UseVisualStyleBackColor = true;
             this.btnSave.Click += new System.EventHandler(this.btnSave_Click);
             // 
@@ -511,7 +511,7 @@ namespace ZalteZo.Financial
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.TabIndex = 3;
-            this.btnCancel.Text = "";
+            this.btnCancel.Text = "انصراف";
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
@@ -549,7 +549,7 @@ namespace ZalteZo.Financial
             this.grpService.Size = new System.Drawing.Size(660, 213);
             this.grpService.TabIndex = 0;
             this.grpService.TabStop = false;
-            this.grpService.Text = "";
+            this.grpService.Text = "مشخصات خدمت";
             // 
             // btnAddServiceType
             // 
@@ -605,7 +605,7 @@ namespace ZalteZo.Financial
             this.chkNoFace.Name = "chkNoFace";
             this.chkNoFace.Size = new System.Drawing.Size(79, 17);
             this.chkNoFace.TabIndex = 13;
-            this.chkNoFace.Text = "";
+            this.chkNoFace.Text = "اعتبار تا";
             this.chkNoFace.UseVisualStyleBackColor = true;
             this.chkNoFace.CheckedChanged += new System.EventHandler(this.chkNoFace_CheckedChanged);
             // 
@@ -624,7 +624,7 @@ namespace ZalteZo.Financial
             this.lblDetail.Name = "lblDetail";
             this.lblDetail.Size = new System.Drawing.Size(76, 13);
             this.lblDetail.TabIndex = 11;
-            this.lblDetail.Text = "";
+            this.lblDetail.Text = "جزئیات";
             // 
             // chkCallTell
             // 
@@ -634,7 +634,7 @@ namespace ZalteZo.Financial
             this.chkCallTell.Name = "chkCallTell";
             this.chkCallTell.Size = new System.Drawing.Size(59, 17);
             this.chkCallTell.TabIndex = 15;
-            this.chkCallTell.Text = "";
+            this.chkCallTell.Text = "یادآوری";
             this.chkCallTell.UseVisualStyleBackColor = true;
             // 
             // cmbServiceType
@@ -656,7 +656,7 @@ namespace ZalteZo.Financial
             this.lblServiceType.Name = "lblServiceType";
             this.lblServiceType.Size = new System.Drawing.Size(60, 13);
             this.lblServiceType.TabIndex = 0;
-            this.lblServiceType.Text = "";
+            this.lblServiceType.Text = "نوع خدمت";
             // 
             // txtBankDetail
             // 
@@ -672,7 +672,7 @@ namespace ZalteZo.Financial
             this.lblBankDetail.Name = "lblBankDetail";
             this.lblBankDetail.Size = new System.Drawing.Size(84, 13);
             this.lblBankDetail.TabIndex = 22;
-            this.lblBankDetail.Text = "";
+            this.lblBankDetail.Text = "شرح دریافت";
             // 
             // cmbReceiveType
             // 
@@ -680,8 +680,8 @@ namespace ZalteZo.Financial
             this.cmbReceiveType.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.cmbReceiveType.FormattingEnabled = true;
             this.cmbReceiveType.Items.AddRange(new object[] {
-            "",
-            ""});
+            "بدون دریافت",
+            "دریافت"});
             this.cmbReceiveType.Location = new System.Drawing.Point(379, 152);
             this.cmbReceiveType.Name = "cmbReceiveType";
             this.cmbReceiveType.Size = new System.Drawing.Size(175, 21);
@@ -695,7 +695,7 @@ namespace ZalteZo.Financial
             this.lblReceiveType.Name = "lblReceiveType";
             this.lblReceiveType.Size = new System.Drawing.Size(64, 13);
             this.lblReceiveType.TabIndex = 18;
-            this.lblReceiveType.Text = "";
+            this.lblReceiveType.Text = "نوع دریافت";
             // 
             // lblCurrency
             // 
@@ -704,7 +704,7 @@ namespace ZalteZo.Financial
             this.lblCurrency.Name = "lblCurrency";
             this.lblCurrency.Size = new System.Drawing.Size(55, 13);
             this.lblCurrency.TabIndex = 10;
-            this.lblCurrency.Text = "";
+            this.lblCurrency.Text = "ریال";
             // 
             // txtPrice
             // 
@@ -736,7 +736,7 @@ namespace ZalteZo.Financial
             this.lblPerson.Name = "lblPerson";
             this.lblPerson.Size = new System.Drawing.Size(58, 13);
             this.lblPerson.TabIndex = 3;
-            this.lblPerson.Text = "";
+            this.lblPerson.Text = "شخص";
             // 
             // txtReceiveDetail
             // 
@@ -752,7 +752,7 @@ namespace ZalteZo.Financial
             this.lblReceiveDetail.Name = "lblReceiveDetail";
             this.lblReceiveDetail.Size = new System.Drawing.Size(51, 13);
             this.lblReceiveDetail.TabIndex = 16;
-            this.lblReceiveDetail.Text = "";
+            this.lblReceiveDetail.Text = "شرح";
             // 
             // cmbBank
             // 
@@ -772,7 +772,7 @@ namespace ZalteZo.Financial
             this.lblDate.Name = "lblDate";
             this.lblDate.Size = new System.Drawing.Size(32, 13);
             this.lblDate.TabIndex = 6;
-            this.lblDate.Text = "";
+            this.lblDate.Text = "تاریخ";
             // 
             // lblBank
             // 
@@ -781,7 +781,7 @@ namespace ZalteZo.Financial
             this.lblBank.Name = "lblBank";
             this.lblBank.Size = new System.Drawing.Size(58, 13);
             this.lblBank.TabIndex = 20;
-            this.lblBank.Text = "";
+            this.lblBank.Text = "بانک";
             // 
             // lblPrice
             // 
@@ -790,7 +790,7 @@ namespace ZalteZo.Financial
             this.lblPrice.Name = "lblPrice";
             this.lblPrice.Size = new System.Drawing.Size(31, 13);
             this.lblPrice.TabIndex = 8;
-            this.lblPrice.Text = "";
+            this.lblPrice.Text = "مبلغ";
             // 
             // valSave
             // 
@@ -803,7 +803,7 @@ namespace ZalteZo.Financial
             this.btnPos.Name = "btnPos";
             this.btnPos.Size = new System.Drawing.Size(140, 23);
             this.btnPos.TabIndex = 1;
-            this.btnPos.Text = "";
+            this.btnPos.Text = "کارتخوان";
             this.btnPos.UseVisualStyleBackColor = true;
             this.btnPos.Click += new System.EventHandler(this.btnPos_Click);
             // 
@@ -830,7 +830,7 @@ namespace ZalteZo.Financial
             this.btnPosBankTajarat.Name = "btnPosBankTajarat";
             this.btnPosBankTajarat.Size = new System.Drawing.Size(140, 23);
             this.btnPosBankTajarat.TabIndex = 8;
-            this.btnPosBankTajarat.Text = "";
+            this.btnPosBankTajarat.Text = "کارتخوان بانک تجارت";
             this.btnPosBankTajarat.UseVisualStyleBackColor = true;
             this.btnPosBankTajarat.Click += new System.EventHandler(this.btnPosBankTajarat_Click);
             // 
@@ -852,7 +852,7 @@ namespace ZalteZo.Financial
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "ServiceAddForm";
-            this.Text = "";
+            this.Text = "فروش خدمت";
             this.Load += new System.EventHandler(this.Form_Load);
             this.grpService.ResumeLayout(false);
             this.grpService.PerformLayout();

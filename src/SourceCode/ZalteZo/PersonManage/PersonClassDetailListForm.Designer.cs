@@ -218,13 +218,13 @@ namespace ZalteZo.PersonManage
             // 
             // dateColumn
             // 
-            this.dateColumn.AspectName = "Date";
+            this.dateColumn.AspectName = "RegTime";
             this.dateColumn.Text = "Date";
             this.dateColumn.Width = 80;
             // 
             // classColumn
             // 
-            this.classColumn.AspectName = "ClassInfo.Title";
+            this.classColumn.AspectName = "ClassInfo.Name";
             this.classColumn.Text = "Class";
             this.classColumn.Width = 150;
             // 
@@ -242,18 +242,18 @@ namespace ZalteZo.PersonManage
             // 
             // sessionColumn
             // 
-            this.sessionColumn.AspectName = "SessionNo";
+            this.sessionColumn.AspectName = "Sessions";
             this.sessionColumn.Text = "Session";
             // 
             // startTimeColumn
             // 
-            this.startTimeColumn.AspectName = "StartTime";
+            this.startTimeColumn.AspectName = "StartDate";
             this.startTimeColumn.Text = "Start";
             this.startTimeColumn.Width = 80;
             // 
             // endTimeColumn
             // 
-            this.endTimeColumn.AspectName = "EndTime";
+            this.endTimeColumn.AspectName = "FinishDate";
             this.endTimeColumn.Text = "End";
             this.endTimeColumn.Width = 100;
             // 
@@ -265,14 +265,14 @@ namespace ZalteZo.PersonManage
             // 
             // priceColumn
             // 
-            this.priceColumn.AspectName = "Price";
+            this.priceColumn.AspectName = "MainPrice";
             this.priceColumn.Tag = "Money";
             this.priceColumn.Text = "Price";
             this.priceColumn.Width = 80;
             // 
             // discountColumn
             // 
-            this.discountColumn.AspectName = "Discount";
+            this.discountColumn.AspectName = "DiscountPrice";
             this.discountColumn.Tag = "Money";
             this.discountColumn.Text = "Discount";
             this.discountColumn.Width = 80;
@@ -286,7 +286,7 @@ namespace ZalteZo.PersonManage
             // 
             // totalColumn
             // 
-            this.totalColumn.AspectName = "Total";
+            this.totalColumn.AspectName = "Price";
             this.totalColumn.Tag = "Money";
             this.totalColumn.Text = "Total";
             this.totalColumn.Width = 100;
@@ -306,7 +306,7 @@ namespace ZalteZo.PersonManage
             // 
             // descriptionColumn
             // 
-            this.descriptionColumn.AspectName = "Description";
+            this.descriptionColumn.AspectName = "Desc";
             this.descriptionColumn.Text = "Description";
             this.descriptionColumn.Width = 150;
             // 

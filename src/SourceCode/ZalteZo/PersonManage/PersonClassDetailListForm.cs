@@ -7,7 +7,6 @@ using ValdaLor;
 using ValdaLor.Forms;
 using ValdaLor.Controls;
 using ValdaLor.Code;
-using ValdaLor.EasyExcel;
 using Branding;
 using Tools;
 using AccountingData;
@@ -140,7 +139,7 @@ namespace ZalteZo.PersonManage
             if (listView1.SelectedObjects.Count > 0)
             {
                 int person = ((PersonClassDetail)listView1.SelectedObjects[0]).PersonInfo.ID;
-                string p = LauncherSettings.ExecutableDirectory + "/para2.do?evname=personbalance&fpid=" + LauncherSettings.LinkText + "&id=" + person.ToString() + "&SchoolName=";
+                string p = LauncherSettings.ExecutableDirectory + "\\" + LauncherSettings.LinkText + "\\" + person.ToString() + ".jpg";
 
                 AppHelpers.SetBackgroundImage(btnFitness, p
                         , Resources.Messages.NotCalculatedYet);

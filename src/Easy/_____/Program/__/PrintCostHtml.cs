@@ -306,16 +306,16 @@ namespace PrintReports
                 builder.Append(StringTable.StringLookup.Get(-1355742519 ^ -1355713239));
                 foreach (Notifications.Notice line_item in line)
                 {
-                    if (line_item.Type == Layout.CellAlignment.SignatureFull || line_item.Type == Layout.CellAlignment.SignatureSplit)
+                    if (line_item.Type == Notifications.CellAlignment.SignatureFull || line_item.Type == Notifications.CellAlignment.SignatureSplit)
                     {
                         if (!signDesc.SignEnable)
                             break;
 
                         int leftSpan = line_item.GetLevel() / 2;
                         int rightSpan = line_item.GetLevel() - leftSpan;
-                        builder.Append(BuildSignatureRow(display, fonts, leftSpan, rightSpan, line_item.Type == Layout.CellAlignment.SignatureFull, signIndex));
+                        builder.Append(BuildSignatureRow(display, fonts, leftSpan, rightSpan, line_item.Type == Notifications.CellAlignment.SignatureFull, signIndex));
                     }
-                    else if (line_item.Text.Trim() == "" && line_item.GetLevel() < 2 && line_item.Type != Layout.CellAlignment.None && line_item.GetLabel() == "")
+                    else if (line_item.Text.Trim() == "" && line_item.GetLevel() < 2 && line_item.Type != Notifications.CellAlignment.None && line_item.GetLabel() == "")
                     {
                         builder.Append(StringTable.StringLookup.Get(~-1370305984 ^ 1370234389));
                         continue;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Branding;
 using ValdaLor.Classes;
-using ValdaLor.Code.Utils;
+using static ValdaLor.Code.Utils;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
 using Tools;
@@ -83,7 +83,7 @@ namespace ZalteZo.Framework
 		private System.Windows.Forms.Button button4;
 		private ValdaLor.Controls.EasyMultiColumnComboBox txtCoachName;
 		private int _type = 2;
-		private string _credit = "مدت زمان دار";
+		private string _credit = "زمانی";
 		private CheckBox[] chkSaturday1 = new CheckBox[7];
 		private ValdaLor.EasyMaskedTextBox.EasyTimePicker[] fromTimes = new ValdaLor.EasyMaskedTextBox.EasyTimePicker[7];
 		private ValdaLor.EasyMaskedTextBox.EasyTimePicker[] toTimes = new ValdaLor.EasyMaskedTextBox.EasyTimePicker[7];
@@ -102,7 +102,7 @@ namespace ZalteZo.Framework
 		public ClassAddForm(int id)
 		{
              _type = 2;
-            _credit = "مدت زمان دار";
+            _credit = "زمانی";
             chkSaturday1 = new CheckBox[7];
             fromTimes = new ValdaLor.EasyMaskedTextBox.EasyTimePicker[7];
             toTimes = new ValdaLor.EasyMaskedTextBox.EasyTimePicker[7];
@@ -114,7 +114,7 @@ namespace ZalteZo.Framework
         public ClassAddForm(Class info)
         {
             _type = 2;
-            _credit = "مدت زمان دار";
+            _credit = "زمانی";
             chkSaturday1 = new CheckBox[7];
             fromTimes = new ValdaLor.EasyMaskedTextBox.EasyTimePicker[7];
             toTimes = new ValdaLor.EasyMaskedTextBox.EasyTimePicker[7];
@@ -184,6 +184,11 @@ namespace ZalteZo.Framework
 			txtClassType.SelectedIndex = _type - 1;
 			txtCreditType.Text = _credit;
 
+			this._coaches = new List<Person>() { new Person(-1, "تعیین نشده")};
+			this._coaches.AddRange(Person.GetList("Coach"));
+			AppHelpers.FillPersonComboBox(ref txtCoachName, this._coaches);
+			txtCoachName.SelectedIndex = 0;
+
 			this._Sports = Sport.GetList();
 			if (this._Sports == null || this._Sports.Count == 0)
 			{
@@ -195,18 +200,13 @@ namespace ZalteZo.Framework
                 {
                     MessageBoxFa.Show("دوره آموزشی تعریف نشده است برای تعریف کلاس ابتدا یک دوره در سیستم تعریف کنید", "خطا", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 }
-                this.Close();
+                this.Load += delegate { this.Close(); };
 
 				return;
 			}
 			AppHelpers.FillEntityComboBox(this._Sports, ref txtSport);
 			txtSport.SelectedIndex = 0;
 			txtSex.SelectedIndex = 0;
-
-			this._coaches = new List<Person>() { new Person(-1, "تعیین نشده")};
-			this._coaches.AddRange(Person.GetList(((int)Constants.Groups.Coach).ToString()));
-			AppHelpers.FillPersonComboBox(ref txtCoachName, this._coaches);
-			txtCoachName.SelectedIndex = 0;
 
 			txtStartDate.Value = DateTime.Today;
 		}
@@ -219,7 +219,7 @@ namespace ZalteZo.Framework
 				FillData(info);
 			}
 
-			if (this._credit == "جلسه ای")
+			if (this._credit == "جلسات")
 			{
 				label27.Text = "زمان شروع";
 			}
@@ -267,7 +267,7 @@ namespace ZalteZo.Framework
 			txtFinishDate.ValueChanged -= new EventHandler(txtFinishDate_ValueChanged);
 			txtFinishDate.Value = null;
 
-			if (txtStartDate.Value != null && this._credit == "مدت زمان دار")
+			if (txtStartDate.Value != null && this._credit == "زمانی")
 			{
 				if (this._type == 1 || this._type == 3)
 				{
@@ -290,7 +290,7 @@ namespace ZalteZo.Framework
 
 			if (txtStartDate.Value != null)
 			{
-				if (txtFinishDate.Value != null && this._credit == "نوبتی")
+				if (txtFinishDate.Value != null && this._credit == "زمانی")
 				{
 					if (this._type == 1 || this._type == 3)
 					{
@@ -448,11 +448,11 @@ namespace ZalteZo.Framework
 
 		private void button4_Click(object sender, EventArgs e)
 		{
-			PersonAddForm personForm = new PersonAddForm(0, ((int)Constants.Groups.Coach).ToString());
+			PersonAddForm personForm = new PersonAddForm(0, "Coach");
 			if (personForm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
 			{
 				this._coaches = new List<Person>() { new Person(-1, "تعیین نشده")};
-				this._coaches.AddRange(Person.GetList(((int)Constants.Groups.Coach).ToString()));
+				this._coaches.AddRange(Person.GetList("Coach"));
 				AppHelpers.FillPersonComboBox(ref txtCoachName, this._coaches);
 				txtCoachName.SelectedIndex = txtCoachName.Items.Count - 1;
 			}
@@ -868,8 +868,8 @@ namespace ZalteZo.Framework
 			this.txtCreditType.Enabled = false;
 			this.txtCreditType.FormattingEnabled = true;
 			this.txtCreditType.Items.AddRange(new object[] {
-			"مدت زمان دار",
-			"جلسه ای"});
+			"زمانی",
+			"جلسات"});
 			this.txtCreditType.Location = new System.Drawing.Point(58, 25);
 			this.txtCreditType.Name = "txtCreditType";
 			this.txtCreditType.Size = new System.Drawing.Size(150, 21);
@@ -1018,6 +1018,35 @@ namespace ZalteZo.Framework
 			this.txtCoachName.SourceDataString = null;
 			this.txtCoachName.TabIndex = 11;
 			this.txtCoachName.ValueColumnNo = 0;
+			// texts (روزها به ترتیب Tag: صفر = شنبه)
+			this.button1.Text = "تایید";
+			this.button2.Text = "انصراف";
+			this.groupBox2.Text = "مشخصات کلاس";
+			this.groupBox3.Text = "برنامه هفتگی";
+			this.label3.Text = "نوع کلاس";
+			this.label12.Text = "نام کلاس";
+			this.label9.Text = "مبلغ ثابت";
+			this.labMaxCapacity.Text = "حداکثر ظرفیت";
+			this.label8.Text = "(صفر: بدون محدودیت)";
+			this.label6.Text = "تاریخ شروع";
+			this.label7.Text = "مربی";
+			this.label13.Text = "نوع اعتبار";
+			this.label21.Text = "رشته ورزشی";
+			this.label1.Text = "تعداد جلسات";
+			this.label10.Text = "سالن";
+			this.label26.Text = "تاریخ پایان";
+			this.label4.Text = "جنسیت";
+			this.label23.Text = "توضیحات";
+			this.cbFullTime.Text = "تمام وقت";
+			this.label14.Text = "از ساعت";
+			this.label15.Text = "تا ساعت";
+			this.chkSaturday.Text = "شنبه";
+			this.chkSunday.Text = "یکشنبه";
+			this.chkWeds.Text = "دوشنبه";
+			this.chkThrs.Text = "سه شنبه";
+			this.chkFri.Text = "چهارشنبه";
+			this.chkMonday.Text = "پنجشنبه";
+			this.chkTue.Text = "جمعه";
 			// 
 			// ClassAddForm
 			// 
@@ -1035,6 +1064,7 @@ namespace ZalteZo.Framework
 			this.MinimizeBox = false;
 			this.MinimumSize = new System.Drawing.Size(717, 500);
 			this.Name = "ClassAddForm";
+			this.Text = "تعریف کلاس";
 			this.Load += new System.EventHandler(this.ClassAddForm_Load);
 			this.groupBox2.ResumeLayout(false);
 			this.groupBox2.PerformLayout();

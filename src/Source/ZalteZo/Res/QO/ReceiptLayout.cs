@@ -1062,6 +1062,11 @@ namespace Reporting
             return BuildFullTableDocument(title, columns, data, multiKeyURL, thermal, multiTitle1, null, null);
         }
 
+        public static string CreateHtmlReport(string title, List<string> columns, List<string[]> data, string[] multiKeyURL, bool thermal, string[] multiTitle1)
+        {
+            return BuildTableDocument(title, columns, data, multiKeyURL, thermal, multiTitle1);
+        }
+
         /// <summary>
         /// الگوی قالب‌بندی محتوا فاکتور
         /// </summary>

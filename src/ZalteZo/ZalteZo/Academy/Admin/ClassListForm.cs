@@ -35,7 +35,7 @@ namespace ZalteZo.Framework
         protected override void FillMethod()
         {
             var sportID = toolStripComboBoxSport.SelectedIndex >= 0 ? sportList[toolStripComboBoxSport.SelectedIndex].ID : (int?)null;
-            listClass = Class.GetList(sportID);
+            listClass = Class.GetList(sportID, null);
             listView1.SetObjects(listClass);
 
             statusCount.Text = ValdaLor.Code.Utils.ToNumberString(listClass.Count);
@@ -180,7 +180,7 @@ namespace ZalteZo.Framework
                     "مدیریتی", MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
                 return;
             }
-            if (cls.ClassType == 1 && cls.CreditType == "ماه" && cls.Sessions > 0 && cls.Sessions <= cls.FormingCount &&
+            if (cls.ClassType == 1 && cls.CreditType == "جلسات" && cls.Sessions > 0 && cls.Sessions <= cls.FormingCount &&
                 MessageBoxFa.Show("قبلا کلاس جلسات را به تعداد ماه های دوره ثبت کرده اید. ادامه فرایند مجدد انجام گردد؟", "مدیریتی",
                                           MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Question) != MBFDialogResult.Yes)
                 return;
@@ -596,7 +596,7 @@ namespace ZalteZo.Framework
         	// 
         	// columnSport
         	// 
-        	this.columnSport.AspectName = "SportText";
+        	this.columnSport.AspectName = "SportInfo";
         	this.columnSport.Text = "رشته ورزشی";
         	this.columnSport.Width = 100;
         	// 
@@ -619,7 +619,7 @@ namespace ZalteZo.Framework
         	// 
         	// columnSexText
         	// 
-        	this.columnSexText.AspectName = "SexText";
+        	this.columnSexText.AspectName = "Sex";
         	this.columnSexText.Text = "جنسیت";
         	this.columnSexText.Width = 120;
         	// 
@@ -656,13 +656,13 @@ namespace ZalteZo.Framework
         	// 
         	// columnTermPriceText
         	// 
-        	this.columnTermPriceText.AspectName = "TermPriceFaText";
+        	this.columnTermPriceText.AspectName = "FixedFee";
         	this.columnTermPriceText.Text = "شهریه دوره";
         	this.columnTermPriceText.Width = 90;
         	// 
         	// columnComment
         	// 
-        	this.columnComment.AspectName = "Comment";
+        	this.columnComment.AspectName = "Desc";
         	this.columnComment.Text = "توضیحات";
         	this.columnComment.Width = 200;
         	// 

@@ -19,6 +19,7 @@ namespace ZalteZo.Framework
         private System.Windows.Forms.ToolStripLabel statusStrip;
         private ValdaLor.Controls.OLVColumn cID;
         private ValdaLor.Controls.OLVColumn cCode;
+        private ValdaLor.Controls.OLVColumn cName;
         private ValdaLor.Controls.OLVColumn cGender;
         private ValdaLor.Controls.OLVColumn cPhoneMobile;
         private ValdaLor.Controls.OLVColumn cPhoneHome;
@@ -106,6 +107,7 @@ namespace ZalteZo.Framework
             this.cmbFilter = new System.Windows.Forms.ToolStripComboBox();
             this.cID = new ValdaLor.Controls.OLVColumn();
             this.cCode = new ValdaLor.Controls.OLVColumn();
+            this.cName = new ValdaLor.Controls.OLVColumn();
             this.cWeight = new ValdaLor.Controls.OLVColumn();
             this.cPhoneMobile = new ValdaLor.Controls.OLVColumn();
             this.cPhoneHome = new ValdaLor.Controls.OLVColumn();
@@ -153,6 +155,7 @@ namespace ZalteZo.Framework
             // 
             this.listView1.AllColumns.Add(this.cID);
             this.listView1.AllColumns.Add(this.cCode);
+            this.listView1.AllColumns.Add(this.cName);
             this.listView1.AllColumns.Add(this.cWeight);
             this.listView1.AllColumns.Add(this.cIsAdd);
             this.listView1.AllColumns.Add(this.cPhoneMobile);
@@ -180,6 +183,7 @@ namespace ZalteZo.Framework
             this.listView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.cID,
             this.cCode,
+            this.cName,
             this.cWeight,
             this.cIsAdd,
             this.cPhoneMobile,
@@ -486,6 +490,12 @@ namespace ZalteZo.Framework
             this.cCode.AspectName = "Code";
             this.cCode.Text = "کد";
             // 
+            // cName
+            // 
+            this.cName.AspectName = "Name";
+            this.cName.Text = "نام و نام خانوادگی";
+            this.cName.Width = 150;
+            // 
             // cWeight
             // 
             this.cWeight.AspectName = "Weight";
@@ -494,20 +504,20 @@ namespace ZalteZo.Framework
             // 
             // cPhoneMobile
             // 
-            this.cPhoneMobile.AspectName = "PhoneMobile";
+            this.cPhoneMobile.AspectName = "Mobile";
             this.cPhoneMobile.Text = "تلفن همراه";
             this.cPhoneMobile.Width = 100;
             // 
             // cPhoneHome
             // 
-            this.cPhoneHome.AspectName = "PhoneHome";
+            this.cPhoneHome.AspectName = "Tel";
             this.cPhoneHome.Tag = "";
             this.cPhoneHome.Text = "تلفن منزل";
             this.cPhoneHome.Width = 100;
             // 
             // cGroup
             // 
-            this.cGroup.AspectName = "TypeGroup";
+            this.cGroup.AspectName = "GroupInfo";
             this.cGroup.Text = "نوع";
             // 
             // cAddress
@@ -542,12 +552,12 @@ namespace ZalteZo.Framework
             // 
             // cEnterDate
             // 
-            this.cEnterDate.AspectName = "EnterDate";
+            this.cEnterDate.AspectName = "RegTime";
             this.cEnterDate.Text = "تاریخ ورود";
             // 
             // cNationalCardNumber
             // 
-            this.cNationalCardNumber.AspectName = "NationalCardNumber";
+            this.cNationalCardNumber.AspectName = "NationalCode";
             this.cNationalCardNumber.Text = "کد ملی";
             this.cNationalCardNumber.Width = 80;
             // 
@@ -559,7 +569,7 @@ namespace ZalteZo.Framework
             // 
             // cGender
             // 
-            this.cGender.AspectName = "Gender";
+            this.cGender.AspectName = "Sex";
             this.cGender.Text = "جنسیت";
             this.cGender.Width = 80;
             // 
@@ -600,7 +610,7 @@ namespace ZalteZo.Framework
             // 
             // cDescription
             // 
-            this.cDescription.AspectName = "Description";
+            this.cDescription.AspectName = "Desc";
             this.cDescription.Text = "یادداشت";
             this.cDescription.Width = 100;
             // 

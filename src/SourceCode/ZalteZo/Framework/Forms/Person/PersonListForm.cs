@@ -13,6 +13,7 @@ using Formatting;
 using AccountingData;
 using Launcher;
 using Form = System.Windows.Forms.Form;
+using ValdaLor.Classes;
 using Softwares = ValdaLor.Classes.Constants.Softwares;
 using SoftwareGroups = ValdaLor.Classes.Constants.SoftwareGroups;
 
@@ -55,6 +56,7 @@ namespace ZalteZo.Framework
                         return (debt * -1).ToNumberString(true) + CurrencyLabel.Currency;
                     return debt.ToNumberString(true);
                 };
+            personGroupsolv.GetColumn(cGender.Index).AspectGetter = p => Person.GetSexTitle(p.Sex);
             //---
             this.Icon = Resources.Person;
 			switch (LauncherSettings.SelectedSoftware) 
@@ -183,7 +185,7 @@ namespace ZalteZo.Framework
 			var personGroupId = cmbGroup.SelectedIndex >= 0
                 ? (int?)personGroupItems[cmbGroup.SelectedIndex].ID
                                     : null;
-			personItems = Person.GetList(personGroupId, cmbFilter.Text);
+			personItems = Person.GetList(personGroupId, cmbFilter.Available ? cmbFilter.Text : type);
 			listView1.SetObjects(personItems);
 			statusCount.Text = PersianDateHelper.ToDisplayNumberSeparated(personItems.Count.ToString());
 			if (LauncherSettings.SelectedSoftware != Softwares.Queue &&
@@ -268,18 +270,18 @@ namespace ZalteZo.Framework
 				} else
 				{
 					error += "این هنرجو الزامات زیر را داراست:" + "    \n";
-					error += (((personInvoiceState & PersonDeleteState.Invoice) > 0) ? "این هنرجو دارای فاکتور فروش است    \n" : "");
+					error += (((personInvoiceState & PersonDeleteState.RelatedFactor) > 0) ? "این هنرجو دارای فاکتور فروش است    \n" : "");
 					error += (((personInvoiceState & PersonDeleteState.PreInvoice) > 0) ? "این هنرجو دارای فاکتور است    \n" : "");
-					error += (((personInvoiceState & PersonDeleteState.Course) > 0) ? "این هنرجو دارای نام نویسی است    \n" : "");
+					error += (((personInvoiceState & (PersonDeleteState.RelatedPersonClass | PersonDeleteState.RelatedCoachPersonClass | PersonDeleteState.RelatedCoachClass)) > 0) ? "این هنرجو دارای نام نویسی است    \n" : "");
 					error += (((personInvoiceState & PersonDeleteState.CashDrawer) > 0) ? "اسناد صندوق و فاکتور فروش مربوط به کلاس دارد    \n" : "");
 					error += (((personInvoiceState & PersonDeleteState.ESale) > 0) ? "اسناد صندوق و فاکتور فروش مربوط به کلاس دارد    \n" : "");
 					error += (((personInvoiceState & PersonDeleteState.TblCheck) > 0) ? "چک های این هنرجو دارای سند است    \n" : "");
-					error += (((personInvoiceState & PersonDeleteState.NServices) > 0) ? "هنرجو دارای نوبت یا غذا است    \n" : "");
-					error += (((personInvoiceState & PersonDeleteState.NReminder) > 0) ? "هنرجو دارای پیام است    \n" : "");
+					error += (((personInvoiceState & PersonDeleteState.RelatedService) > 0) ? "هنرجو دارای نوبت یا غذا است    \n" : "");
+					error += (((personInvoiceState & PersonDeleteState.RelatedReminder) > 0) ? "هنرجو دارای پیام است    \n" : "");
 					error += (((personInvoiceState & PersonDeleteState.PersonComment) > 0 && (personInvoiceState & PersonDeleteState.NReminder) <= 0) ? "برای هنرجو نظرسنجی ثبت شده   \n" : "");
-					error += (((personInvoiceState & PersonDeleteState.Payment) > 0) ? "این هنرجو دارای پرداخت است    \n" : "");
-					error += (((personInvoiceState & PersonDeleteState.Attendance) > 0) ? "این هنرجو دارای حضور و غیاب است    \n" : "");
-					error += (((personInvoiceState & PersonDeleteState.Document) > 0) ? "این هنرجو دارای سند است    \n" : "");
+					error += (((personInvoiceState & PersonDeleteState.RelatedPay) > 0) ? "این هنرجو دارای پرداخت است    \n" : "");
+					error += (((personInvoiceState & PersonDeleteState.RelatedWorkHourOutLog) > 0) ? "این هنرجو دارای حضور و غیاب است    \n" : "");
+					error += (((personInvoiceState & PersonDeleteState.RelatedReceive) > 0) ? "این هنرجو دارای سند است    \n" : "");
 					error = error.Substring(0, error.Length - 3);
 				}
 				return error;
