@@ -14,8 +14,8 @@ namespace ZalteZo
         public static SortItem[] SortItems =
         {
             new SortItem("ID", "شماره", false),
-            new SortItem("Date", "تاریخ", true),
-            new SortItem("UserName", "عنوان", true),
+            new SortItem("Name", "نام", true),
+            new SortItem("3", "مبلغ", true),
         };
 
         public int ID { get; set; }

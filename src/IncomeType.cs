@@ -138,11 +138,11 @@ namespace ZalteZo
         {
             List<IncomeType> output = new List<IncomeType>();
             Utils.OpenConnection();
-            string strSql = "SELECT I.IncomeTypeID,T.Name,SUM(I.Price) FROM Incomes I,IncomeType T WHERE I.IncomeTypeID = T.ID AND I.Deleted = False";
+            string strSql = "SELECT I.IncomeTypeID,T.Name,SUM(I.Price) FROM (SELECT * FROM Incomes WHERE_AND_DATE) I,IncomeType T WHERE I.IncomeTypeID = T.ID AND I.Deleted = False";
             strSql += !sf.IncomeTypeID.HasValue ? "" : string.Format(" AND [I].[IncomeTypeID] = {0}", sf.IncomeTypeID);
             strSql += " GROUP BY I.IncomeTypeID,T.Name";
             strSql += AcademyDataService.BuildSortClause("Name", true, sf);
-            OleDbCommand cmd = Utils.GetDateCmd(strSql,"I.RegTime",sf.DateFrom,sf.DateTo);
+            OleDbCommand cmd = Utils.GetDateCmd(strSql,"[Date]",sf.DateFrom,sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
             {

@@ -180,7 +180,7 @@ namespace ZalteZo
             {
                 PersonClassID = (int)dr["PersonClassID"],
                 PersonInfo = new Person((int)dr["PersonID"], dr["PName"].ToString(), dr["PFamily"].ToString(), "", "", dr["PIDCard"].ToString()),
-                CoachInfo = dr["CoachID"] == DBNull.Value ? null : new Person((int)dr["CoachID"], dr["CFName"].ToString()),
+                CoachInfo = dr["CoachID"] == DBNull.Value ? null : new Person((int)dr["CoachID"], dr["CFName"].ToString(), dr["CFamily"].ToString()),
                 CoachName = dr["CoachID"] == DBNull.Value ? "": dr["CFamily"].ToString(),
                 ClassInfo = new Class((int)dr["ClassID"], dr["CName"].ToString()){ ClassType = (int)dr["ClassType"], CreditType = dr["CreditType"].ToString(), Sex = dr["CSex"].ToString(), MaxCapacity = (int)dr["CMaxCapacity"] },
                 StartDate = (DateTime)dr["StartDate"],
@@ -250,24 +250,24 @@ namespace ZalteZo
         }
 
         public static SortItem[] SortItems = {  
-                                                   new SortItem("PDC.ID", "شماره", false),
-                                                   new SortItem("PDC.RegTime", "تاریخ ثبت", true),
-                                                   new SortItem("PDC.PFamily", "نام خانوادگی", false),
+                                                   new SortItem("PDC.RegTime", "تاریخ ثبت", false),
                                                    new SortItem("PDC.CName", "کلاس", true),
+                                                   new SortItem("PDC.PIDCard", "کد عضویت", false),
+                                                   new SortItem("PDC.PName", "نام", true),
+                                                   new SortItem("PDC.PFamily", "نام خانوادگی", true),
+                                                   new SortItem("PDC.CFamily", "مربی", true),
+                                                   new SortItem("PDC.ClassType", "نوع کلاس", true),
+                                                   new SortItem("PDC.CreditType", "نوع اعتبار", false),
                                                    new SortItem("PDC.StartDate", "تاریخ شروع", true),
                                                    new SortItem("PDC.FinishDate", "تاریخ پایان", true),
                                                    new SortItem("PDC.Sessions", "جلسات", true),
-                                                   new SortItem("PDC.PIDCard", "کد عضویت", false),
+                                                   new SortItem("PDC.ReceiveType", "نوع دریافت", false),
+                                                   new SortItem("PDC.BankName", "بانک", false),
+                                                   new SortItem("PDC.[Desc]", "توضیحات", true),
                                                    new SortItem("PDC.ItemPrice", "مبلغ", true),
-                                                   new SortItem("PDC.TaxPrice", "مالیات", true),
                                                    new SortItem("PDC.DiscountPrice", "تخفیف", true),
-                                                   new SortItem("PDC.Price", "مبلغ نهایی", false),
-                                                   new SortItem("PDC.Desc", "توضیحات", false),
-                                                   new SortItem("PDC.CFamily", "مربی", true),
-                                                   new SortItem("PDC.ReceiveType", "نوع دریافت", true),
-                                                   new SortItem("PDC.BankName", "بانک", true),
-                                                   new SortItem("PDC.ReceiveDesc", "شرح دریافت", true),
-                                                   new SortItem("PDC.EditTime", "زمان ویرایش", true)
+                                                   new SortItem("PDC.TaxPrice", "مالیات", true),
+                                                   new SortItem("PDC.Price", "مبلغ نهایی", true)
                                                };
     }
 }

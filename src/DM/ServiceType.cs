@@ -117,13 +117,13 @@ namespace ZalteZo
 
             Utils.OpenConnection();
 
-            string sql = "SELECT ServiceTypes.serviceTypeID, ServiceTypes.serviceTypeName, Sum(Service.Price) AS SumOfexamTotalPrice FROM Service INNER JOIN ServiceTypes ON Service.ServiceType = ServiceTypes.serviceTypeID  where Service.Deleted=False ";
+            string sql = "SELECT ServiceTypes.serviceTypeID, ServiceTypes.serviceTypeName, Sum(Service.Price) AS SumOfexamTotalPrice FROM (SELECT * FROM Service WHERE_AND_DATE) AS Service INNER JOIN ServiceTypes ON Service.ServiceType = ServiceTypes.serviceTypeID  where Service.Deleted=False ";
             sql += sf.ServiceTypeID == null ? "" : string.Format(" and Service.[ServiceType] ={0} ", sf.ServiceTypeID);
             sql += "GROUP BY ServiceTypes.serviceTypeID, ServiceTypes.serviceTypeName ";
 
             sql += AcademyDataService.BuildSortClause("ServiceTypes.serviceTypeName", true, sf);
 
-            OleDbCommand cmd = Utils.GetDateCmd(sql, "regTime", sf.DateFrom, sf.DateTo);
+            OleDbCommand cmd = Utils.GetDateCmd(sql, "[Date]", sf.DateFrom, sf.DateTo);
             OleDbDataReader reader = cmd.ExecuteReader();
             while (reader.Read())
             {

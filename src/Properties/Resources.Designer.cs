@@ -885,5 +885,230 @@ namespace ZalteZo.Properties {
                 return ((System.Drawing.Icon)(obj));
             }
         }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to نام بانک.
+        /// </summary>
+        internal static string BankName {
+            get {
+                return ResourceManager.GetString("BankName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to با مانده قبلی بانک.
+        /// </summary>
+        internal static string CashPay {
+            get {
+                return ResourceManager.GetString("CashPay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to بدون مانده قبلی.
+        /// </summary>
+        internal static string CheckPay {
+            get {
+                return ResourceManager.GetString("CheckPay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to بستانکار.
+        /// </summary>
+        internal static string Credit {
+            get {
+                return ResourceManager.GetString("Credit", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to از تاریخ.
+        /// </summary>
+        internal static string DateFrom {
+            get {
+                return ResourceManager.GetString("DateFrom", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to تا تاریخ.
+        /// </summary>
+        internal static string DateTo {
+            get {
+                return ResourceManager.GetString("DateTo", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to بدهکار.
+        /// </summary>
+        internal static string Debt {
+            get {
+                return ResourceManager.GetString("Debt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to خطا.
+        /// </summary>
+        internal static string Error {
+            get {
+                return ResourceManager.GetString("Error", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to درآمد.
+        /// </summary>
+        internal static string Income {
+            get {
+                return ResourceManager.GetString("Income", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to خدمات و شهریه.
+        /// </summary>
+        internal static string Member_Deserve {
+            get {
+                return ResourceManager.GetString("Member_Deserve", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to دریافت از اعضا.
+        /// </summary>
+        internal static string Member_Pay {
+            get {
+                return ResourceManager.GetString("Member_Pay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to پرداخت وام.
+        /// </summary>
+        internal static string Mortgage_Payment {
+            get {
+                return ResourceManager.GetString("Mortgage_Payment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to بازپرداخت وام.
+        /// </summary>
+        internal static string Mortgage_Return {
+            get {
+                return ResourceManager.GetString("Mortgage_Return", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to پرداخت بدهی.
+        /// </summary>
+        internal static string Payable_Payment {
+            get {
+                return ResourceManager.GetString("Payable_Payment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to هزینه.
+        /// </summary>
+        internal static string Payout {
+            get {
+                return ResourceManager.GetString("Payout", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to نام شخص.
+        /// </summary>
+        internal static string PersonName {
+            get {
+                return ResourceManager.GetString("PersonName", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to دریافت.
+        /// </summary>
+        internal static string Receive {
+            get {
+                return ResourceManager.GetString("Receive", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to پرداخت به اشخاص.
+        /// </summary>
+        internal static string Salary_Pay {
+            get {
+                return ResourceManager.GetString("Salary_Pay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to بدهی سند.
+        /// </summary>
+        internal static string Sanad_Debt {
+            get {
+                return ResourceManager.GetString("Sanad_Debt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to شرایط جستجو.
+        /// </summary>
+        internal static string Search {
+            get {
+                return ResourceManager.GetString("Search", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to پرداخت تدارکات.
+        /// </summary>
+        internal static string Supply_Payment {
+            get {
+                return ResourceManager.GetString("Supply_Payment", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to پرداخت ساکنین.
+        /// </summary>
+        internal static string User_Pay {
+            get {
+                return ResourceManager.GetString("User_Pay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to پرداخت واحدها.
+        /// </summary>
+        internal static string Ward_Pay {
+            get {
+                return ResourceManager.GetString("Ward_Pay", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to بدهی آب.
+        /// </summary>
+        internal static string Water_Debt {
+            get {
+                return ResourceManager.GetString("Water_Debt", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to حداقل یک عملیات را انتخاب کنید..
+        /// </summary>
+        internal static string You_Must_Select_Operation {
+            get {
+                return ResourceManager.GetString("You_Must_Select_Operation", resourceCulture);
+            }
+        }
     }
 }

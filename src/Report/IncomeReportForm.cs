@@ -6,6 +6,7 @@ using Formatting;
 using Reporting;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Drawing;
 using System.Web;
 using System.Windows.Forms;
@@ -109,7 +110,7 @@ namespace ZalteZo.Report
             {
                 return;
             }
-            string[] footerRow = new string[] { "جم کل:", "" };
+            string[] footerRow = new string[] { "جمع کل:", "" };
             double sumPrice = 0;
             var filter = new SearchFilter()
             {
@@ -188,10 +189,10 @@ namespace ZalteZo.Report
                 "ردیف",
                 "شرح درامد",
                 "جمع درآمد (" + ValdaLor.Controls.CurrencyLabel.Currency + ")"
-            };
+            }.Where((h, k) => this.chkListItems.GetItemChecked(k)).ToList();
             string[] footerRow = new string[]
             {
-                "جم کل:",
+                "جمع کل:",
                 ""
             };
             double sumPrice = 0;
@@ -229,7 +230,7 @@ namespace ZalteZo.Report
                 base.DataExcel.Add(array2);
                 sumPrice += item.SumPrice;
             }
-            if (i > 1)
+            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.Count - 1) && i > 1)
             {
                 footerRow[1] = ValdaLor.Code.Utils.ToNumberString(sumPrice, true);
             }
@@ -265,10 +266,10 @@ namespace ZalteZo.Report
                 "ردیف",
                 "بانک",
                 "جمع درآمد (" + ValdaLor.Controls.CurrencyLabel.Currency + ")"
-            };
+            }.Where((h, k) => this.chkListItems.GetItemChecked(k)).ToList();
             string[] footerRow = new string[]
             {
-                "جم کل:",
+                "جمع کل:",
                 ""
             };
             double sumPrice = 0;
@@ -306,7 +307,7 @@ namespace ZalteZo.Report
                 base.DataExcel.Add(array2);
                 sumPrice += item.SumPrice;
             }
-            if (i > 1)
+            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.Count - 1) && i > 1)
             {
                 footerRow[1] = ValdaLor.Code.Utils.ToNumberString(sumPrice, true);
             }

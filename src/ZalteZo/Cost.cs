@@ -290,26 +290,26 @@ namespace ZalteZo
 
         public static SortItem[] SortItems = new SortItem[]
         {
-            new SortItem("EditTime", "EditTime", false),
-            new SortItem("Date", "Date", false),
-            new SortItem("CostTypeID", "Cost.CostType", true),
-            new SortItem("CostTypeName", "CostType.Name", true),
-            new SortItem("Price", "Price", true),
-            new SortItem("Type", "Type", true),
-            new SortItem("BankID", "Cost.Bank", true),
-            new SortItem("BankName", "Bank.Name", true),
+            new SortItem("RegTime", "تاریخ ثبت", false),
+            new SortItem("ID", "شماره", false),
+            new SortItem("CostTypeName", "نوع هزینه", true),
+            new SortItem("Date", "تاریخ", true),
+            new SortItem("Type", "نوع پرداخت", true),
+            new SortItem("BankName", "بانک", true),
+            new SortItem("Description", "شرح", true),
+            new SortItem("Price", "مبلغ", true),
         };
 
         public static SortItem[] SortItemsTypeSum = new SortItem[]
         {
-            new SortItem("IsCredit", "IsCredit", true),
-            new SortItem("Type", "Type", true),
+            new SortItem("e.Name", "نوع هزینه", true),
+            new SortItem("sum(p.Price)", "جمع مبلغ", true),
         };
 
         public static SortItem[] SortItemsBankSum = new SortItem[]
         {
-            new SortItem("BankID", "BankID", true),
-            new SortItem("BankName", "BankName", true),
+            new SortItem("B.NAME", "بانک", true),
+            new SortItem("SUM(D.AMOUNT)", "جمع مبلغ", true),
         };
 
         #endregion

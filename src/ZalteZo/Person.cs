@@ -20,6 +20,7 @@ namespace ZalteZo
 
       var sq = @"SELECT Person.ID, IIf(" + Constants.Language + $@" & ""-Name"" =""First-Name"",[FirstName] & "" "" & [LastName],[LastName] & "" "" & [FirstName]) AS FullName, Sum(R.Price) AS SumPrice FROM Person INNER JOIN (SELECT * FROM Receive WHERE_AND_DATE) AS R ON Person.ID = R.PersonID WHERE ";
       sq += !sf.PersonID.HasValue ? "" : $"Person.ID={sf.PersonID} AND ";
+      sq += !sf.PersonGroupID.HasValue ? "" : $"Person.GroupID={sf.PersonGroupID} AND ";
       sq += "R.Deleted = False GROUP BY Person.ID, [FirstName], [LastName]";
       sq += AcademyDataService.BuildSortClause("FullName", true, sf);
       var cmd = Utils.GetDateCmd(sq, "[Date]", sf.DateFrom, sf.DateTo);
@@ -42,6 +43,7 @@ namespace ZalteZo
 
       var sq = @"SELECT Person.ID, IIf(" + Constants.Language + $@" & ""-Name"" =""First-Name"",[FirstName] & "" "" & [LastName],[LastName] & "" "" & [FirstName]) AS FullName, Sum(S.Price) AS SumPrice FROM Person INNER JOIN (SELECT * FROM Service WHERE_AND_DATE) AS S ON Person.ID = S.PersonID WHERE ";
       sq += !sf.PersonID.HasValue ? "" : $"Person.ID={sf.PersonID} AND ";
+      sq += !sf.PersonGroupID.HasValue ? "" : $"Person.GroupID={sf.PersonGroupID} AND ";
       sq += "S.Deleted = False GROUP BY Person.ID, [FirstName], [LastName]";
       sq += AcademyDataService.BuildSortClause("FullName", true, sf);
       var cmd = Utils.GetDateCmd(sq, "[Date]", sf.DateFrom, sf.DateTo);

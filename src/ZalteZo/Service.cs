@@ -174,7 +174,7 @@ namespace ZalteZo
             Utils.OpenConnection();
             string s = @"select S.ID, ST.serviceTypeID, ST.serviceTypeName, PG.ID, PG.Name, P.ID, P.FirstName, P.LastName, P.Sex, P.Father, P.ShSh, P.Tel, P.Mobile, P.Fax,
             P.Email, P.PostalCode, P.Address, P.Desc, S.Date, S.Price, S.Detail, S.Validate, S.[Desc], S.ReceiveID, S.ReceiveType, BK.ID, BK.Name, S.RegTime, S.EditTime, U.ID, 
-            S.Deleted from ((((Service S INNER JOIN ServiceTypes ST ON S.ServiceType=ST.serviceTypeID) LEFT JOIN TBL_BANK BK ON S.Bankid=BK.ID) 
+            S.Deleted, P.NationalCode, P.Code from ((((Service S INNER JOIN ServiceTypes ST ON S.ServiceType=ST.serviceTypeID) LEFT JOIN TBL_BANK BK ON S.Bankid=BK.ID) 
             INNER JOIN Person P ON S.PersonID=P.ID) LEFT JOIN personsgroup PG ON P.GroupID=PG.ID) INNER JOIN USERS U ON S.UserID=U.ID where S.Deleted=false ";
             if (sf.ServiceTypeID != null)
                 s += string.Format(" and S.ServiceType={0}", sf.ServiceTypeID);
@@ -184,9 +184,9 @@ namespace ZalteZo
                 s += string.Format(" and S.BankID={0}", sf.BankID);
             if (sf.PersonGroupID != null)
                 s += string.Format(" and P.GroupID={0}", sf.PersonGroupID);
-            s += sf.DateString;
+            s += " and S.ID IN (SELECT ID FROM Service WHERE_AND_DATE)";
             s += AcademyDataService.BuildSortClause("S.Date", false, sf);
-            OleDbCommand cmd = Utils.GetDateCmd(s, "S.Date", sf.DateFrom, sf.DateTo);
+            OleDbCommand cmd = Utils.GetDateCmd(s, "[Date]", sf.DateFrom, sf.DateTo);
             OleDbDataReader dt = cmd.ExecuteReader();
             while (dt.Read())
                 items.Add(CreateEntity(dt));
@@ -201,7 +201,7 @@ namespace ZalteZo
             Utils.OpenConnection();
             string s = @"select S.ID, ST.serviceTypeID, ST.serviceTypeName, PG.ID, PG.Name, P.ID, P.FirstName, P.LastName, P.Sex, P.Father, P.ShSh, P.Tel, P.Mobile, P.Fax,
             P.Email, P.PostalCode, P.Address, P.Desc, S.Date, S.Price, S.Detail, S.Validate, S.[Desc], S.ReceiveID, S.ReceiveType, BK.ID, BK.Name, S.RegTime, S.EditTime, U.ID, 
-            S.Deleted from ((((Service S INNER JOIN ServiceTypes ST ON S.ServiceType=ST.serviceTypeID) LEFT JOIN TBL_BANK BK ON S.Bankid=BK.ID) 
+            S.Deleted, P.NationalCode, P.Code from ((((Service S INNER JOIN ServiceTypes ST ON S.ServiceType=ST.serviceTypeID) LEFT JOIN TBL_BANK BK ON S.Bankid=BK.ID) 
             INNER JOIN Person P ON S.PersonID=P.ID) LEFT JOIN personsgroup PG ON P.GroupID=PG.ID) INNER JOIN USERS U ON S.UserID=U.ID where S.Deleted=false and S.ID = " + id.ToString();
             OleDbCommand cmd = new OleDbCommand(s, DataAccess.MainConnection);
             OleDbDataReader dt = cmd.ExecuteReader();
@@ -218,7 +218,7 @@ namespace ZalteZo
             Utils.OpenConnection();
             string s = @"select S.ID, ST.serviceTypeID, ST.serviceTypeName, PG.ID, PG.Name, P.ID, P.FirstName, P.LastName, P.Sex, P.Father, P.ShSh, P.Tel, P.Mobile, P.Fax, 
             P.Email, P.PostalCode, P.Address, P.Desc, S.Date, S.Price, S.Detail, S.Validate, S.[Desc], S.ReceiveID, S.ReceiveType, BK.ID, BK.Name, S.RegTime, S.EditTime, U.ID,
-            S.Deleted from ((((Service S INNER JOIN ServiceTypes ST ON S.ServiceType=ST.serviceTypeID) LEFT JOIN TBL_BANK BK ON S.Bankid=BK.ID) 
+            S.Deleted, P.NationalCode, P.Code from ((((Service S INNER JOIN ServiceTypes ST ON S.ServiceType=ST.serviceTypeID) LEFT JOIN TBL_BANK BK ON S.Bankid=BK.ID) 
             INNER JOIN Person P ON S.PersonID=P.ID) LEFT JOIN personsgroup PG ON P.GroupID=PG.ID) INNER JOIN USERS U ON S.UserID=U.ID where S.Deleted=false and S.ServiceType = " +
             serviceTypeID.ToString() + @" and S.PersonID = " + personID.ToString();
             OleDbCommand cmd = new OleDbCommand(s, DataAccess.MainConnection);
@@ -342,7 +342,7 @@ namespace ZalteZo
                        {ServiceTypeInfo = new ServiceType((int) dt[1], dt[2].ToString()),
                         PersonGroupInfo = new PersonGroup((int)dt[3], dt[4].ToString())};
             item.PersonInfo = new Person((int) dt[5], dt[6].ToString(), dt[7].ToString(), dt[12].ToString(),
-                                         dt[9].ToString(), dt[10].ToString()){Sex = dt[8].ToString(),
+                                         dt[31].ToString(), dt[32].ToString()){Sex = dt[8].ToString(),
                                          Father = dt[9].ToString(), ShSh = dt[10].ToString(), Tel = dt[11].ToString(),
                                          Mobile = dt[12].ToString(), Fax = dt[13].ToString(), Email = dt[14].ToString(),
                                          PostalCode = dt[15].ToString(), Address = dt[16].ToString(), Desc = dt[17].ToString()};
@@ -434,45 +434,45 @@ namespace ZalteZo
 
         public static SortItem[] SortItems = new[]
 		                                     {
-		                                     	new SortItem("S.Date", "فاکتور", false),
-		                                     	new SortItem("PG.Name", "گروه", false),
+                                                new SortItem("S.RegTime", "تاریخ ثبت", false),
+                                                new SortItem("S.ID", "شماره", false),
                                                 new SortItem("ST.serviceTypeName", "نوع خدمت", true),
-                                                new SortItem("P.FirstName", "نام", true),
-                                                new SortItem("P.LastName", "نام خانوادگی", true),
-                                                new SortItem("S.Validate", "انقضا", false),
-                                                new SortItem("S.Price", "مبلغ", true),
-                                                new SortItem("BK.ID", "درآمد", false),
-		                                     	new SortItem("S.Detail", "جزئیات", false),
-		                                     	new SortItem("P.Father", "نام پدر", false),
-		                                     	new SortItem("U.ID", "کاربر", false),
-		                                     	new SortItem("P.Sex", "جنسیت", false),
-		                                     	new SortItem("P.ShSh", "شماره ملی", false),
+                                                new SortItem("S.Date", "تاریخ", true),
+                                                new SortItem("PG.Name", "گروه", true),
+                                                new SortItem("P.Code", "کد عضویت", false),
+                                                new SortItem("P.LastName", "نام و نام خانوادگی", true),
+                                                new SortItem("P.Father", "نام پدر", false),
+                                                new SortItem("P.Sex", "جنسیت", false),
+                                                new SortItem("P.NationalCode", "کد ملی", false),
+                                                new SortItem("P.ShSh", "شماره شناسنامه", false),
+                                                new SortItem("P.Mobile", "موبایل", false),
                                                 new SortItem("P.Tel", "تلفن", false),
-		                                     	new SortItem("P.Mobile", "موبایل", false),
-		                                     	new SortItem("P.Fax", "فاکس", false),
-		                                     	new SortItem("P.Email", "ایمیل", false),
-		                                     	new SortItem("P.PostalCode", "کد پستی", false),
-		                                     	new SortItem("P.Address", "آدرس", true),
-		                                     	new SortItem("P.Desc", "شرح شخص", true),
-		                                     	new SortItem("S.Desc", "شرح خدمت", true),
-		                                     	new SortItem("S.RegTime", "تاریخ ثبت", true),
-		                                     	new SortItem("S.EditTime", "تاریخ ویرایش", true),
-		                                     	new SortItem("S.ID", "شماره", true)
+                                                new SortItem("P.Fax", "فاکس", false),
+                                                new SortItem("P.Email", "ایمیل", false),
+                                                new SortItem("P.PostalCode", "کد پستی", false),
+                                                new SortItem("P.Address", "آدرس", false),
+                                                new SortItem("P.[Desc]", "شرح شخص", false),
+                                                new SortItem("S.Detail", "جزئیات", true),
+                                                new SortItem("S.Validate", "انقضا", true),
+                                                new SortItem("S.ReceiveType", "نوع پرداخت", true),
+                                                new SortItem("BK.Name", "بانک", true),
+                                                new SortItem("S.[Desc]", "شرح خدمت", true),
+                                                new SortItem("S.Price", "مبلغ", true)
 		                                     };
         public static SortItem[] SortItemsTypeSum = new[]
                                                      {
-                                                        new SortItem("PG.Name", "گروه", true),
-                                                        new SortItem("ST.serviceTypeName", "نوع خدمت", true)
+                                                        new SortItem("ServiceTypes.serviceTypeName", "نوع خدمت", true),
+                                                        new SortItem("Sum(Service.Price)", "جمع مبلغ", true)
                                                      };
         public static SortItem[] SortItemsPersonSum = new[]
                                                      {
-                                                         new SortItem("P.Father", "نام پدر", true),
-                                                         new SortItem("P.Email", "ایمیل", true)
+                                                         new SortItem("FullName", "نام شخص", true),
+                                                         new SortItem("Sum(S.Price)", "جمع مبلغ", true)
                                                      };
         public static SortItem[] SortItemsBankSum = new[]
                                                      {
-                                                        new SortItem("BK.Name", "درآمد", true),
-                                                        new SortItem("SumPrice", "جمع مبلغ", true)
+                                                        new SortItem("B.NAME", "بانک", true),
+                                                        new SortItem("SUM(D.AMOUNT)", "جمع مبلغ", true)
                                                      };
     }
 }

@@ -71,6 +71,7 @@ namespace ZalteZo
             srch += sf.IncomeTypeID == null ? "" : string.Format(" and IncomeTypeID='{0}' ", sf.IncomeTypeID);
             srch += sf.BankID == null ? "" : string.Format(" and BankID='{0}' ", sf.BankID);
             srch += " and Deleted=False";
+            srch += " and Incomes.ID IN (SELECT ID FROM Incomes WHERE_AND_DATE)";
             srch += AcademyDataService.BuildSortClause("Date", false, sf);
             OleDbCommand cmd = Utils.GetDateCmd(srch, "Date", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
@@ -174,26 +175,26 @@ namespace ZalteZo
 
         public static SortItem[] SortItems =
         {
-            new SortItem("Incomes.ID", "ID", false),
-            new SortItem("Income.Name", "نام", false),
+            new SortItem("Incomes.RegTime", "تاریخ ثبت", false),
+            new SortItem("Incomes.ID", "شماره", false),
+            new SortItem("IncomeTypeName", "نوع درآمد", true),
             new SortItem("Incomes.Date", "تاریخ", true),
-            new SortItem("IncomeTypeName", "نوع", true),
+            new SortItem("Incomes.Type", "نوع پرداخت", true),
             new SortItem("BankName", "بانک", true),
-            new SortItem("Incomes.Price", "میزان", true),
-            new SortItem("Incomes.Deleted", "وضعیت", true),
-            new SortItem("Price", "", true),
+            new SortItem("Incomes.[Desc]", "شرح", true),
+            new SortItem("Incomes.Price", "مبلغ", true),
         };
 
         public static SortItem[] SortItemsTypeSum =
         {
-            new SortItem("IncomeTypeName", "نوع", true),
-            new SortItem("IncomeTypeCount", "تعداد", true),
+            new SortItem("T.Name", "نوع درآمد", true),
+            new SortItem("SUM(I.Price)", "جمع مبلغ", true),
         };
 
         public static SortItem[] SortItemsBankSum =
         {
-            new SortItem("BankName", "شعبه", true),
-            new SortItem("BankCount", "تعداد", true),
+            new SortItem("B.NAME", "بانک", true),
+            new SortItem("SUM(D.AMOUNT)", "جمع مبلغ", true),
         };
     }
 }

@@ -702,6 +702,12 @@ namespace ValdaLor.Code
             return ToNumberStringList(value, money, false);
         }
 
+        // حرف اول متن کوچک شود (نام نوع به نام متغیر)
+        public static string GetFerstTOLower(string text)
+        {
+            return string.IsNullOrEmpty(text) ? text : char.ToLower(text[0]) + text.Substring(1);
+        }
+
         public static void ReadDisplayInfo()
         {
             DisplayData = new DisplayInfo();

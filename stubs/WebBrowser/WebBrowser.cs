@@ -52,7 +52,7 @@ namespace System.Windows.Forms
         /// <summary>The page's text as shown: one row a line, cells parted by tabs.</summary>
         public override string Text
         {
-            get { return string.Join("\n", rows.ConvertAll(r => string.Join("\t", r))); }
+            get { return string.Join("\n", rows.ConvertAll(r => string.Join("\t", Array.FindAll(r, c => c != null)))); }
             set { }
         }
 
@@ -113,14 +113,16 @@ namespace System.Windows.Forms
             List<string> cells = new List<string>();
             StringBuilder cell = new StringBuilder();
             bool inCell = false;
-            int table = 0;
+            int table = 0, span = 1;
             string skip = null;
-            Action endCell = () => { cells.Add(Clean(cell.ToString())); cell.Clear(); };
+            // a cell with colspan='n' takes n columns: n - 1 fillers (null: drawn empty, not in Text) follow it
+            Action endCell = () => { cells.Add(Clean(cell.ToString())); cell.Clear(); for (; span > 1; span--) cells.Add(null); };
             Action endLine = () =>
             {
                 if (inCell || cell.ToString().Trim() != "") endCell();
-                if (cells.Exists(c => c != "")) { rows.Add(cells.ToArray()); tables.Add(table); }
+                if (cells.Exists(c => !string.IsNullOrEmpty(c))) { rows.Add(cells.ToArray()); tables.Add(table); }
                 cells.Clear();
+                span = 1;
                 inCell = false;
             };
             foreach (Match m in Token.Matches(documentText))
@@ -130,7 +132,14 @@ namespace System.Windows.Forms
                 if (skip != null) { if (close && name == skip) skip = null; continue; }
                 if (!m.Groups[2].Success) { if (!m.Value.StartsWith("<!--")) cell.Append(Regex.Replace(m.Value, @"\s+", " ")); continue; }
                 if (!close && (name == "head" || name == "style" || name == "script" || name == "title")) skip = name;
-                else if (name == "td" || name == "th") { if (!close) { if (inCell || cell.ToString().Trim() != "") endCell(); inCell = true; } }
+                else if (name == "td" || name == "th")
+                {
+                    if (close) continue;
+                    if (inCell || cell.ToString().Trim() != "") endCell();
+                    Match colspan = Regex.Match(m.Value, @"colspan\s*=\s*['""]?(\d+)", RegexOptions.IgnoreCase);
+                    span = colspan.Success ? int.Parse(colspan.Groups[1].Value) : 1;
+                    inCell = true;
+                }
                 else if (name == "br" && inCell) cell.Append('\n');
                 else if (Array.IndexOf(Breaks, name) >= 0) { endLine(); if (name == "table") table++; }
                 else if (Array.IndexOf(Inline, name) < 0) cell.Append(' ');
@@ -159,7 +168,7 @@ namespace System.Windows.Forms
                     columns[tables[r]] = w = wider;
                 }
                 for (int c = 0; rows[r].Length > 1 && c < rows[r].Length; c++)
-                    w[c] = Math.Max(w[c], g.MeasureString(rows[r][c], Font).Width + 12);
+                    w[c] = Math.Max(w[c], g.MeasureString(rows[r][c] ?? "", Font).Width + 12);
             }
             widths = new float[rows.Count][];
             heights = new float[rows.Count];
@@ -171,7 +180,7 @@ namespace System.Windows.Forms
                 for (int c = 0; c < w.Length; c++) used += w[c] = w.Length == 1 ? width : sum > width ? all[c] * width / sum : all[c];
                 if (w.Length > 1 && w.Length < all.Length) w[w.Length - 1] += Math.Min(sum, width) - used;
                 widths[r] = w;
-                for (int c = 0; c < w.Length; c++) heights[r] = Math.Max(heights[r], g.MeasureString(rows[r][c], Font, (int)w[c], format).Height + 4);
+                for (int c = 0; c < w.Length; c++) heights[r] = Math.Max(heights[r], g.MeasureString(rows[r][c] ?? "", Font, (int)w[c], format).Height + 4);
             }
         }
 
@@ -181,7 +190,7 @@ namespace System.Windows.Forms
                 for (int c = 0; c < widths.Length; c++)
                 {
                     right -= widths[c];
-                    g.DrawString(rows[r][c], Font, brush, new RectangleF(right, y, widths[c], height), format);
+                    g.DrawString(rows[r][c] ?? "", Font, brush, new RectangleF(right, y, widths[c], height), format);
                 }
         }
 

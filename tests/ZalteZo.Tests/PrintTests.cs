@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Formatting;
@@ -61,6 +62,19 @@ namespace ZalteZo.Tests
             Assert.Contains(lines, l => l.Contains("ژیمناستیک"));
             Assert.Contains(lines, l => l.Contains("سارا\tاحمدی\tG-سارا"));
             Assert.Contains(lines, l => l.Contains("مینا\tرضایی\tG-مینا"));
+        }
+
+        [Fact]
+        public void Pdf_WithNoPdfPrinter_ShowsHowToInstallOne()
+        {
+            string shown = null;
+            Timer timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) if (f is ValdaLor.Forms.PdfPrinterForm) { shown = f.Text; f.Close(); } };
+            timer.Start();
+            object browser = Activator.CreateInstance(typeof(Utils).Assembly.GetType("System.Windows.Forms.WebBrowser"));
+            try { Assert.False((bool)typeof(Utils).GetMethod("ExportPdf").Invoke(null, new[] { browser })); }
+            finally { timer.Stop(); }
+            Assert.Equal("چاپگر PDF", shown);
         }
     }
 }

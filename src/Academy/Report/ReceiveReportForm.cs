@@ -133,7 +133,7 @@ namespace ZalteZo.Report
             foreach (var item in receives)
             {
                 i++;
-                string[] valueData = { i.ToString(), AppHelpers.FormatDate(item.RegTime), item.ID.ToString(), PersianDateHelper.FormatDisplayDate(item.Date), item.PersonGroupInfo.Name, item.PersonInfo.Code, item.PersonInfo.Name, item.PersonInfo.Father, item.PersonInfo.Sex, item.PersonInfo.NationalCode, item.PersonInfo.ShSh, item.PersonInfo.Mobile, item.PersonInfo.Tel, item.PersonInfo.Fax, item.PersonInfo.Email, item.PersonInfo.PostalCode, item.PersonInfo.Address, item.PersonInfo.Desc, AppHelpers.GetLabel(item.Type), item.BankInfo.Name, item.Desc, item.Price.ToNumberString() };
+                string[] valueData = { i.ToString(), AppHelpers.FormatDate(item.RegTime), item.ID.ToString(), PersianDateHelper.FormatDisplayDate(item.Date), item.PersonGroupInfo.Name, item.PersonInfo.FirstName, item.PersonInfo.Code, item.PersonInfo.Father, item.PersonInfo.Sex, item.PersonInfo.LastName, item.PersonInfo.ShSh, item.PersonInfo.Mobile, item.PersonInfo.Tel, item.PersonInfo.Fax, item.PersonInfo.Email, item.PersonInfo.PostalCode, item.PersonInfo.Name, item.PersonInfo.Desc, AppHelpers.GetLabel(item.Type), item.BankInfo.Name, item.Desc, item.Price.ToNumberString() };
                 int j = 0;
                 string[] rowValue = new string[HeadersExcel.Count];
                 for (int k = 0; k < chkListItems.Items.Count; k++)
@@ -190,6 +190,7 @@ namespace ZalteZo.Report
                 Sort2 = SelectedSort2.DBName,
                 SortAsc2 = Asc2,
                 PersonID = cmbPerson.SelectedIndex < 0 ? null : (int?)this.persons[cmbPerson.SelectedIndex].ID,
+                PersonGroupID = cmbPersonGroup.SelectedIndex < 0 ? null : (int?)personGroups[cmbPersonGroup.SelectedIndex].ID,
                 DateFrom = faDateFrom.Value,
                 DateTo = faDateTo.Value,
             });

@@ -35,7 +35,7 @@ namespace ZalteZo.Report
 		{
 			_PersonGroups = PersonGroup.GetList();
 			AppHelpers.FillEntityCompletionToolStripComboBox(_PersonGroups, ref cmbPersonGroup);
-			_Persons = Person.GetList(cmbPersonGroup.SelectedIndex < 0 ? null : (int?)_PersonGroups[cmbPersonGroup.SelectedIndex].ID);
+			_Persons = Person.GetList(cmbPersonGroup.SelectedIndex < 0 ? null : (int?)_PersonGroups[cmbPersonGroup.SelectedIndex].ID, "", null);
 			AppHelpers.FillPersonToolStripComboBox(ref cmbPerson, _Persons);
 			_Banks = Bank.GetList();
 			AppHelpers.FillEntityCompletionToolStripComboBox(_Banks, ref cmbBank);
@@ -43,7 +43,7 @@ namespace ZalteZo.Report
 
 		private void cmbPersonGroup_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			_Persons = Person.GetList(cmbPersonGroup.SelectedIndex < 0 ? null : (int?)_PersonGroups[cmbPersonGroup.SelectedIndex].ID);
+			_Persons = Person.GetList(cmbPersonGroup.SelectedIndex < 0 ? null : (int?)_PersonGroups[cmbPersonGroup.SelectedIndex].ID, "", null);
 			AppHelpers.FillPersonToolStripComboBox(ref cmbPerson, _Persons);
 		}
 
@@ -202,6 +202,7 @@ namespace ZalteZo.Report
 					DateFrom = faDateFrom.Value,
 					DateTo = faDateTo.Value,
 					PersonID = cmbPerson.SelectedIndex < 0 ? null : (int?)_Persons[cmbPerson.SelectedIndex].ID,
+					PersonGroupID = cmbPersonGroup.SelectedIndex < 0 ? null : (int?)_PersonGroups[cmbPersonGroup.SelectedIndex].ID
 				};
 			List<Person> items = Person.GetPaySumList(filter);
 			int i = 0;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ValdaLor.Code;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
-using EasyDateTime;
 using Formatting;
 using Reporting;
 using Tools;
@@ -211,7 +210,7 @@ namespace ZalteZo.Report
         private string CreateServiceTypeSumFilterString()
         {
             string str1 = this.cmdServiceType.SelectedIndex < 0 ? "" : "نوع خدمت: " + this.serviceTypes[this.cmdServiceType.SelectedIndex].Name;
-            string str2 = "جمع نوع خدمات" + str1;
+            string str2 = "جمع نوع خدمات " + str1;
             if (this.faDateFrom.Value.HasValue)
                 str2 = str2 + " از تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(this.faDateFrom.Value.Value));
             if (this.faDateTo.Value.HasValue)
@@ -258,7 +257,7 @@ namespace ZalteZo.Report
                 this.DataExcel.Add(strArray);
                 num1 += serviceType.SumPrice;
             }
-            if (num2 > 1)
+            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.Count - 1) && num2 > 1)
                 lastSum[1] = Utils.ToNumberString(num1, true);
             else
                 lastSum = null;
@@ -268,7 +267,7 @@ namespace ZalteZo.Report
         private string CreatePersonSumFilterString()
         {
             string str1 = this.cmdPersons.SelectedIndex < 0 ? "" : "شخص: " + this.persons[this.cmdPersons.SelectedIndex].Name;
-            string str2 = "جمع شخص" + str1;
+            string str2 = "جمع شخص " + str1;
             if (this.faDateFrom.Value.HasValue)
                 str2 = str2 + " از تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(this.faDateFrom.Value.Value));
             if (this.faDateTo.Value.HasValue)
@@ -289,6 +288,7 @@ namespace ZalteZo.Report
                 Sort2 = this.SelectedSort2.DBName,
                 SortAsc2 = this.Asc2,
                 PersonID = this.cmdPersons.SelectedIndex < 0 ? new int?() : new int?(this.persons[this.cmdPersons.SelectedIndex].ID),
+                PersonGroupID = this.cmdPersonGroup.SelectedIndex < 0 ? new int?() : new int?(this.personGroups[this.cmdPersonGroup.SelectedIndex].ID),
                 DateFrom = this.faDateFrom.Value,
                 DateTo = this.faDateTo.Value
             };
@@ -315,7 +315,7 @@ namespace ZalteZo.Report
                 this.DataExcel.Add(strArray);
                 num1 += person.SumPrice;
             }
-            if (num2 > 1)
+            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.Count - 1) && num2 > 1)
                 lastSum[1] = Utils.ToNumberString(num1, true);
             else
                 lastSum = null;
@@ -325,7 +325,7 @@ namespace ZalteZo.Report
         private string CreateBankSumFilterString()
         {
             string str1 = this.cmdBank.SelectedIndex < 0 ? "" : "بانک: " + this.banks[this.cmdBank.SelectedIndex].Name;
-            string str2 = "جمع بانکی" + str1;
+            string str2 = "جمع بانکی " + str1;
             if (this.faDateFrom.Value.HasValue)
                 str2 = str2 + " از تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(this.faDateFrom.Value.Value));
             if (this.faDateTo.Value.HasValue)
@@ -372,7 +372,7 @@ namespace ZalteZo.Report
                 this.DataExcel.Add(strArray);
                 num1 += bank.SumPrice;
             }
-            if (num2 > 1)
+            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.Count - 1) && num2 > 1)
                 lastSum[1] = Utils.ToNumberString(num1, true);
             else
                 lastSum = null;

@@ -367,15 +367,16 @@ namespace ZalteZo
 
             Utils.OpenConnection();
             var cmdText = @"SELECT p.ID, p.Name, Sum(p.Price) AS SumPrice
-                FROM PersonPayment p ";
+                FROM (SELECT *, PersonID AS ID, PersonFullName AS Name FROM vwPay WHERE_AND_DATE) p WHERE p.Deleted = False ";
 
-            cmdText += !sf.PersonID.HasValue ? "" : string.Format(@" WHERE p.PersonID = {0} ", sf.PersonID);
+            cmdText += !sf.PersonID.HasValue ? "" : string.Format(@" AND p.PersonID = {0} ", sf.PersonID);
+            cmdText += !sf.PersonGroupID.HasValue ? "" : string.Format(@" AND p.PersonGroupID = {0} ", sf.PersonGroupID);
 
             cmdText += " GROUP BY p.ID, p.Name ";
 
             cmdText += AcademyDataService.BuildSortClause("p", true, sf);
 
-            var cmd = Utils.GetDateCmd(cmdText, "p.RegTime", sf.DateFrom, sf.DateTo);
+            var cmd = Utils.GetDateCmd(cmdText, "Date", sf.DateFrom, sf.DateTo);
 
             var rdr = cmd.ExecuteReader();
             while (rdr.Read())

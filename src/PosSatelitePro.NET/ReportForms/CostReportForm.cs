@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System;
+using System.Linq;
 using System.Windows.Forms;
-using ValdaLor.Data;
 using ValdaLor.Code;
 using ValdaLor.Forms;
 using ValdaLor.Controls;
@@ -212,7 +212,7 @@ namespace ZalteZo.Report
                 this.DataExcel.Add(dataExcelRow);
                 sum += item.SumPrice;
             }
-            if (num > 1)
+            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.Count - 1) && num > 1)
                 rows[1] = sum.ToNumberString(true);
             else
                 rows = null;
@@ -244,7 +244,7 @@ namespace ZalteZo.Report
                                         Resources.RowNumber,
                                         Resources.BankName,
                                         Resources.TotalAmount + CurrencyLabel.Currency + Resources.CurrencySuffix
-                                    };
+                                    }.Where((h, k) => this.chkListItems.GetItemChecked(k)).ToList();
 
             string[] rows = new string[] { Resources.Sum, "" };
             var sum = 0.0;
@@ -282,7 +282,7 @@ namespace ZalteZo.Report
                 this.DataExcel.Add(dataExcelRow);
                 sum += item.SumPrice;
             }
-            if (num > 1)
+            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.Count - 1) && num > 1)
                 rows[1] = sum.ToNumberString(true);
             else
                 rows = null;

@@ -73,6 +73,11 @@ namespace ValdaLor.Forms
         protected bool A4 { get { return cmbPaper.SelectedIndex != 1; } }
         protected PrintTypes Paper { get { return A4 ? PrintTypes.A4 : PrintTypes.A5; } }
 
+        /// <summary>
+        /// عنوان ردیف مانده پیش از بازه و ردیف موجودی پایانی بانک
+        /// </summary>
+        protected const string TotalRow = "مانده قبلی", TotalMoneyInBank = "موجودی بانک";
+
         public ReportForm()
         {
             ToolStripButton btnReport = new ToolStripButton("گزارش"), btnPrint = new ToolStripButton("چاپ"), btnExcel = new ToolStripButton("اکسل");

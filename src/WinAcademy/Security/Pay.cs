@@ -52,7 +52,7 @@ namespace ZalteZo
         {
             List<Pay> list = new List<Pay>();
             Utils.OpenConnection();
-            string sqlPay = "SELECT * FROM vwPay WHERE 1=1";
+            string sqlPay = "SELECT * FROM (SELECT * FROM vwPay WHERE_AND_DATE) WHERE 1=1";
             sqlPay += sf.PersonID == null ? "" : String.Format(" and PersonID={0}", sf.PersonID);
             sqlPay += sf.BankID == null ? "" : String.Format(" and BankID={0}", sf.BankID);
             sqlPay += sf.PersonGroupID == null ? "" : String.Format(" and PersonGroupID={0}", sf.PersonGroupID);
@@ -358,12 +358,12 @@ namespace ZalteZo
             new ValdaLor.Code.SortItem("Desc","توضیحات", true),
             new ValdaLor.Code.SortItem("Price","مبلغ", true)};
         public static ValdaLor.Code.SortItem[] SortItemsPersonSum = new[] {
-            new ValdaLor.Code.SortItem("SUM(Price)","مبلغ", true),
-            new ValdaLor.Code.SortItem("CVChar(MIN(PersonPrefix + ' ' + PersonLastName))","نام", true)
+            new ValdaLor.Code.SortItem("CVChar(MIN(PersonPrefix + ' ' + PersonLastName))","نام", true),
+            new ValdaLor.Code.SortItem("SUM(Price)","مبلغ", true)
         };
         public static ValdaLor.Code.SortItem[] SortItemsBankSum = new[] {
-            new ValdaLor.Code.SortItem("SUM(Price)","مبلغ", true),
-            new ValdaLor.Code.SortItem("CVChar(BankName)","نام بانک", true)
+            new ValdaLor.Code.SortItem("B.NAME","نام بانک", true),
+            new ValdaLor.Code.SortItem("SUM(D.AMOUNT)","مبلغ", true)
         };
         #endregion
     }

@@ -117,12 +117,12 @@ namespace ZalteZo
 			
 			ValdaLor.Code.Utils.OpenConnection();
             
-            string cmdText = "Select e.ID, e.Name, sum(p.Price) AS SumPrice From CostTypes AS e INNER JOIN Cost AS p ON (e.ID = p.CostType AND p.Deleted = False) ";
+            string cmdText = "Select e.ID, e.Name, sum(p.Price) AS SumPrice From CostTypes AS e INNER JOIN (SELECT * FROM Cost WHERE_AND_DATE) AS p ON (e.ID = p.CostType AND p.Deleted = False) ";
             cmdText += sf.CostTypeID == null ? "" : string.Format(" where e.ID={0}", sf.CostTypeID);
             cmdText += " group by e.ID, e.Name";
             cmdText += AcademyDataService.BuildSortClause("e.Name", true, sf);
 
-			OleDbCommand cmd = Utils.GetDateCmd(cmdText, "p.Date", sf.DateFrom, sf.DateTo);
+			OleDbCommand cmd = Utils.GetDateCmd(cmdText, "[Date]", sf.DateFrom, sf.DateTo);
 
 			OleDbDataReader dr = cmd.ExecuteReader();
 			while(dr.Read())

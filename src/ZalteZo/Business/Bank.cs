@@ -106,11 +106,11 @@ namespace ZalteZo
             List<Bank> list = new List<Bank>();
             Utils.OpenConnection();
 
-            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT BankID AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Pay) AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
+            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT BankID AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Pay WHERE_AND_DATE) AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
             sel += sf.BankID.HasValue == false ? "" : string.Format(" AND D.I_BAN={0}", sf.BankID);
             sel += " GROUP BY D.I_BAN,B.NAME";
             sel += AcademyDataService.BuildSortClause("B.NAME", true, sf);
-            OleDbCommand cmd = Utils.GetDateCmd(sel, "TP_PAY", sf.DateFrom, sf.DateTo);
+            OleDbCommand cmd = Utils.GetDateCmd(sel, "Date", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
                 list.Add(new Bank((int)dr["I_BAN"], dr["NAME"].ToString()) { SumPrice = (double)dr["SUM_PRICE"] });
@@ -124,11 +124,11 @@ namespace ZalteZo
             List<Bank> list = new List<Bank>();
             Utils.OpenConnection();
 
-            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT BankID AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Receive) AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
+            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT BankID AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Receive WHERE_AND_DATE) AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
             sel += sf.BankID.HasValue == false ? "" : string.Format(" AND D.I_BAN={0}", sf.BankID);
             sel += " GROUP BY D.I_BAN,B.NAME";
             sel += AcademyDataService.BuildSortClause("B.NAME", true, sf);
-            OleDbCommand cmd = Utils.GetDateCmd(sel, "TP_REC", sf.DateFrom, sf.DateTo);
+            OleDbCommand cmd = Utils.GetDateCmd(sel, "Date", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
                 list.Add(new Bank((int)dr["I_BAN"], dr["NAME"].ToString()) { SumPrice = (double)dr["SUM_PRICE"] });
@@ -142,13 +142,13 @@ namespace ZalteZo
             List<Bank> list = new List<Bank>();
             Utils.OpenConnection();
 
-            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT Bank AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Cost) AS D RIGHT JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
+            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT Bank AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Cost WHERE_AND_DATE) AS D RIGHT JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
             if (LauncherSettings.SelectedGroup == Constants.SoftwareGroups.Charge)
                 sel += " AND SALAR<>TRUE";
             sel += sf.BankID.HasValue == false ? "" : string.Format(" AND D.I_BAN={0}", sf.BankID);
             sel += " GROUP BY D.I_BAN,B.NAME";
             sel += AcademyDataService.BuildSortClause("B.NAME", true, sf);
-            OleDbCommand cmd = Utils.GetDateCmd(sel, "TP_COST", sf.DateFrom, sf.DateTo);
+            OleDbCommand cmd = Utils.GetDateCmd(sel, "[Date]", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
                 list.Add(new Bank((int)dr["I_BAN"], dr["NAME"].ToString()) { SumPrice = (double)dr["SUM_PRICE"] });
@@ -162,11 +162,11 @@ namespace ZalteZo
             List<Bank> list = new List<Bank>();
             Utils.OpenConnection();
 
-            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT BankID AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Incomes) AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
+            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT BankID AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Incomes WHERE_AND_DATE) AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
             sel += sf.BankID.HasValue == false ? "" : string.Format(" AND D.I_BAN={0}", sf.BankID);
             sel += " GROUP BY D.I_BAN,B.NAME";
             sel += AcademyDataService.BuildSortClause("B.NAME", true, sf);
-            OleDbCommand cmd = Utils.GetDateCmd(sel, "TP_DATE", sf.DateFrom, sf.DateTo);
+            OleDbCommand cmd = Utils.GetDateCmd(sel, "[Date]", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
                 list.Add(new Bank((int)dr["I_BAN"], dr["NAME"].ToString()) { SumPrice = (double)dr["SUM_PRICE"] });
@@ -180,11 +180,11 @@ namespace ZalteZo
             List<Bank> list = new List<Bank>();
             Utils.OpenConnection();
 
-            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT Bankid AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Service) AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
+            string sel = "SELECT D.I_BAN,B.NAME,SUM(D.AMOUNT) AS SUM_PRICE FROM (SELECT Bankid AS I_BAN,Price AS AMOUNT,Deleted AS DEL FROM Service WHERE_AND_DATE) AS D INNER JOIN TBL_BANK AS B ON D.I_BAN=B.ID WHERE D.DEL<>TRUE";
             sel += sf.BankID.HasValue == false ? "" : string.Format(" AND D.I_BAN={0}", sf.BankID);
             sel += " GROUP BY D.I_BAN,B.NAME";
             sel += AcademyDataService.BuildSortClause("B.NAME", true, sf);
-            OleDbCommand cmd = Utils.GetDateCmd(sel, "TP_EXIT", sf.DateFrom, sf.DateTo);
+            OleDbCommand cmd = Utils.GetDateCmd(sel, "[Date]", sf.DateFrom, sf.DateTo);
             OleDbDataReader dr = cmd.ExecuteReader();
             while (dr.Read())
                 list.Add(new Bank((int)dr["I_BAN"], dr["NAME"].ToString()) { SumPrice = (double)dr["SUM_PRICE"] });
@@ -413,14 +413,14 @@ namespace ZalteZo
 
         #region Sort
         public static SortItem[] SortItems = new SortItem[] {
-            new SortItem("ID", "شناسه", false), 
+            new SortItem("R_TIME", "زمان ثبت", false), 
             new SortItem("NAME", "نام", true),
+            new SortItem("F_AMO", "موجودی اولیه", true),
             new SortItem("NO", "شماره", true),
             new SortItem("CART", "شماره کارت", true),
             new SortItem("SHABA", "شماره شبا", true),
-            new SortItem("AMOUNT", "موجودی", true),
             new SortItem("DSC", "شرح", true),
-            new SortItem("DEF", "پیش فرض", true),
+            new SortItem("AMOUNT", "موجودی", true),
         };
         #endregion
     }

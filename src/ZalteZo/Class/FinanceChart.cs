@@ -34,12 +34,12 @@ namespace ZalteZo
             FROM FinancialStatement fin 
             INNER JOIN Accountants acc ON acc.ID=fin.PersonID
             WHERE " };
-            string[] dateSortFields = new string[] { "Date", "Date2", "Date3", "Date4" };
+            string[] dateSortFields = new string[] { "روز", "ماه", "فصل", "سال" };
             SortItems[0].FaName = dateSortFields[dateType];
             List<ChartData> l = new List<ChartData>();
             #region
             Utils.OpenConnection();
-            string cond = " fin.Date IN (SELECT fin.Date FROM FinancialStatement fin WHERE_AND_DATE)" + (bankID == null ? "" : " AND fin.BankID=" + bankID + " ");
+            string cond = " fin.BankID IS NOT NULL AND fin.Date IN (SELECT fin.Date FROM FinancialStatement fin WHERE_AND_DATE)" + (bankID == null ? "" : " AND fin.BankID=" + bankID + " ");
             string sSQL;
             if (finType == 0 || finType == 1 || finType == 4)
             {
@@ -53,7 +53,7 @@ namespace ZalteZo
             }
             else
             {
-                cond += typeID == null ? "" : " AND fin.FinType=" + typeID + " ";
+                cond += finType == 2 ? " AND fin.FinType=3" + (typeID == null ? "" : " AND fin.Code IN (SELECT ID FROM Cost WHERE CostType=" + typeID + ")") : typeID == null ? "" : " AND fin.FinType=" + typeID + " ";
                 sSQL = string.Format(@"
                         {0}
                         {1}

@@ -96,13 +96,13 @@ namespace ZalteZo.Report
             this.toolStripLabel2.Font = new System.Drawing.Font("B Yekan", 9F);
             this.toolStripLabel2.Name = "toolStripLabel2";
             this.toolStripLabel2.Size = new System.Drawing.Size(50, 22);
-            this.toolStripLabel2.Text = "مربی/مدرس:";
+            this.toolStripLabel2.Text = "هنرجو:";
             this.cboMember.Font = new System.Drawing.Font("B Yekan", 9F);
             this.cboMember.Name = "cboMember";
             this.cboMember.Size = new System.Drawing.Size(170, 22);
             this.toolStripLabel4.Name = "toolStripLabel4";
             this.toolStripLabel4.Size = new System.Drawing.Size(55, 22);
-            this.toolStripLabel4.Text = "مسئول فروش:";
+            this.toolStripLabel4.Text = "مربی:";
             this.cboCoach.Font = new System.Drawing.Font("B Yekan", 9F);
             this.cboCoach.Name = "toolStripComboBox1";
             this.cboCoach.Size = new System.Drawing.Size(170, 22);

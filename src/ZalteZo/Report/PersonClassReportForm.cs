@@ -187,25 +187,25 @@ namespace ZalteZo.Report
 
             if (chkListItems.GetItemChecked(chkListItems.Items.Count - 4))
             {
-                totals[1] = sumMainPrice.ToNumberString(true);
+                totals[1] = sumMainPrice.ToNumberStringList(true);
                 hideTotals = false;
             }
 
             if (chkListItems.GetItemChecked(chkListItems.Items.Count - 3))
             {
-                totals[2] = sumDiscountPrice.ToNumberString(true);
+                totals[2] = sumDiscountPrice.ToNumberStringList(true);
                 hideTotals = false;
             }
 
             if (chkListItems.GetItemChecked(chkListItems.Items.Count - 2))
             {
-                totals[3] = sumTaxPrice.ToNumberString(true);
+                totals[3] = sumTaxPrice.ToNumberStringList(true);
                 hideTotals = false;
             }
 
             if (chkListItems.GetItemChecked(chkListItems.Items.Count - 1))
             {
-                totals[4] = sumPrice.ToNumberString(true);
+                totals[4] = sumPrice.ToNumberStringList(true);
                 hideTotals = false;
             }
 
@@ -292,25 +292,25 @@ namespace ZalteZo.Report
 
             if (chkListItems.GetItemChecked(chkListItems.Items.Count - 4))
             {
-                totals[1] = sumMainPrice.ToNumberString(true);
+                totals[1] = sumMainPrice.ToNumberStringList(true);
                 hideTotals = false;
             }
 
             if (chkListItems.GetItemChecked(chkListItems.Items.Count - 3))
             {
-                totals[2] = sumDiscountPrice.ToNumberString(true);
+                totals[2] = sumDiscountPrice.ToNumberStringList(true);
                 hideTotals = false;
             }
 
             if (chkListItems.GetItemChecked(chkListItems.Items.Count - 2))
             {
-                totals[3] = sumTaxPrice.ToNumberString(true);
+                totals[3] = sumTaxPrice.ToNumberStringList(true);
                 hideTotals = false;
             }
 
             if (chkListItems.GetItemChecked(chkListItems.Items.Count - 1))
             {
-                totals[4] = sumPrice.ToNumberString(true);
+                totals[4] = sumPrice.ToNumberStringList(true);
                 hideTotals = false;
             }
 

@@ -542,13 +542,13 @@ namespace ZalteZo
         };
 
         public static SortItem[] SortItemsPersonSum = new[] {
-            new SortItem(SortKeys.PERSONCOUNT, DBNames.PERSONCOUNT, true),
+            new SortItem("FullName", DBNames.NAME, true),
             new SortItem(SortKeys.TOTALSUM, DBNames.TOTALSUM, true)
         };
 
         public static SortItem[] SortItemsBankSum = new[] {
-            new SortItem(SortKeys.BANK, DBNames.BANK, true),
-            new SortItem(SortKeys.BANKID, DBNames.BANKID, true)
+            new SortItem("B.NAME", DBNames.BANK, true),
+            new SortItem("SUM(D.AMOUNT)", DBNames.TOTALSUM, true)
         };
 
         #endregion

@@ -93,9 +93,9 @@ namespace ZalteZo.Report
 			double num = 0.0;
 			SearchFilter searchFilter = new SearchFilter();
 			searchFilter.Sort1 = this.SelectedSort1.DBName;
-			searchFilter.SortAsc1 = new bool?(this.Asc1);
+			searchFilter.SortAsc1 = this.Asc1;
 			searchFilter.Sort2 = this.SelectedSort2.DBName;
-			searchFilter.SortAsc2 = new bool?(this.Asc2);
+			searchFilter.SortAsc2 = this.Asc2;
 			SearchFilter searchFilter2 = searchFilter;
 			List<Bank> listWithAmount = Bank.GetListWithAmount(searchFilter2);
 			List<ChartData> list = new List<ChartData>();

@@ -1,5 +1,5 @@
 using Branding;
-using ValdaLor.Classes.Constants;
+using static ValdaLor.Classes.Constants;
 using ValdaLor.Code;
 using ValdaLor.Forms;
 using Formatting;
@@ -49,7 +49,7 @@ namespace ZalteZo.Report
 
         string WebHeading()
         {
-            string filters = "";
+            string filters = Text;
             
             if (faDateFrom.Value.HasValue) filters += ", از تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateFrom.Value.Value));
             if (faDateTo.Value.HasValue) filters += " , تا تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateTo.Value.Value));
@@ -171,7 +171,7 @@ namespace ZalteZo.Report
             this.ClientSize = new System.Drawing.Size(896, 402);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "BriefReportForm";
-            this.Text = "";
+            this.Text = "گزارش خلاصه";
             this.Load += new System.EventHandler(this.BriefReportForm_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel1.PerformLayout();

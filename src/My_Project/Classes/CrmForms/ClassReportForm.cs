@@ -1,7 +1,5 @@
 using Branding;
-using ValdaLor.Classes.Constants;
-using ValdaLor.Classes.GlobalClasses;
-using ValdaLor.Classes.Tables;
+using static ValdaLor.Classes.Constants;
 using ValdaLor.Forms;
 using Formatting;
 using Reporting;
@@ -12,7 +10,6 @@ using System.Windows.Forms;
 using Tools;
 
 using ValdaLor.Code;
-using ValdaLor.ExcelClasses;
 
 namespace ZalteZo.Report
 {
@@ -110,7 +107,7 @@ namespace ZalteZo.Report
                                                     item.Salon,
                                                     Class.GetTypeText(item.ClassType),
                                                     item.CreditType,
-                                                    item.CreditType == "بسته ای" ? item.Sessions + " جلسه" : item.Sessions + " ماه",
+                                                    item.CreditType == "جلسات" ? item.Sessions + " جلسه" : item.Sessions + " روز",
                                                     item.FormingCount.ToString(),
                                                     PersianDateHelper.FormatDisplayDate(item.StartDate),
                                                     !item.FinishDate.HasValue ? "" : PersianDateHelper.FormatDisplayDate(item.FinishDate.Value),
@@ -227,7 +224,7 @@ namespace ZalteZo.Report
             this.ClientSize = new System.Drawing.Size(896, 402);
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "ClassReportForm";
-            this.Text = "";
+            this.Text = "گزارش کلاس ها";
             this.Load += new System.EventHandler(this.ClassReportForm_Load);
             this.splitContainer1.Panel1.ResumeLayout(false);
             this.splitContainer1.Panel1.PerformLayout();

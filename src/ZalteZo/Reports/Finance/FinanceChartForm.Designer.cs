@@ -247,10 +247,10 @@ namespace ZalteZo.Charting
             this.cboDataType.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
             this.cboDataType.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cboDataType.Items.AddRange(new object[] {
-            "تراکنش بانکی",
             "روز",
-            "وضعیت",
-            "تاریخ"});
+            "ماه",
+            "فصل",
+            "سال"});
             this.cboDataType.Name = "cboDataType";
             this.cboDataType.Size = new System.Drawing.Size(90, 22);
             // 

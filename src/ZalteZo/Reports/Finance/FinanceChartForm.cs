@@ -6,7 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Branding;
 using ValdaLor.Classes.Chart;
-using ValdaLor.Classes.Constants;
+using static ValdaLor.Classes.Constants;
 using ValdaLor.Code;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
@@ -149,7 +149,7 @@ namespace ZalteZo.Charting
             {
                 "کل تراکنش های بانکی",
                 "تراکنش های بانکی به تفکیک روز",
-                "تراکنش های بانکی به تفکیک وضعیت تراکنش بانکی",
+                "هزینه ها",
                 "تجمیع دریافت و پرداخت های بانکی",
                 "پرداخت های بانکی"
             };
@@ -232,8 +232,8 @@ namespace ZalteZo.Charting
                     {
                         var messages = new[]
                         {
-                            "برای مقایسه باید تراکنش بانکی دیگر به دلخواه باشد", "برای مقایسه باید روز دیگر به دلخواه باشد",
-                            "برای مقایسه باید وضعیت دیگر به دلخواه باشد","برای مقایسه باید تاریخ دیگر به دلخواه باشد"
+                            "برای مقایسه باید روز دیگر به دلخواه باشد", "برای مقایسه باید ماه دیگر به دلخواه باشد",
+                            "برای مقایسه باید فصل دیگر به دلخواه باشد","برای مقایسه باید سال دیگر به دلخواه باشد"
                         };
                         MessageBoxFa.Show(messages[cboDataType.SelectedIndex], "خطا", MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
                     }

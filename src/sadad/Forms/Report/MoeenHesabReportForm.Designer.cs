@@ -63,7 +63,7 @@ namespace ZalteZo.Report
             // 
             this.lblPerson.Name = "lblPerson";
             this.lblPerson.Size = new System.Drawing.Size(64, 22);
-            this.lblPerson.Text = "نام شخص:";
+            this.lblPerson.Text = "نام بانک:";
             // 
             // cmbPersonList
             // 

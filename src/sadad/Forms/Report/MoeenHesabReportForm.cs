@@ -4,9 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using ValdaLor.Code;
 using ValdaLor.Forms;
-using ValdaLor.Grid;
 using Formatting;
-using Layout;
 using Notifications;
 using PrintReports;
 using Tools;
@@ -59,7 +57,7 @@ namespace ZalteZo.Report
 
         string GetSearchFilter()
         {
-            string personString = cmbPersonList.SelectedIndex < 0 ? "" : "نام شخص:" + Banks[cmbPersonList.SelectedIndex].Name;
+            string personString = cmbPersonList.SelectedIndex < 0 ? "" : "نام بانک:" + Banks[cmbPersonList.SelectedIndex].Name;
 
             string filter = "شرایط اعمال شده در جستجو: " + personString;
             if (faDateFrom.Value.HasValue)
@@ -102,9 +100,10 @@ namespace ZalteZo.Report
             if (fillState)
             {
                 cellsData_mainList.Add(new List<Notice>());
-                cellsData_mainList[row].Add(new Notice(initDataRow.Name, CellAlignment.MiddleCenter, Count - 2));
-                cellsData_mainList[row].Add(new Notice(initDataRow.State, CellAlignment.MiddleCenter, 1));
-                cellsData_mainList[row++].Add(new Notice(Math.Abs(initDataRow.Remain).ToNumberString(), CellAlignment.MiddleCenter, 1));
+                cellsData_mainList[row].Add(new Notice(initDataRow.Name, CellAlignment.MiddleCenter, Enumerable.Range(0, 7).Count(k => chkListItems.GetItemChecked(k))));
+                if (chkListItems.GetItemChecked(7)) cellsData_mainList[row].Add(new Notice(initDataRow.State, CellAlignment.MiddleCenter, 1));
+                if (chkListItems.GetItemChecked(8)) cellsData_mainList[row].Add(new Notice(Math.Abs(initDataRow.Remain).ToNumberString(), CellAlignment.MiddleCenter, 1));
+                row++;
 
                 if(list.Count==0)
                 if (initDataRow.Remain > 0)
@@ -155,17 +154,15 @@ namespace ZalteZo.Report
 
             SumRow[1] = totalDebtor.ToNumberString();
             SumRow[2] = totalCreditor.ToNumberString();
-            SumRow[3] = list.Count>0? list.LastOrDefault().State : totalRemain > 0 ? "بستانکار" : totalRemain < 0 ? "بدهکار" : "تسویه";
+            SumRow[3] = list.Count>0? list.LastOrDefault().State : totalRemain > 0 ? "بدهکار" : totalRemain < 0 ? "بستانکار" : "تسویه";
             SumRow[4] = list.Count > 0 ? Math.Abs(list.LastOrDefault().Remain).ToNumberString() :Math.Abs(totalRemain).ToNumberString();
 
             row++;
             cellsData_mainList.Add(new List<Notice>());
 
-            cellsData_mainList[row].Add(new Notice(SumRow[0], CellAlignment.MiddleCenter, HeadersExcel.Count - 4));
-            cellsData_mainList[row].Add(new Notice(SumRow[1], CellAlignment.MiddleCenter, 1));
-            cellsData_mainList[row].Add(new Notice(SumRow[2], CellAlignment.MiddleCenter, 1));
-            cellsData_mainList[row].Add(new Notice(SumRow[3], CellAlignment.MiddleCenter, 1));
-            cellsData_mainList[row].Add(new Notice(SumRow[4], CellAlignment.MiddleCenter, 1));
+            cellsData_mainList[row].Add(new Notice(SumRow[0], CellAlignment.MiddleCenter, Enumerable.Range(0, 5).Count(k => chkListItems.GetItemChecked(k))));
+            for (int k = 1; k < 5; k++)
+                if (chkListItems.GetItemChecked(k + 4)) cellsData_mainList[row].Add(new Notice(SumRow[k], CellAlignment.MiddleCenter, 1));
 
             webBrowser1.DocumentText = ReceiptPrinter.BuildDocument(cellsData_mainList, Paper, 1);
         }

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Branding;
-using EasyDateTime;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Controls;
@@ -308,25 +307,28 @@ namespace ZalteZo.Report
                 str = "تسویه";
             else if (num2 < 0.0)
                 str = "بستانکار";
+            else
+                str = "بدهکار";
             num2 = Math.Abs(num2);
-            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.IndexOf((object)string.Format("پیش {0}", (object)CurrencyLabel.Currency))))
+            if (this.chkListItems.GetItemChecked(12))
                 stringList.Add(AppHelpers.FormatSignedNumber(num3));
-            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.IndexOf((object)string.Format("خروجی {0}", (object)CurrencyLabel.Currency))))
+            if (this.chkListItems.GetItemChecked(13))
                 stringList.Add(Utils.ToNumberString(num4, true));
-            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.IndexOf((object)string.Format("ورودی {0}", (object)CurrencyLabel.Currency))))
+            if (this.chkListItems.GetItemChecked(14))
                 stringList.Add(Utils.ToNumberString(num5, true));
-            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.IndexOf((object)string.Format("بدهکار ({0})", (object)CurrencyLabel.Currency))))
+            if (this.chkListItems.GetItemChecked(15))
                 stringList.Add(Utils.ToNumberString(num6, true));
-            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.IndexOf((object)string.Format("بستانکار ({0})", (object)CurrencyLabel.Currency))))
+            if (this.chkListItems.GetItemChecked(16))
                 stringList.Add(Utils.ToNumberString(num7, true));
-            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.IndexOf((object)string.Format("دوره ها ({0})", (object)CurrencyLabel.Currency))))
+            if (this.chkListItems.GetItemChecked(17))
                 stringList.Add(Utils.ToNumberString(num9, true));
-            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.IndexOf((object)string.Format("خدماتی ({0})", (object)CurrencyLabel.Currency))))
+            if (this.chkListItems.GetItemChecked(18))
                 stringList.Add(Utils.ToNumberString(num10, true));
-            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.IndexOf((object)"تسویه")))
+            if (this.chkListItems.GetItemChecked(19))
                 stringList.Add(str);
-            if (this.chkListItems.GetItemChecked(this.chkListItems.Items.IndexOf((object)string.Format("جمع کل ({0})", (object)CurrencyLabel.Currency))))
+            if (this.chkListItems.GetItemChecked(20))
                 stringList.Add(Utils.ToNumberString(num2, true));
+            stringList = stringList.Select((v, k) => k > 0 && v == "" ? "0" : v).ToList(); // جمع صفر خالی نماند تا خانه‌های جمع جابجا نشوند
             if (stringList.Count < 2 || this.Count <= 1 || num11 <= 1)
                 stringList = (List<string>)null;
             this.webBrowser1.DocumentText = ReceiptLayout.BuildTableDocument(this.GetCaption(), this.HeadersExcel, this.DataExcel, stringList?.ToArray(), this.A4);

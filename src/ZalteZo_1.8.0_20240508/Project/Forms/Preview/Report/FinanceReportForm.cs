@@ -9,7 +9,6 @@ using ValdaLor.Forms;
 using Formatting;
 using Notifications;
 using PrintReports;
-using ReportCells;
 using Tools;
 namespace ZalteZo.Report {
     public class FinanceReportForm : ReportForm {
@@ -127,9 +126,9 @@ namespace ZalteZo.Report {
                 i++;
                 no++;
                 string[] rowExcel = new string[] {
-                    no.ToString(), 
+                    no.ToString(), record.Name,
                     AppHelpers.FormatDate(record.RegTime), record.Code, record.OperationType, PersianDateHelper.FormatDisplayDate(record.Date), record.Brief, 
-                    record.PayType, record.Name, record.Desc, record.Price.ToNumberString(true)};
+                    record.PayType, record.Desc, record.Price.ToNumberString(true)};
                 #endregion
                 #region ÚäÇæíä ÇáÓÌá
                 Rows.Add(new List<Notice>());
@@ -231,7 +230,7 @@ namespace ZalteZo.Report {
             Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
             Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
             Name = "FinanceReportForm";
-            Text = "Finance Report";
+            Text = "گزارش مالی";
             Load += new EventHandler(FinanceReportForm_Load);
             splitContainer1.Panel1.ResumeLayout(false);
             splitContainer1.Panel1.PerformLayout();
