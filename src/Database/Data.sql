@@ -176,14 +176,16 @@ CREATE TABLE tblCustomSort (ID INTEGER PRIMARY KEY, FormName TEXT, Level1Name TE
   UserID INTEGER NOT NULL DEFAULT 1);
 -- money
 -- TBL_BANK: the banks (Bank.cs, the majority spelling); ID 0 = the cash box, which Bank.CanDelete refuses and the
---   documents' cash type (Type 1) points to. AMOUNT = F_AMO + receives + incomes - pays - costs, kept by the triggers below.
+--   documents' cash type (Type 1) points to. AMOUNT = F_AMO + receives + incomes - pays - costs +/- transfers, kept by the triggers below.
 CREATE TABLE TBL_BANK (ID INTEGER PRIMARY KEY, NAME TEXT DEFAULT '', F_AMO DOUBLE DEFAULT 0, AMOUNT DOUBLE DEFAULT 0,
     NO TEXT DEFAULT '', CART TEXT DEFAULT '', SHABA TEXT DEFAULT '', DSC TEXT DEFAULT '', STATUS BIT DEFAULT 1, R_DEL BIT DEFAULT 0,
     R_TIME DATETIME DEFAULT (datetime('now','localtime')), E_TIME DATETIME DEFAULT (datetime('now','localtime')),
     USER_ID INTEGER DEFAULT 1, DEF INTEGER DEFAULT 0);
 INSERT INTO TBL_BANK (ID, NAME, DEF) VALUES (0, 'صندوق', 1);
--- Bank.HasTransfer reads it; no screen of this program writes transfers.
-CREATE TABLE TBL_TRANSFER (ID INTEGER PRIMARY KEY, I_FR_B INTEGER, I_TO_B INTEGER);
+-- TBL_TRANSFER: money moved from bank I_FR_B to bank I_TO_B (Transfer.cs, TransferListForm; Bank.HasTransfer); Delete sets R_DEL.
+CREATE TABLE TBL_TRANSFER (ID INTEGER PRIMARY KEY, I_FR_B INTEGER, I_TO_B INTEGER, T_DATE DATETIME, AMOUNT DOUBLE DEFAULT 0,
+    DSC TEXT DEFAULT '', R_DEL BIT DEFAULT 0, R_TIME DATETIME DEFAULT (datetime('now','localtime')),
+    E_TIME DATETIME DEFAULT (datetime('now','localtime')), USER_ID INTEGER DEFAULT 1);
 CREATE TABLE Receive (ID INTEGER PRIMARY KEY, PersonID INTEGER, [Date] DATETIME, Price DOUBLE DEFAULT 0, [Desc] TEXT,
     Type INTEGER DEFAULT 1, BankID INTEGER DEFAULT 0, Deleted BIT DEFAULT 0, RegTime DATETIME DEFAULT (datetime('now','localtime')),
     EditTime DATETIME DEFAULT (datetime('now','localtime')), UserID INTEGER DEFAULT 1);
@@ -239,6 +241,15 @@ CREATE TRIGGER Cost_Bank_Insert AFTER INSERT ON Cost BEGIN UPDATE TBL_BANK SET A
 CREATE TRIGGER Cost_Bank_Update AFTER UPDATE ON Cost BEGIN UPDATE TBL_BANK SET AMOUNT = AMOUNT + iif(OLD.Deleted, 0, OLD.Price) WHERE ID = OLD.Bank;
     UPDATE TBL_BANK SET AMOUNT = AMOUNT - iif(NEW.Deleted, 0, NEW.Price) WHERE ID = NEW.Bank; END;
 CREATE TRIGGER Cost_Bank_Delete AFTER DELETE ON Cost BEGIN UPDATE TBL_BANK SET AMOUNT = AMOUNT + iif(OLD.Deleted, 0, OLD.Price) WHERE ID = OLD.Bank; END;
+-- a transfer takes its AMOUNT out of I_FR_B and puts it into I_TO_B
+CREATE TRIGGER TBL_TRANSFER_Bank_Insert AFTER INSERT ON TBL_TRANSFER BEGIN UPDATE TBL_BANK SET AMOUNT = AMOUNT - iif(NEW.R_DEL, 0, NEW.AMOUNT) WHERE ID = NEW.I_FR_B;
+    UPDATE TBL_BANK SET AMOUNT = AMOUNT + iif(NEW.R_DEL, 0, NEW.AMOUNT) WHERE ID = NEW.I_TO_B; END;
+CREATE TRIGGER TBL_TRANSFER_Bank_Update AFTER UPDATE ON TBL_TRANSFER BEGIN UPDATE TBL_BANK SET AMOUNT = AMOUNT + iif(OLD.R_DEL, 0, OLD.AMOUNT) WHERE ID = OLD.I_FR_B;
+    UPDATE TBL_BANK SET AMOUNT = AMOUNT - iif(OLD.R_DEL, 0, OLD.AMOUNT) WHERE ID = OLD.I_TO_B;
+    UPDATE TBL_BANK SET AMOUNT = AMOUNT - iif(NEW.R_DEL, 0, NEW.AMOUNT) WHERE ID = NEW.I_FR_B;
+    UPDATE TBL_BANK SET AMOUNT = AMOUNT + iif(NEW.R_DEL, 0, NEW.AMOUNT) WHERE ID = NEW.I_TO_B; END;
+CREATE TRIGGER TBL_TRANSFER_Bank_Delete AFTER DELETE ON TBL_TRANSFER BEGIN UPDATE TBL_BANK SET AMOUNT = AMOUNT + iif(OLD.R_DEL, 0, OLD.AMOUNT) WHERE ID = OLD.I_FR_B;
+    UPDATE TBL_BANK SET AMOUNT = AMOUNT - iif(OLD.R_DEL, 0, OLD.AMOUNT) WHERE ID = OLD.I_TO_B; END;
 -- debtors, creditors and the money reports
 -- Debtor (Debtor.cs, names in ZalteZo.Strings): a debt document of a person; Delete sets Deleted.
 CREATE TABLE Debtor (ID INTEGER PRIMARY KEY, PersonID INTEGER NOT NULL, [Date] DATETIME, Price DOUBLE NOT NULL DEFAULT 0,
@@ -300,7 +311,12 @@ CREATE VIEW MoeenHesab AS SELECT ID AS ID_MoeenHesab, NAME AS Moein_Hesab FROM T
 CREATE VIEW [Transaction] AS SELECT f.BankID AS ID_MoeenHesab, f.[Date] AS Transaction_Date, f.Code AS No_Mdrk,
   f.OperationType AS Description, f.Brief AS Extra_Description, CASE WHEN f.Price < 0 THEN -f.Price ELSE 0.0 END AS Debt,
   CASE WHEN f.Price > 0 THEN f.Price ELSE 0.0 END AS Credit, f.Price AS Balance_KBF, f.Kind * 1000000 + f.Code AS ID_Transaction
-  FROM FinancialStatement f WHERE f.BankID IS NOT NULL;
+  FROM FinancialStatement f WHERE f.BankID IS NOT NULL
+  -- a transfer leaves one bank and enters the other
+  UNION ALL SELECT t.I_FR_B, t.T_DATE, t.ID, 'انتقال به ' || b.NAME, t.DSC, t.AMOUNT, 0.0, -t.AMOUNT, 9000000 + t.ID
+    FROM TBL_TRANSFER t INNER JOIN TBL_BANK b ON t.I_TO_B = b.ID WHERE t.R_DEL = 0
+  UNION ALL SELECT t.I_TO_B, t.T_DATE, t.ID, 'انتقال از ' || b.NAME, t.DSC, 0.0, t.AMOUNT, t.AMOUNT, 10000000 + t.ID
+    FROM TBL_TRANSFER t INNER JOIN TBL_BANK b ON t.I_FR_B = b.ID WHERE t.R_DEL = 0;
 -- briv/DocumentsWithChargesView/remainview (Moeen.GetList, the ledger of a person): Owed = what the document adds to
 -- the person's debt, Due = what it takes off; remain = the person's previous debt.
 CREATE VIEW briv AS SELECT ID AS id, FirstName || ' ' || LastName AS name, Status AS age, GroupID AS groupid,
@@ -323,3 +339,13 @@ CREATE TABLE PosList (PosID INTEGER PRIMARY KEY, PosName TEXT, PosMethodID INTEG
 -- log: what DataAccess.CreateBackup and WebBackupLoadingForm record (ValdaLor.Classes.Log)
 CREATE TABLE [Log] (ID INTEGER PRIMARY KEY, Name TEXT, Type INTEGER NOT NULL DEFAULT 0, [Desc] TEXT,
     RegTime DATETIME DEFAULT (datetime('now','localtime')), UserID INTEGER NOT NULL DEFAULT 0);
+-- holidays
+-- Holiday: a day off; MainForm.DisplayHoliday shows the Title of today's row with Enabled = true (HolidayDate is a date at 00:00).
+CREATE TABLE Holiday (ID INTEGER PRIMARY KEY, Title TEXT NOT NULL DEFAULT '', HolidayDate DATETIME, Enabled BIT NOT NULL DEFAULT 1,
+    RegTime DATETIME NOT NULL DEFAULT (datetime('now','localtime')), EditTime DATETIME NOT NULL DEFAULT (datetime('now','localtime')),
+    UserID INTEGER NOT NULL DEFAULT 1);
+-- comments
+-- Comment: the users' notes (CommentListForm, "الملاحظات" under the About menu); UserID -> USERS.id.
+CREATE TABLE Comment (ID INTEGER PRIMARY KEY, [Desc] TEXT NOT NULL DEFAULT '',
+    RegTime DATETIME NOT NULL DEFAULT (datetime('now','localtime')), EditTime DATETIME NOT NULL DEFAULT (datetime('now','localtime')),
+    UserID INTEGER NOT NULL DEFAULT 1);

@@ -375,15 +375,15 @@ namespace Formatting
             string num = "";
             switch (mystr)
             {
-                case "1": num = "یک"; break;
-                case "2": num = "دو"; break;
-                case "3": num = "سه"; break;
-                case "4": num = "چهار"; break;
-                case "5": num = "پنج"; break;
-                case "6": num = "شش"; break;
-                case "7": num = "هفت"; break;
-                case "8": num = "هشت"; break;
-                case "9": num = "نه"; break;
+                case "1": num = "یکصد"; break;
+                case "2": num = "دویست"; break;
+                case "3": num = "سیصد"; break;
+                case "4": num = "چهارصد"; break;
+                case "5": num = "پانصد"; break;
+                case "6": num = "ششصد"; break;
+                case "7": num = "هفتصد"; break;
+                case "8": num = "هشتصد"; break;
+                case "9": num = "نهصد"; break;
             }
             return num;
         }

@@ -37,6 +37,7 @@ namespace ZalteZo.Tests
                 Assert.Contains("قبض برق", text);
                 Assert.Contains("اسفند", text);
                 Assert.Contains(PersianDateHelper.ToDisplayNumber(Utils.ToNumberString(2750000, true)), text);
+                Assert.Contains("هفتصد", text);   // the amount in words: دو میلیون و هفتصد و پنجاه هزار
             }
             // a receive, a pay and an income, each on its own table
             int receive = Receive.Insert(new Receive(0, "") { PersonInfo = new Person(1, ""), Date = DateTime.Today, Price = 90000, Type = 1, BankInfo = new Bank(0, ""), Desc = "" });

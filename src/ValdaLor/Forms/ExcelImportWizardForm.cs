@@ -104,7 +104,7 @@ namespace ValdaLor.Forms
         {
             object value;
             if (field.Type == ExcelDataType.Date)
-                value = cell is DateTime ? cell : PersianDateHelper.ParsePersianDate(PersianDateHelper.ToLatinDigits(text));
+                value = cell is DateTime ? cell : cell is double ? DateTime.FromOADate((double)cell) : PersianDateHelper.ParsePersianDate(PersianDateHelper.ToLatinDigits(text));
             else if (field.Type == ExcelDataType.Double)
                 value = double.Parse(Classes.StringTools.GetExcellNumber(text), System.Globalization.CultureInfo.InvariantCulture);
             else

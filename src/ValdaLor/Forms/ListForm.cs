@@ -40,14 +40,16 @@ namespace ValdaLor.Forms
             listView1 = new ObjectListView { Dock = DockStyle.Fill, Name = "listView1" };
             panel1 = new Panel { Dock = DockStyle.Top, AutoSize = true, Name = "panel1" };
             panel2 = new Panel { Dock = DockStyle.Right, Width = 5, Name = "panel2" };
-            faDateFrom = new EasyDateTime { Width = 90 };
-            faDateTo = new EasyDateTime { Width = 90 };
+            faDateFrom = new EasyDateTime();
+            faDateTo = new EasyDateTime();
             lblDateFrom = new ToolStripLabel("از تاریخ");
             cmbInterval = new ToolStripComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
             cmbInterval.Items.AddRange(new object[] { "دلخواه", "امروز", "این هفته", "این ماه", "امسال", "از تاریخ", "تا تاریخ", "همه" });
             toolStrip3 = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, Name = "toolStrip3" };
-            toolStrip3.Items.AddRange(new ToolStripItem[] { lblDateFrom, new ToolStripControlHost(faDateFrom), new ToolStripLabel("تا تاریخ"),
-                new ToolStripControlHost(faDateTo), new ToolStripLabel("بازه"), cmbInterval });
+            ToolStripControlHost hostFrom = new ToolStripControlHost(faDateFrom), hostTo = new ToolStripControlHost(faDateTo);
+            toolStrip3.Items.AddRange(new ToolStripItem[] { lblDateFrom, hostFrom, new ToolStripLabel("تا تاریخ"), hostTo, new ToolStripLabel("بازه"), cmbInterval });
+            // Mono narrows the hosted date boxes when the strip is laid out
+            Shown += (s, e) => hostFrom.Width = hostTo.Width = 90;
             statusCount = new ToolStripStatusLabel();
             statusSum = new ToolStripStatusLabel();
             statusStrip1 = new StatusStrip();

@@ -331,6 +331,7 @@ namespace ZalteZo
             switch (LauncherSettings.SelectedSoftware)
             {
                 case ValdaLor.Classes.Constants.Softwares.Club:
+                case ValdaLor.Classes.Constants.Softwares.Academy:
                 case ValdaLor.Classes.Constants.Softwares.Fitness:
                     ds |= HasService(id) ? ReceiveDeleteState.HasService : 0;
                     ds |= HasPersonClassDetail(id) ? ReceiveDeleteState.HasPersonClassDetail : 0;

@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ValdaLor;
+using ValdaLor.Code;
+using ValdaLor.Controls;
+using ZalteZo.Evidence;
+using Xunit;
+
+namespace ZalteZo.Tests
+{
+    /// <summary>The debtor and creditor screens, driven through their list and add forms.</summary>
+    public class DebtorCreditorListTests : IClassFixture<DatabaseFixture>
+    {
+        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
+        static readonly DateTime Day = new DateTime(2025, 6, 10);
+
+        static T F<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+                if (t.GetField(name, Any) != null) return (T)t.GetField(name, Any).GetValue(o);
+        }
+
+        static void Click(object o, string name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+                if (t.GetMethod(name, Any) != null) { t.GetMethod(name, Any).Invoke(o, new object[] { o, EventArgs.Empty }); return; }
+        }
+
+        // Runs `act` on the next modal form named `type` once it is open (the caller's handler blocks in ShowDialog).
+        static void WhenOpen(string type, Action<Form> act)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.GetType().Name == type && x.Visible);
+                if (f == null) return;
+                timer.Stop();
+                act(f);
+            };
+            timer.Start();
+        }
+
+        static void Pick(ComboBox c, string text) => c.SelectedIndex = c.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(text));
+
+        static List<string> Rows(Form f, int col) => F<ObjectListView>(f, "listView1").Items.Cast<ListViewItem>().Select(i => i.SubItems[col].Text).ToList();
+
+        static void Select(Form f, string desc)
+        {
+            ObjectListView lv = F<ObjectListView>(f, "listView1");
+            lv.SelectedIndices.Clear();
+            lv.Items.Cast<ListViewItem>().First(i => i.SubItems[5].Text == desc).Selected = true;
+        }
+
+        static string Sum(double sum) => "مجموع : " + sum.ToNumberString(true) + " " + CurrencyLabel.Currency;
+
+        static void Yes(Form m) => m.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>().First(b => b.Text == "بله").PerformClick();
+
+        static void Fill(Form f, string person, DateTime date, string price, string desc)
+        {
+            Pick(F<ComboBox>(f, "cmbPerson"), person);
+            F<EasyDateTime>(f, "edtDate").Value = date;
+            F<NumericTextBox>(f, "txtPrice").Text = price;
+            F<TextBox>(f, "txtDesc").Text = desc;
+        }
+
+        /// <summary>
+        /// Add two documents (after an empty person, an empty price and a negative price are refused), edit, copy,
+        /// filter by person and dates, delete; the status bar counts and sums what the list shows.
+        /// </summary>
+        static void Drive(Form list, string addForm, Func<List<double>> prices, string group, string a, string b)
+        {
+            int g = PersonGroup.Insert(new PersonGroup(0, group));
+            foreach (string n in new[] { a, b })
+                Person.Insert(new Person(0, "علی", n, "0912", "", "") { GroupInfo = new PersonGroup(g, ""), Sex = "M" });
+            list.Show();
+            F<ToolStripComboBox>(list, "cmbInterval").SelectedIndex = 7;
+            Assert.Empty(Rows(list, 0));
+            Assert.Equal(Sum(0), F<ToolStripStatusLabel>(list, "statusSum").Text);
+
+            bool refused = false;
+            WhenOpen(addForm, f =>
+            {
+                Click(f, "btnSave_Click");                                      // nothing entered
+                Fill(f, "", Day, "1500000", "شهریه");
+                F<ComboBox>(f, "cmbPerson").SelectedIndex = -1;
+                Click(f, "btnSave_Click");                                      // no person
+                Fill(f, a, Day, "", "شهریه");
+                Click(f, "btnSave_Click");                                      // no price
+                F<NumericTextBox>(f, "txtPrice").Text = "-5";
+                Click(f, "btnSave_Click");                                      // a negative price
+                refused = f.Visible && f.DialogResult == DialogResult.None;
+                F<NumericTextBox>(f, "txtPrice").Text = "1500000";
+                Click(f, "btnSave_Click");
+            });
+            Click(list, "btnAdd_Click");
+            Assert.True(refused);
+            WhenOpen(addForm, f => { Fill(f, b, Day.AddDays(-40), "2500000", "مانده"); Click(f, "btnSave_Click"); });
+            Click(list, "btnAdd_Click");
+            Assert.Equal(new[] { 1500000.0, 2500000 }, prices().OrderBy(x => x));
+            Assert.Equal(new[] { "مانده", "شهریه" }.OrderBy(x => x), Rows(list, 5).OrderBy(x => x));
+            Assert.Contains(a, string.Join(",", Rows(list, 1)));
+            Assert.Equal(new[] { group, group }, Rows(list, 2));
+            Assert.Equal(Sum(4000000), F<ToolStripStatusLabel>(list, "statusSum").Text);
+
+            Select(list, "شهریه");
+            WhenOpen(addForm, f =>
+            {
+                Assert.Contains(a, F<ComboBox>(f, "cmbPerson").Text);
+                Assert.Equal(Day, F<EasyDateTime>(f, "edtDate").Value);
+                F<NumericTextBox>(f, "txtPrice").Text = "1800000";
+                Click(f, "btnSave_Click");
+            });
+            Click(list, "btnEdit_Click");
+            Select(list, "شهریه");
+            WhenOpen(addForm, f => { F<TextBox>(f, "txtDesc").Text = "کپی"; Click(f, "btnSave_Click"); });
+            Click(list, "btnCopy_Click");
+            Assert.Equal(new[] { 1800000.0, 1800000, 2500000 }, prices().OrderBy(x => x));
+            Assert.Equal(Sum(6100000), F<ToolStripStatusLabel>(list, "statusSum").Text);
+
+            ComboBox person = F<EasyMultiColumnToolStripComboBox>(list, "cbPerson").ComboBox;
+            person.SelectedIndex = person.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(b));
+            Assert.Equal(new[] { "مانده" }, Rows(list, 5));
+            Assert.Equal(Sum(2500000), F<ToolStripStatusLabel>(list, "statusSum").Text);
+            person.SelectedIndex = -1;
+            F<EasyDateTime>(list, "faDateFrom").Value = Day.AddDays(-10);
+            F<EasyDateTime>(list, "faDateTo").Value = Day;
+            Assert.Equal(new[] { "شهریه", "کپی" }.OrderBy(x => x), Rows(list, 5).OrderBy(x => x));
+            Assert.Equal("۲", F<ToolStripStatusLabel>(list, "statusCount").Text);
+            F<ToolStripComboBox>(list, "cmbInterval").SelectedIndex = 7;
+
+            Select(list, "کپی");
+            WhenOpen("MessageBoxFa", Yes);
+            Click(list, "btnDelete_Click");
+            Assert.DoesNotContain("کپی", Rows(list, 5));
+            Assert.Equal(new[] { 1800000.0, 2500000 }, prices().OrderBy(x => x));
+            Assert.Equal(Sum(4300000), F<ToolStripStatusLabel>(list, "statusSum").Text);
+            list.Close();
+        }
+
+        [Fact]
+        public void Debtors_AddEditCopyFilterDelete() => Drive(new DebtorListForm(), "DebtorAddForm", () => Debtor.GetList().Select(x => x.Price).ToList(), "بدهکاران", "رضایی", "کریمی");
+
+        [Fact]
+        public void Creditors_AddEditCopyFilterDelete() => Drive(new CreditorListForm(), "CreditorAddForm", () => Creditor.GetList().Select(x => x.Price).ToList(), "بستانکاران", "احمدی", "موسوی");
+    }
+}
