@@ -191,30 +191,30 @@ namespace ZalteZo
         }
         public static SortItem[] SortItems =
             new SortItem[] {
-                new SortItem(Strings.PersonCode, "PersonCode", false),
-                new SortItem(Strings.PersonName, "PersonName", false),
-                new SortItem(Strings.Date, Strings.Date, true),
-                new SortItem(Strings.Price, Strings.Price, true),
-                new SortItem(Strings.PersonLName, "PersonLName", false),
-                new SortItem(Strings.PersonShSh, "PersonShSh", true),
-                new SortItem(Strings.PersonTel, "PersonTel", false),
-                new SortItem(Strings.PersonMobile, "PersonMobile", false),
-                new SortItem(Strings.PersonPostalCode, "PersonPostalCode", false),
-                new SortItem(Strings.PersonFather, "PersonFather", false),
-                new SortItem(Strings.PersonNickname, "PersonNickname", false),
-                new SortItem(Strings.RegTime, Strings.RegTime, false),
-                new SortItem(Strings.EditTime, Strings.EditTime, false),
-                new SortItem(Strings.PersonPassword, "PersonPassword", false),
-                new SortItem(Strings.PersonGroup, "PersonGroup", false),
-                new SortItem(Strings.PersonFax, "PersonFax", false),
-                new SortItem(Strings.PersonEmail, "PersonEmail", false),
-                new SortItem(Strings.User, Strings.User, true),
-                new SortItem(Strings.PersonSex, Strings.PersonSex, true)
+                new SortItem(Strings.PersonCode, "کد شخص", false),
+                new SortItem(Strings.PersonName, "نام", false),
+                new SortItem(Strings.Date, "تاریخ", true),
+                new SortItem(Strings.Price, "مبلغ", true),
+                new SortItem(Strings.PersonLName, "نام خانوادگی", false),
+                new SortItem(Strings.PersonShSh, "شماره شناسنامه", true),
+                new SortItem(Strings.PersonTel, "تلفن", false),
+                new SortItem(Strings.PersonMobile, "تلفن همراه", false),
+                new SortItem(Strings.PersonPostalCode, "کد پستی", false),
+                new SortItem(Strings.PersonFather, "نام پدر", false),
+                new SortItem(Strings.PersonNickname, "نام مستعار", false),
+                new SortItem(Strings.RegTime, "زمان ثبت", false),
+                new SortItem(Strings.EditTime, "زمان ویرایش", false),
+                new SortItem(Strings.PersonPassword, "رمز عبور", false),
+                new SortItem(Strings.PersonGroup, "گروه شخص", false),
+                new SortItem(Strings.PersonFax, "فکس", false),
+                new SortItem(Strings.PersonEmail, "پست الکترونیک", false),
+                new SortItem(Strings.User, "کاربر", true),
+                new SortItem(Strings.PersonSex, "جنسیت", true)
             };
         public static SortItem[] SortItemsPersonSum =
             new SortItem[] {
-                new SortItem(Strings.Sum, "SumPrice", true),
-                new SortItem(Strings.Count, Strings.Count, true)
+                new SortItem("FullName", "نام و نام خانوادگی", true),
+                new SortItem("SumPrice", Strings.Sum, true)
             };
     }
 }

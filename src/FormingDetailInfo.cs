@@ -396,7 +396,7 @@ WHERE FormingDetail.FormingID=@formingID";
 
         public static SortItem[] SortItemsSum = 
         {
-            new SortItem("Forming.Title","کلاس",true),
+            new SortItem("Person.Code","کد فراگیر",true),
             new SortItem("Person.LastName", "فراگیر", false),
             new SortItem("Class.Name", "کلاس آموزشی",true),
 			new SortItem("SumIsPresent", "تعداد حضور", true)

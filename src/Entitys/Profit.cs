@@ -58,7 +58,7 @@ namespace ZalteZo
         #endregion
 
         #region Getting List
-        public static SortItem[] SortItems = new SortItem[]{new SortItem("name", "کد کاربر", true), new SortItem("sumprice", "جمع مبلغ", true)};
+        public static SortItem[] SortItems = new SortItem[]{new SortItem("name", "عنوان", true), new SortItem("price", "جمع مبلغ", true)};
 
         public static List<Profit> GetListBronze(string sort, bool asc, DateTime? from, DateTime? to)
         {
@@ -140,7 +140,7 @@ namespace ZalteZo
 
             Utils.OpenConnection();
 
-            string cmd = "SELECT counter_id as id, counter_name as name, sum(price) as price FROM mongoose14_club  GROUP BY counter_id";
+            string cmd = "SELECT FinType AS id, OperationType AS name, SUM(Price) AS price FROM (SELECT FinType, OperationType, Price, [Date] AS [time] FROM FinancialStatement WHERE BankID IS NOT NULL) WHERE_AND_DATE GROUP BY FinType, OperationType";
             cmd += " ORDER BY " + sort;
             cmd += asc ? "": " DESC";
 
@@ -163,7 +163,7 @@ namespace ZalteZo
 
             Utils.OpenConnection();
 
-            string cmd = "SELECT counter_id as id, counter_name as name, sum(price) as price FROM mongoose14_club  GROUP BY counter_id";
+            string cmd = "SELECT FinType AS id, OperationType AS name, SUM(Price) AS price FROM (SELECT FinType, OperationType, Price, [Date] AS [time] FROM FinancialStatement WHERE BankID IS NOT NULL) WHERE_AND_DATE GROUP BY FinType, OperationType";
             cmd += " ORDER BY " + sort;
             cmd += asc ? "" : " DESC";
 

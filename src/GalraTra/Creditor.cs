@@ -369,30 +369,30 @@ namespace ZalteZo
         public static SortItem[] SortItems = new SortItem[] 
             {
                 new SortItem("FldName", "نام و نام خانوادگی"),
-                new SortItem("ID", "ردیف"),
+                new SortItem("ID", "شماره", false),
                 new SortItem("Code", "کد حسابداری", true),
-                new SortItem("DemandDate", "تاریخ درخواست", true),
-                new SortItem("Time", "مدت"),
+                new SortItem("PersonGroupName", "گروه شخص", true),
+                new SortItem("FldLast", "نام خانوادگی", false),
                 new SortItem("Date", "تاریخ", true),
                 new SortItem("MasirHarActions.ID", "شماره فیش"),
-                new SortItem("Hour", "از ساعت"),
-                new SortItem("Requester", "درخواست کننده"),
-                new SortItem("Number", "تعداد"),
-                new SortItem("AdmitTime", "زمان واریز"),
-                new SortItem("PrintTime", "زمان چاپ فیش"),
+                new SortItem("FldFathers", "نام پدر", false),
+                new SortItem("Sex", "جنسیت", false),
+                new SortItem("FldShSh", "شماره شناسنامه", false),
+                new SortItem("Tel2", "تلفن همراه", false),
+                new SortItem("Tel1", "تلفن", false),
                 new SortItem("Price", "قیمت"),
-                new SortItem("Account", "حساب"),
-                new SortItem("", ""),
-                new SortItem("Operator", "واریز کننده"),
-                new SortItem("OperatorName", "ثبت کننده واریز"),
+                new SortItem("Fax", "فکس", false),
+                new SortItem("Email", "پست الکترونیک", false),
+                new SortItem("PostalCode", "کد پستی", false),
+                new SortItem("LastUpdateBy", "کاربر", false),
                 new SortItem("Description", "توضیحات", true),
                 new SortItem("MasirHarActions.LogTime", "تاریخ ثبت", true),
             };
 
         public static SortItem[] SortItemsPersonSum = new SortItem[]
             {
-                new SortItem("LastTime", "تاریخ آخرین واریز", true),
-                new SortItem("Price", "جمع مبلغ واریز شده", true),
+                new SortItem("FullName", "نام و نام خانوادگی", true),
+                new SortItem("SumPrice", "جمع مبلغ", true),
             };
     }
 }

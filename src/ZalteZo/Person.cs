@@ -66,6 +66,7 @@ namespace ZalteZo
 
       var sq = @"SELECT Person.ID, IIf(" + Constants.Language + $@" & ""-Name"" =""First-Name"",[FirstName] & "" "" & [LastName],[LastName] & "" "" & [FirstName]) AS FullName, Sum(D.Price) AS SumPrice FROM Person INNER JOIN (SELECT * FROM Debtor WHERE_AND_DATE) AS D ON Person.ID = D.PersonID WHERE ";
       sq += !sf.PersonID.HasValue ? "" : $"Person.ID={sf.PersonID} AND ";
+      sq += !sf.PersonGroupID.HasValue ? "" : $"Person.GroupID={sf.PersonGroupID} AND ";
       sq += "D.Deleted = False GROUP BY Person.ID, [FirstName], [LastName]";
       sq += AcademyDataService.BuildSortClause("FullName", true, sf);
       var cmd = Utils.GetDateCmd(sq, "[Date]", sf.DateFrom, sf.DateTo);
@@ -88,6 +89,7 @@ namespace ZalteZo
 
       var sq = @"SELECT Person.ID, IIf(" + Constants.Language + $@" & ""-Name"" =""First-Name"",[FirstName] & "" "" & [LastName],[LastName] & "" "" & [FirstName]) AS FullName, Sum(C.Price) AS SumPrice FROM Person INNER JOIN (SELECT * FROM Creditors WHERE_AND_DATE) AS C ON Person.ID = C.PersonID WHERE ";
       sq += !sf.PersonID.HasValue ? "" : $"Person.ID={sf.PersonID} AND ";
+      sq += !sf.PersonGroupID.HasValue ? "" : $"Person.GroupID={sf.PersonGroupID} AND ";
       sq += "C.Deleted = False GROUP BY Person.ID, [FirstName], [LastName]";
       sq += AcademyDataService.BuildSortClause("FullName", true, sf);
       var cmd = Utils.GetDateCmd(sq, "[Date]", sf.DateFrom, sf.DateTo);

@@ -33,6 +33,12 @@ namespace ZalteZo
             return Name;
         }
 
+        public static SortItem[] SortItems =
+        {
+            new SortItem("R_TIME", "تاریخ ثبت", false), new SortItem("ID", "کد", true), new SortItem("T_DATE", "تاریخ", true),
+            new SortItem("FR_NAME", "از حساب", true), new SortItem("TO_NAME", "به حساب", true), new SortItem("DSC", "شرح", true), new SortItem("AMOUNT", "مبلغ", true)
+        };
+
         private const string Select = "SELECT T.*, F.NAME AS FR_NAME, O.NAME AS TO_NAME FROM (TBL_TRANSFER AS T LEFT JOIN TBL_BANK AS F ON T.I_FR_B=F.ID) LEFT JOIN TBL_BANK AS O ON T.I_TO_B=O.ID";
 
         public static List<Transfer> GetList(DateTime? from, DateTime? to)

@@ -264,9 +264,9 @@ WHERE Forming_id=" + id.ToString();
         public static SortItem[] SortItems = new SortItem[]
         {
             new SortItem("RegTime", "تاریخ ثبت", false),
-            new SortItem("Title", "نام", true),
+            new SortItem("a.[Date]", "تاریخ جلسه", true),
             new SortItem("Class_title", "موضوع", true),
-            new SortItem("Form_name", "فرم", true),
+            new SortItem("a.[Desc]", "توضیحات", true),
         };
     }
 }
