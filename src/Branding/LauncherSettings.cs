@@ -28,12 +28,20 @@ namespace Branding
         /// </summary>
         public static bool DualMode;
         public static bool IsNetworkMode;
+        /// <summary>
+        /// بانک‌های اطلاعاتی فشرده (با نام و گذرواژه دیگر) ذخیره می‌شوند؛ این نرم‌افزار نه
+        /// </summary>
+        public static bool CompressDatabases;
         public static string RfMsNSsovx;
         public static string LogoPath;
         /// <summary>
         /// سطر نام نرم‌افزار زیر رسید حرارتی
         /// </summary>
         public static string FooterText => SubtitleText;
+        /// <summary>
+        /// نام نرم‌افزار در نمونه چاپ تنظیمات (MainSettingsForm)
+        /// </summary>
+        public static string BrandText => SubtitleText;
         public static String InitializeSettings()
         {
             ExecutableDirectory = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);

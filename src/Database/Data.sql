@@ -137,6 +137,11 @@ INSERT INTO adms_sms (O, Description, Field) VALUES (4, '', '');
 -- Pattern.ReadDB: an empty Data keeps the patterns of LauncherSettings
 CREATE TABLE Patterns (Data TEXT);
 INSERT INTO Patterns (Data) VALUES ('');
+-- Settings: values by key, the newest row of a key wins. DataAccess.GetBackupStatus reads 'CheckLimit' ('false' = no
+-- reminder to back up; AutoBackupForm writes it); RunAutoBackup/RunAutoWebBackup write their dates into rows 8 and 9.
+CREATE TABLE Settings (ID INTEGER PRIMARY KEY, Path TEXT, Shared TEXT, SettingKey TEXT, [Value] TEXT);
+INSERT INTO Settings (ID, [Value]) VALUES (8, ''), (9, '');
+INSERT INTO Settings (ID, SettingKey, [Value]) VALUES (11, 'CheckLimit', 'True');
 
 -- people: persons, person groups, users, phone book, reminders, custom show/sort
 -- Person: plain column names (Person.cs ReadPerson/BuildQueryFields). Status, Deleted, RegTime are read, never written.
@@ -339,6 +344,10 @@ CREATE TABLE PosList (PosID INTEGER PRIMARY KEY, PosName TEXT, PosMethodID INTEG
 -- log: what DataAccess.CreateBackup and WebBackupLoadingForm record (ValdaLor.Classes.Log)
 CREATE TABLE [Log] (ID INTEGER PRIMARY KEY, Name TEXT, Type INTEGER NOT NULL DEFAULT 0, [Desc] TEXT,
     RegTime DATETIME DEFAULT (datetime('now','localtime')), UserID INTEGER NOT NULL DEFAULT 0);
+-- allDocReports: the backups made (a Log row of Type 1 each) and a row 0 without date. GetBackupStatus: the newest row
+-- has no date (none made yet) -> MainForm makes one at start;
+-- the last one older than a week -> MainForm shows CheckBackupForm.
+CREATE VIEW allDocReports AS SELECT ID, RegTime AS DocDate FROM [Log] WHERE Type = 1 UNION ALL SELECT 0, NULL;
 -- holidays
 -- Holiday: a day off; MainForm.DisplayHoliday shows the Title of today's row with Enabled = true (HolidayDate is a date at 00:00).
 CREATE TABLE Holiday (ID INTEGER PRIMARY KEY, Title TEXT NOT NULL DEFAULT '', HolidayDate DATETIME, Enabled BIT NOT NULL DEFAULT 1,

@@ -13,5 +13,16 @@ namespace Launcher
         public static void CloseSplash()
         {
         }
+
+        /// <summary>
+        /// MainSettingsForm calls MainWindow.SetBackground() when it closes; until MainForm joins, this paints the saved
+        /// background colour on the main window's MDI area, as MainForm.SetBackground does.
+        /// </summary>
+        public static void SetBackground(this System.Windows.Forms.Form window)
+        {
+            if (window == null) return;
+            foreach (System.Windows.Forms.Control c in window.Controls)
+                if (c is System.Windows.Forms.MdiClient) c.BackColor = ValdaLor.Code.Utils.DisplayData.BackgroundColor;
+        }
     }
 }

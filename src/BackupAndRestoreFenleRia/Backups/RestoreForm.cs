@@ -47,7 +47,7 @@ namespace ZalteZo.Backup
 				Settings.Default.ConnString,
 				fileName,
 				Settings.Default.Password,
-				LauncherSettings.VersionText
+				LauncherSettings.UserToken
 			});
 			if (this.chbEasyRestaurant.Checked)
 			{
@@ -73,7 +73,7 @@ namespace ZalteZo.Backup
 			try
 			{
 				oleDbConnection.Open();
-				string cmdText = "SELECT PassWord,PassWordAdmin from Sztable";
+				string cmdText = "SELECT u.password, a.password FROM USERS a LEFT JOIN USERS u ON u.id = " + User.CurrentUser.ID + " WHERE a.id = 1";
 				OleDbCommand oleDbCommand = new OleDbCommand(cmdText, oleDbConnection);
 				OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader();
 				oleDbDataReader.Read();
@@ -126,11 +126,13 @@ namespace ZalteZo.Backup
 			bool result;
 			try
 			{
-				string cmdText = "SELECT Version from Sztable";
+				string cmdText = "SELECT TOP 1 [Version] FROM Version ORDER BY ID DESC";
 				OleDbCommand oleDbCommand = new OleDbCommand(cmdText, oleDbConnection);
 				string str = (string)oleDbCommand.ExecuteScalar();
 				Version version = new Version(str);
-				Version version2 = Assembly.GetExecutingAssembly().GetName().Version;
+				Utils.OpenConnection();
+				Version version2 = new Version(DataAccess.ExecuteScalar3(cmdText).ToString());
+				DataAccess.MainConnection.Close();
 				if (version2.CompareTo(version) > 0)
 				{
 					oleDbConnection.Close();
@@ -196,14 +198,10 @@ namespace ZalteZo.Backup
 					OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader();
 					oleDbDataReader.Read();
 					string value = oleDbDataReader[0].ToString();
-					oleDbDataReader.Read();
 					string value2 = oleDbDataReader[1].ToString();
-					oleDbDataReader.Read();
 					string value3 = oleDbDataReader[2].ToString();
-					oleDbDataReader.Read();
 					string value4 = oleDbDataReader[3].ToString();
 					string value5 = oleDbDataReader[4].ToString();
-					oleDbDataReader.Read();
 					string value6 = oleDbDataReader[5].ToString();
 					oleDbDataReader.Close();
 					DataAccess.MainConnection.Close();
@@ -321,12 +319,13 @@ namespace ZalteZo.Backup
 				}
 				return;
 			}
-			string text4 = Path.Combine(this.txtPath.Text, LauncherSettings.ButtonText + "99.bak");
+			string text4 = Path.Combine(this.txtPath.Text, LauncherSettings.ButtonText + @"\Data.mdb");
 			if (!File.Exists(text4))
 			{
 				MessageBoxFa.Show("مسیر داده شده معتبر نمی‌باشد", "هشدار");
 				return;
 			}
+			if (!this.CheckVersion(text4)) return;
 			bool flag3 = this.CheckPassword(text4);
 			if (!flag3)
 			{
@@ -335,25 +334,21 @@ namespace ZalteZo.Backup
 			try
 			{
 				Utils.OpenConnection();
-				string cmdText = "SELECT CName,CPerson,CAddress,CTel,FaTell,CEmail from comtable";
+				string cmdText = "SELECT a.[Value], b.[Value], c.[Value], d.[Value], e.[Value], f.[Value] FROM tbl_lock a, tbl_lock b, tbl_lock c, tbl_lock d, tbl_lock e, tbl_lock f WHERE a.ID = 1 AND b.ID = 2 AND c.ID = 3 AND d.ID = 4 AND e.ID = 5 AND f.ID = 6";
 				OleDbCommand oleDbCommand4 = new OleDbCommand(cmdText, DataAccess.MainConnection);
 				OleDbDataReader oleDbDataReader2 = oleDbCommand4.ExecuteReader();
 				oleDbDataReader2.Read();
 				string value9 = oleDbDataReader2[0].ToString();
-				oleDbDataReader2.Read();
 				string value10 = oleDbDataReader2[1].ToString();
-				oleDbDataReader2.Read();
 				string value11 = oleDbDataReader2[2].ToString();
-				oleDbDataReader2.Read();
 				string value12 = oleDbDataReader2[3].ToString();
 				string value13 = oleDbDataReader2[4].ToString();
-				oleDbDataReader2.Read();
 				string value14 = oleDbDataReader2[5].ToString();
 				oleDbDataReader2.Close();
 				DataAccess.MainConnection.Close();
 				DataAccess.BuildBackupPath(DataAccess.BackupKind.Database);
-				text = Path.Combine(this.txtPath.Text, LauncherSettings.ButtonText + "99.bak");
-				string destFileName = Path.Combine(LauncherSettings.ExecutableDirectory, LauncherSettings.ButtonText + "99.bak");
+				text = Path.Combine(this.txtPath.Text, LauncherSettings.ButtonText + @"\Data.mdb");
+				string destFileName = Path.Combine(LauncherSettings.ExecutableDirectory, LauncherSettings.ButtonText + @"\Data.mdb");
 				File.Copy(text, destFileName, true);
 				if (LauncherSettings.LinkText != "" && Directory.Exists(Path.Combine(this.txtPath.Text, LauncherSettings.LinkText)))
 				{
@@ -442,24 +437,24 @@ namespace ZalteZo.Backup
 				}
 				else
 				{
-					cmdText = "UPDATE ACCESS_Tbl SET CompanyId=?";
+					cmdText = "UPDATE tbl_lock SET [Value]=? WHERE ID=1";
 					oleDbCommand4 = new OleDbCommand(cmdText, DataAccess.MainConnection);
 					oleDbCommand4.Parameters.AddWithValue("CompanyId", value9);
 					oleDbCommand4.ExecuteNonQuery();
-					cmdText = "UPDATE ACCESS_Tbl SET PersonName=?";
+					cmdText = "UPDATE tbl_lock SET [Value]=? WHERE ID=2";
 					oleDbCommand4 = new OleDbCommand(cmdText, DataAccess.MainConnection);
 					oleDbCommand4.Parameters.AddWithValue("PersonName", value10);
 					oleDbCommand4.ExecuteNonQuery();
-					cmdText = "UPDATE ACCESS_Tbl SET CompanyAddress=?";
+					cmdText = "UPDATE tbl_lock SET [Value]=? WHERE ID=3";
 					oleDbCommand4 = new OleDbCommand(cmdText, DataAccess.MainConnection);
 					oleDbCommand4.Parameters.AddWithValue("CompanyAddress", value11);
 					oleDbCommand4.ExecuteNonQuery();
-					cmdText = "UPDATE ACCESS_Tbl SET CompanyTel=?,CompanyFax=?";
+					cmdText = "UPDATE tbl_lock SET [Value]=IIf(ID=4,?,?) WHERE ID IN (4,5)";
 					oleDbCommand4 = new OleDbCommand(cmdText, DataAccess.MainConnection);
 					oleDbCommand4.Parameters.AddWithValue("CompanyTel", value12);
 					oleDbCommand4.Parameters.AddWithValue("CompanyFax", value13);
 					oleDbCommand4.ExecuteNonQuery();
-					cmdText = "UPDATE ACCESS_Tbl SET CompanyEmail=?";
+					cmdText = "UPDATE tbl_lock SET [Value]=? WHERE ID=6";
 					oleDbCommand4 = new OleDbCommand(cmdText, DataAccess.MainConnection);
 					oleDbCommand4.Parameters.AddWithValue("CompanyEmail", value14);
 					oleDbCommand4.ExecuteNonQuery();

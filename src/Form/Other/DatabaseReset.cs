@@ -103,7 +103,6 @@ namespace ZalteZo.Backup
         {
             if (MessageBoxFa.Show(Strings.Ask1005, Strings.MsgTitle, MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Question) != MBFDialogResult.Yes) return;
             DataAccess.BuildBackupPath(DataAccess.BackupKind.ResetReceipts);
-            ResetSport();
             ResetBank();
             MessageBoxFa.Show(Strings.Mess1006, Strings.MsgTitle, MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
             try
@@ -120,7 +119,7 @@ namespace ZalteZo.Backup
         {
             if (MessageBoxFa.Show(Strings.ResetCostParentAsk, Strings.MsgTitle, MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Question) != MBFDialogResult.Yes) return;
             DataAccess.BuildBackupPath(DataAccess.BackupKind.ResetCostParent);
-            ResetBank();
+            ResetSport();
             MessageBoxFa.Show(Strings.Mess1006, Strings.MsgTitle, MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
             Utils.RestartApp();
         }

@@ -14,5 +14,13 @@ namespace ValdaLor.Classes
         {
             form.Font = ValdaLor.Code.Utils.DisplayData.SoftwareFont;
         }
+
+        /// <summary>
+        /// اندازه کوچک قلم نرم‌افزار (قلم‌ها دوتایی‌اند: کوچک، بزرگ)
+        /// </summary>
+        public static System.Drawing.Font GetSoftwareFontSmall()
+        {
+            return ValdaLor.Code.Utils.GetSoftwareFont(ValdaLor.Code.Utils.DisplayData.SoftwareFontIndex / 2 * 2);
+        }
     }
 }

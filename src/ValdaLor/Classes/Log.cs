@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Data.OleDb;
 using AccountingData;
+using AcademyDataAccess;
+using ValdaLor.Code;
 using Tools;
 
 namespace ValdaLor.Classes
@@ -14,6 +17,38 @@ namespace ValdaLor.Classes
         public string Name { get; set; }
         public int Type { get; set; }
         public string Desc { get; set; }
+        public DateTime RegTime { get; set; }
+        public int UserID { get; set; }
+
+        /// <summary>
+        /// ستون‌های گزارش رویدادها
+        /// </summary>
+        public static SortItem[] SortItems = new SortItem[]
+        {
+            new SortItem("RegTime", "تاریخ و ساعت"),
+            new SortItem("Name", "رویداد"),
+            new SortItem("[Desc]", "شرح"),
+            new SortItem("UserID", "کاربر", false)
+        };
+
+        /// <summary>
+        /// رویدادهای بازه تاریخ، برای یک کاربر یا همه (userID خالی)
+        /// </summary>
+        public static List<Log> GetList(SearchFilter sf, int? userID)
+        {
+            List<Log> list = new List<Log>();
+            Utils.OpenConnection();
+            string commandText = "SELECT * FROM (SELECT * FROM [Log] WHERE_AND_DATE)" + (userID == null ? "" : " WHERE UserID = " + userID);
+            commandText += AcademyDataService.BuildSortClause("RegTime", false, sf);
+            OleDbCommand cmd = Utils.GetDateCmd(commandText, "RegTime", sf.DateFrom, sf.DateTo);
+            OleDbDataReader dr = cmd.ExecuteReader();
+            while (dr.Read())
+                list.Add(new Log { ID = (int)dr["ID"], Name = dr["Name"].ToString(), Type = (int)dr["Type"], Desc = dr["Desc"].ToString(),
+                    RegTime = (DateTime)dr["RegTime"], UserID = (int)dr["UserID"] });
+            dr.Close();
+            DataAccess.MainConnection.Close();
+            return list;
+        }
 
         public static void Insert(Log item)
         {

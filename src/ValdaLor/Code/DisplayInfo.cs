@@ -192,7 +192,7 @@ namespace ValdaLor.Code
             BackupAuto = bool.Parse(SplitValues[0]);
             BackupDays = int.Parse(SplitValues[1]);
             BackupPath = SplitValues[2];
-            try { LastBackup = read[0] == DBNull.Value || String.IsNullOrEmpty(read[0].ToString()) ? new DateTime(2017, 1, 1) : PersianDateHelper.ParseGregorianDate(read[0].ToString()); }
+            try { LastBackup = PersianDateHelper.ParseGregorianDate(DataAccess.ExecuteScalar3("SELECT [Value] FROM Settings WHERE ID=8").ToString()); }
             catch { LastBackup = new DateTime(2017, 1, 1); }
 
             read.Read();
@@ -278,7 +278,7 @@ namespace ValdaLor.Code
             BackupWebMailPass = SplitValues5[10];
             BackupWebMailSender = SplitValues5[11];
             BackupWebMailReceiver = SplitValues5[12];
-            try { LastBackupWeb = read[0] == DBNull.Value || String.IsNullOrEmpty(read[0].ToString()) ? new DateTime(2017, 1, 1) : PersianDateHelper.ParseGregorianDate(read[0].ToString()); }
+            try { LastBackupWeb = PersianDateHelper.ParseGregorianDate(DataAccess.ExecuteScalar3("SELECT [Value] FROM Settings WHERE ID=9").ToString()); }
             catch { LastBackupWeb = new DateTime(2017, 1, 1); }
             read.Read();
             string[] SplitValues6 = read[0].ToString().Split(Utils.SepRows, StringSplitOptions.None);
@@ -444,6 +444,13 @@ namespace ValdaLor.Code
             DataAccess.ExecuteNonQuery3("Update Display set ShowValues ='" + tmp.Replace("'", "''") + "' WHERE ID=9");
             DataAccess.MainConnection.Close();
             this.Read();
+        }
+        /// <summary>
+        /// ذخیره یک سطر جدول Display (شماره سطر به ترتیب خواندن در Read)
+        /// </summary>
+        public static void SaveRow(int id, string value)
+        {
+            DataAccess.UpdateRecord(new System.Collections.Generic.List<DBQueryField> { new DBQueryField("ID", id, DBDataType.Integer), new DBQueryField("ShowValues", value, DBDataType.String) }, "Display");
         }
         public void Save()
         {

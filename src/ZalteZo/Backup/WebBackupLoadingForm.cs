@@ -86,6 +86,7 @@ namespace ZalteZo.Backup
             {
                 string file = Path.Combine(LauncherSettings.ExecutableDirectory, LauncherSettings.ButtonText + StringLookup.WLwPSz9dCRr(567480967 ^ 567479959));
                 backup.AddFile(file, "");
+                Directory.CreateDirectory(StringLookup.WLwPSz9dCRr(1408768718 ^ 1408365906).TrimEnd('\\'));
                 backup.Save(StringLookup.WLwPSz9dCRr(1408768718 ^ 1408365906) + filename);
             }
 

@@ -83,13 +83,13 @@ namespace ValdaLor.Forms
             this.tabPage1.Padding = new System.Windows.Forms.Padding(3);
             this.tabPage1.Size = new System.Drawing.Size(936, 495);
             this.tabPage1.TabIndex = 0;
-            this.tabPage1.Text = "" + 120200004003;
+            this.tabPage1.Text = "مشخصات";
             this.tabPage1.UseVisualStyleBackColor = true;
             // 
             // profileSettings1
             // 
             this.profileSettings1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.profileSettings1.Font = new System.Drawing.Font("" + 120200004004, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.profileSettings1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.profileSettings1.Location = new System.Drawing.Point(3, 3);
             this.profileSettings1.Name = "" + 120200004005;
             this.profileSettings1.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
@@ -104,13 +104,13 @@ namespace ValdaLor.Forms
             this.tabPage2.Padding = new System.Windows.Forms.Padding(3);
             this.tabPage2.Size = new System.Drawing.Size(936, 495);
             this.tabPage2.TabIndex = 1;
-            this.tabPage2.Text = "" + 120200004007;
+            this.tabPage2.Text = "نمایش";
             this.tabPage2.UseVisualStyleBackColor = true;
             // 
             // displaySettings1
             // 
             this.displaySettings1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.displaySettings1.Font = new System.Drawing.Font("" + 120200004008, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.displaySettings1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.displaySettings1.Location = new System.Drawing.Point(3, 3);
             this.displaySettings1.Name = "" + 120200004009;
             this.displaySettings1.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
@@ -124,13 +124,13 @@ namespace ValdaLor.Forms
             this.tabPage6.Name = "" + 120200004010;
             this.tabPage6.Size = new System.Drawing.Size(936, 495);
             this.tabPage6.TabIndex = 5;
-            this.tabPage6.Text = "" + 120200004011;
+            this.tabPage6.Text = "پوسته";
             this.tabPage6.UseVisualStyleBackColor = true;
             // 
             // themeSettings1
             // 
             this.themeSettings1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.themeSettings1.Font = new System.Drawing.Font("" + 120200004012, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.themeSettings1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.themeSettings1.Location = new System.Drawing.Point(0, 0);
             this.themeSettings1.Name = "" + 120200004013;
             this.themeSettings1.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
@@ -144,13 +144,13 @@ namespace ValdaLor.Forms
             this.tabPage3.Name = "" + 120200004014;
             this.tabPage3.Size = new System.Drawing.Size(936, 495);
             this.tabPage3.TabIndex = 2;
-            this.tabPage3.Text = "" + 120200004015;
+            this.tabPage3.Text = "چاپ A4";
             this.tabPage3.UseVisualStyleBackColor = true;
             // 
             // a4Settings1
             // 
             this.a4Settings1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.a4Settings1.Font = new System.Drawing.Font("" + 120200004016, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.a4Settings1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.a4Settings1.Location = new System.Drawing.Point(0, 0);
             this.a4Settings1.Name = "" + 120200004017;
             this.a4Settings1.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
@@ -164,13 +164,13 @@ namespace ValdaLor.Forms
             this.tabPage4.Name = "" + 120200004018;
             this.tabPage4.Size = new System.Drawing.Size(936, 495);
             this.tabPage4.TabIndex = 3;
-            this.tabPage4.Text = "" + 120200004019;
+            this.tabPage4.Text = "چاپ A5";
             this.tabPage4.UseVisualStyleBackColor = true;
             // 
             // a5Settings1
             // 
             this.a5Settings1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.a5Settings1.Font = new System.Drawing.Font("" + 120200004020, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.a5Settings1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.a5Settings1.Location = new System.Drawing.Point(0, 0);
             this.a5Settings1.Name = "" + 120200004021;
             this.a5Settings1.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
@@ -184,13 +184,13 @@ namespace ValdaLor.Forms
             this.tabPage5.Name = "" + 120200004022;
             this.tabPage5.Size = new System.Drawing.Size(936, 495);
             this.tabPage5.TabIndex = 4;
-            this.tabPage5.Text = "" + 120200004023;
+            this.tabPage5.Text = "چاپ فیش";
             this.tabPage5.UseVisualStyleBackColor = true;
             // 
             // thermalSettings1
             // 
             this.thermalSettings1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.thermalSettings1.Font = new System.Drawing.Font("" + 120200004024, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.thermalSettings1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.thermalSettings1.Location = new System.Drawing.Point(0, 0);
             this.thermalSettings1.Name = "" + 120200004025;
             this.thermalSettings1.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
@@ -204,13 +204,13 @@ namespace ValdaLor.Forms
             this.tabPage7.Name = "" + 120200004026;
             this.tabPage7.Size = new System.Drawing.Size(936, 495);
             this.tabPage7.TabIndex = 6;
-            this.tabPage7.Text = "" + 120200004027;
+            this.tabPage7.Text = "امضا و توضیحات";
             this.tabPage7.UseVisualStyleBackColor = true;
             // 
             // printSettings1
             // 
             this.printSettings1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.printSettings1.Font = new System.Drawing.Font("" + 120200004028, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.printSettings1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.printSettings1.Location = new System.Drawing.Point(0, 0);
             this.printSettings1.Name = "" + 120200004029;
             this.printSettings1.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
@@ -224,13 +224,13 @@ namespace ValdaLor.Forms
             this.tabPage8.Name = "" + 120200004030;
             this.tabPage8.Size = new System.Drawing.Size(936, 495);
             this.tabPage8.TabIndex = 7;
-            this.tabPage8.Text = "" + 120200004031;
+            this.tabPage8.Text = "پیامک";
             this.tabPage8.UseVisualStyleBackColor = true;
             // 
             // sMSSettings1
             // 
             this.sMSSettings1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.sMSSettings1.Font = new System.Drawing.Font("" + 120200004032, 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.sMSSettings1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.sMSSettings1.Location = new System.Drawing.Point(0, 0);
             this.sMSSettings1.Name = "" + 120200004033;
             this.sMSSettings1.RightToLeft = System.Windows.Forms.RightToLeft.Yes;
@@ -243,9 +243,9 @@ namespace ValdaLor.Forms
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(944, 521);
             this.Controls.Add(this.tabControl1);
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("" + 120200004034)));
+            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.Name = "" + 120200004035;
-            this.Text = "" + 120200004036;
+            this.Text = "تنظیمات";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.MainSettingsForm_FormClosed);
             this.Load += new System.EventHandler(this.MainSettingsForm_Load);
             this.tabControl1.ResumeLayout(false);

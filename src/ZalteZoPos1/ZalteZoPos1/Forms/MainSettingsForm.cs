@@ -42,6 +42,13 @@ namespace ValdaLor.Forms
             Info.Read();
         }
 
+        /// <summary>
+        /// زبانه آغازین از منوهای پنجره اصلی: Other زبانه نخست (مشخصات)، Log زبانه دوم (نمایش)
+        /// </summary>
+        public enum MotabarTypes { Other, Log }
+
+        public MainSettingsForm(MotabarTypes type) : this((int)type) { }
+
         void MainSettingsForm_Load(object sender, EventArgs e)
         {
             if (!DataAccess.UseDatedBackups)
