@@ -136,6 +136,17 @@ namespace ZalteZo
         private System.Windows.Forms.ToolStripMenuItem eventsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem newsMenuItem;
         private System.Windows.Forms.ToolStripMenuItem surveyMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem dataMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem personClassMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem payMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem serviceMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem reportFormsMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem daftarMoeenMenuItem;
+        private System.Windows.Forms.ToolStripMenuItem smsGroupMenuItem;
+        private System.Windows.Forms.ToolStripButton classesToolButton;
+        private System.Windows.Forms.ToolStripButton activationToolButton;
+        // کلید صفحه‌ای که باز می‌شود (ActivateExistingForm)
+        private string openingKey;
 
         public MainForm()
         {
@@ -285,6 +296,9 @@ namespace ZalteZo
                 }
             }
 
+            // فرم‌ها به نام کلاس خود نامیده می‌شوند، نه به این کلید: پنجره‌ای که هم‌اکنون باز می‌شود کلید را نام خود می‌گیرد (OnFirstTabOpened)
+            this.openingKey = name;
+            BeginInvoke(new Action(() => this.openingKey = null));
             return true;
         }
 
@@ -312,7 +326,7 @@ namespace ZalteZo
 
                 if (Utils.DisplayData.BackgroundIndex > 0)
                 {
-                    this.BackgroundImage = Image.FromFile(LauncherSettings.ExecutableDirectory + "Background.jpg");
+                    this.BackgroundImage = Image.FromFile(System.IO.Path.Combine(LauncherSettings.ExecutableDirectory, "Background.jpg"));
                 }
             }
             catch { }
@@ -343,7 +357,7 @@ namespace ZalteZo
             if (AppStartup.LicenseService.IsPermanent)
             {
                 this.licenseMenuItem.Visible = false;
-                this.licenseToolButton.Visible = false;
+                this.activationToolButton.Visible = false;
                 this.licenseLabel.Visible = false;
                 return;
             }
@@ -354,7 +368,7 @@ namespace ZalteZo
 
         private void ApplyUserPermissions()
         {
-            int len = this.menuStrip1.Items.Count - 6;
+            int len = this.menuStrip1.Items.Count - 4;
 
             #region Set Tags
 
@@ -492,6 +506,9 @@ namespace ZalteZo
         {
             this.mdiClient.ContextMenuStrip = null;
             this.tabStrip.Visible = true;
+            if (this.openingKey != null)
+                e.MdiTab.Form.Name = this.openingKey;
+            this.openingKey = null;
         }
 
         private void OnLastTabClosed(object sender, ValdaLor.MdiTabStrip.MdiTabStripTabEventArgs e)

@@ -164,6 +164,9 @@ CREATE TABLE USERS (id INTEGER PRIMARY KEY, name TEXT NOT NULL DEFAULT '', passw
   save_name BIT NOT NULL DEFAULT 0, save_pass BIT NOT NULL DEFAULT 0, reg_time DATETIME NOT NULL DEFAULT (datetime('now','localtime')));
 INSERT INTO USERS (id, name, password, first_name, last_name, [default]) VALUES (1, 'admin', 'admin', 'مدیر', 'سیستم', 1);
 CREATE TABLE USERS_PAGE_ACCESS (id INTEGER PRIMARY KEY, user_id INTEGER NOT NULL, page_type TEXT);
+-- ReadPermission: the menu items a user other than the admin may not open (MainForm.ApplyUserPermissions hides each
+--   item whose tag "menu,item" has a row with Value '0'); nothing in the program writes it.
+CREATE TABLE ReadPermission (ID INTEGER PRIMARY KEY, userID INTEGER NOT NULL, tagMenuItem TEXT NOT NULL, [Value] TEXT NOT NULL DEFAULT '0');
 CREATE TABLE Tell (ID INTEGER PRIMARY KEY, Name TEXT, Phone TEXT, Mobile TEXT, Fax TEXT, [Group] TEXT, [Desc] TEXT,
   RegTime DATETIME NOT NULL DEFAULT (datetime('now','localtime')), EditTime DATETIME NOT NULL DEFAULT (datetime('now','localtime')),
   UserIDFK INTEGER NOT NULL DEFAULT 1);

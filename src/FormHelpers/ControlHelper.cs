@@ -21,6 +21,14 @@ namespace FormHelpers
             Run(control, () => control.Text = text);
         }
 
+        /// <summary>
+        /// بستن فرمی که در رشته دیگری نشان داده شده (صفحه آغاز)
+        /// </summary>
+        public static void SafeClose(Form form)
+        {
+            Run(form, form.Close);
+        }
+
         public static void SetVisible(Control control, bool visible)
         {
             Run(control, () => control.Visible = visible);

@@ -131,7 +131,7 @@ namespace ZalteZo
         }
         private void ShowHistoryForm(object sender, EventArgs e)
         {
-            if (ActivateExistingForm("PgNavAbout"))
+            if (ActivateExistingForm("PgNavHistory"))
             {
                 HistoryForm f = new HistoryForm();
                 f.MdiParent = this;
@@ -140,7 +140,7 @@ namespace ZalteZo
         }
         private void ShowCommentListForm(object sender, EventArgs e)
         {
-            if (ActivateExistingForm("PgNavAbout"))
+            if (ActivateExistingForm("PgNavComment"))
             {
                 CommentListForm f = new CommentListForm();
                 f.MdiParent = this;
@@ -334,6 +334,15 @@ namespace ZalteZo
             if (ActivateExistingForm("PgNavPerson"))
             {
                 PersonListForm f = new PersonListForm("Student");
+                f.MdiParent = this;
+                f.Show();
+            }
+        }
+        private void ShowCoachListForm(object sender, EventArgs e)
+        {
+            if (ActivateExistingForm("PgNavCoach"))
+            {
+                PersonListForm f = new PersonListForm("Coach");
                 f.MdiParent = this;
                 f.Show();
             }
@@ -555,6 +564,12 @@ namespace ZalteZo
         private void ShowPersonClassReportForm(object sender, EventArgs e)
         {
             PersonClassReportForm f = new ZalteZo.Report.PersonClassReportForm();
+            f.MdiParent = this;
+            f.Show();
+        }
+        private void ShowLessonReportForm(object sender, EventArgs e)
+        {
+            LessonReportForm f = new ZalteZo.Report.LessonReportForm();
             f.MdiParent = this;
             f.Show();
         }

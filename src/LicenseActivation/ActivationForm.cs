@@ -1814,7 +1814,7 @@ namespace LicenseActivation
    catch
    {
     bool connected = ValdaLor.Code.Utils.IsConnectedtoInternet();
-    MessageBoxFa.Show(connected ? (IsKnownHardwareCode(textHardwareCode.Text) ? "Fthdb2IXiJfxvoQaOkuS" : "KlAm2X3PL51cWwO7rRJo") : "nmygqUMi6WcTfsoJDwAc", "KdhFxRFJmNakeeeEQw5q", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+    MessageBoxFa.Show(connected ? (IsKnownHardwareCode(textHardwareCode.Text) ? "عدم موفقیت در برقراری ارتباط بارجوع به واحد پشتیبانی" : "نقص عملکرد تجهیزات و یا سخت افزار") : "عدم برقراری ارتباط با اینترنت", "خطا", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
    }
    return;
   }

@@ -1062,7 +1062,15 @@ namespace ValdaLor.Code
         public static bool IsConnectedtoInternet()
         {
             int connectionDescription;
-            return InternetGetConnectedState(out connectionDescription, 0);
+            try
+            {
+                return InternetGetConnectedState(out connectionDescription, 0);
+            }
+            catch (DllNotFoundException)
+            {
+                // wininet.dll جز در ویندوز نیست: وضعیت اتصال دانسته نیست، مانند نبود اینترنت
+                return false;
+            }
         }
 
         public static string GetFactorDate(int maxID)

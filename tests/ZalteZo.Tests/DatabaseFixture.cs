@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using AccountingData;
 using Branding;
 using ValdaLor.Classes;
@@ -24,7 +25,9 @@ namespace ZalteZo.Tests
             Directory.CreateDirectory(Path.Combine(Folder, "Databases"));
             File.Copy(built, Path.Combine(Folder, "Databases", "Data.mdb"));
             Environment.CurrentDirectory = Folder;
-            // As AppStartup's static init does, the settings come before DataAccess builds its connection string.
+            // As AppStartup's static init does, the settings come before DataAccess builds its connection string. That init
+            // runs here once, first: Mono may run it whenever a method naming AppStartup is compiled, in the middle of a test.
+            RuntimeHelpers.RunClassConstructor(typeof(Launcher.AppStartup).TypeHandle);
             LauncherSettings.InitializeSettings();
             LauncherSettings.ExecutableDirectory = LauncherSettings.ExecutableFolder = Folder;
             Start();

@@ -68,9 +68,9 @@ public partial class MainForm : LocalForm
 
     protected override void Dispose(bool disposing)
     {
-        if (disposing && WNTOUJ6Hrg != null)
+        if (disposing && components != null)
         {
-            WNTOUJ6Hrg.Dispose();
+            components.Dispose();
         }
         base.Dispose(disposing);
     }
