@@ -60,12 +60,21 @@ namespace ZalteZo.Tests
                 if (Utils.AutoExit)
                 {
                     // a restore or a reset ends in Utils.RestartApp: the quit message of its Application.Exit would end the
-                    // next dialog at once, so an empty one takes it
+                    // next dialog at once, so empty ones take it, until one stays open until it closes itself
                     Utils.AutoExit = false;
-                    var quit = new Form { ShowInTaskbar = false };
-                    quit.Shown += (s, e) => quit.Close();
-                    quit.ShowDialog();
-                    quit.Dispose();
+                    bool stayed;
+                    do
+                    {
+                        var quit = new Form { ShowInTaskbar = false };
+                        var wait = new Timer { Interval = 200 };
+                        bool closed = false;
+                        wait.Tick += (s, e) => { wait.Stop(); closed = true; quit.Close(); };
+                        quit.Shown += (s, e) => wait.Start();
+                        quit.ShowDialog();
+                        wait.Stop();
+                        quit.Dispose();
+                        stayed = closed;
+                    } while (!stayed);
                 }
             }
             return said;

@@ -1,12 +1,16 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Runtime.CompilerServices;
 using AccountingData;
 using Branding;
 using ValdaLor.Classes;
 using Xunit;
+using Xunit.Abstractions;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("ZalteZo.Tests.ByName", "ZalteZo.Tests")]
 
 namespace ZalteZo.Tests
 {
@@ -48,5 +52,15 @@ namespace ZalteZo.Tests
             DataAccess.BackupConnection.Close();
             try { Directory.Delete(Folder, true); } catch (IOException) { }
         }
+    }
+
+    /// <summary>
+    /// The test classes run one after another in the reverse order of their names, the same in every run: forms share one screen
+    /// and a thread's message queue, so an order that changed from run to run made a run's outcome change with it.
+    /// </summary>
+    public class ByName : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> collections) =>
+            collections.OrderByDescending(c => c.DisplayName, StringComparer.Ordinal);
     }
 }
