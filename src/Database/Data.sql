@@ -130,7 +130,9 @@ INSERT INTO Reports_Items (items_id, text1, text2, num) VALUES (6, '1', '', 0);
 CREATE TABLE Reports_Pattern (items_id INTEGER, text1 TEXT, text2 TEXT, num INTEGER);
 -- SMS.ReadDB: O=1 panels, O=2 panel settings (Field = enabled), O=3 count, O=4 sections
 CREATE TABLE adms_sms (O INTEGER PRIMARY KEY, Description TEXT, Field TEXT);
-INSERT INTO adms_sms (O, Description, Field) VALUES (1, '', '');
+-- adms_sms 1: the SMS panels (ID, Provider, RegisterLink, LogoLink, Separator, Type, SendPattern, ResultFunction); the one
+-- panel is the stand-in stubs/SmsProvider on this machine (its answer: message id > 0, or -1 = refused)
+INSERT INTO adms_sms (O, Description, Field) VALUES (1, '1%$&سامانه پیامک محلی%$&%$&%$&%$&1%$&http://127.0.0.1:8025/send?from={0}&to={1}&text={2}&user={3}&pass={4}&key={5}%$&public static class DynamicFunctions { public static string MessageResult(string s) { long id; if (long.TryParse(s.Trim(), out id) && id > 0) return "1:ارسال شد"; return "0:ارسال نشد، کد " + s.Trim(); } }', '');
 INSERT INTO adms_sms (O, Description, Field) VALUES (2, '-1%$&%$&%$&%$&', 'False');
 INSERT INTO adms_sms (O, Description, Field) VALUES (3, '0%$&1/1/2024', '');
 INSERT INTO adms_sms (O, Description, Field) VALUES (4, '', '');

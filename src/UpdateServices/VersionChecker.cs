@@ -5,7 +5,7 @@ using System.Net;
 namespace UpdateServices
 {
     /// <summary>
-    /// پرسش آخرین نسخه از سرور به‌روزرسانی (نشانی در تنظیم UpdateUrl؛ پاسخ: شماره نسخه)
+    /// پرسش آخرین نسخه از سرور به‌روزرسانی (نشانی در تنظیم UpdateUrl، با نسخه کنونی در version؛ پاسخ: شماره آخرین نسخه)
     /// </summary>
     public static class VersionChecker
     {
@@ -17,7 +17,10 @@ namespace UpdateServices
             try
             {
                 using (WebClient client = new WebClient())
+                {
+                    client.QueryString.Add("version", current.ToString());
                     return new Version(client.DownloadString(url).Trim()) > current;
+                }
             }
             catch (Exception)
             {

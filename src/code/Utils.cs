@@ -59,7 +59,7 @@ namespace ValdaLor.Code
             TimeSpan lastTimeSpan = new TimeSpan(DisplayData.LastCheckUpdate.Ticks);
             if (thisTimeSpan.Subtract(lastTimeSpan).TotalDays > 1)
             {
-                DataAccess.ExecuteNonQuery3("CHECK_UPDATE_AUTO" + PersianDateHelper.FormatGregorianDate(DateTime.Today));
+                DataAccess.ExecuteNonQuery3("UPDATE Display SET ShowValues='" + PersianDateHelper.FormatGregorianDate(DateTime.Today) + "' WHERE ID=12");
                 DisplayData.LastCheckUpdate = DateTime.Today;
                 Thread thread = new Thread(CheckUpdatesNet);
                 thread.Start();

@@ -59,7 +59,8 @@ namespace ValdaLor.Classes
         /// </summary>
         public static string Language = "\"First\"";
         public static string SMSReceive = "%price%";
-        public static string SMSRECEIVE = "{0} %name% مبلغ %price% ریال در تاریخ %date% از شما دریافت شد. کد {1}";
+        // پرس‌وجوی پیامک دریافت (Receive.SendSMS): ستون‌ها به ترتیب کلیدواژه‌های بخش ۲ (عنوان، نام خانوادگی، نام، تاریخ، مبلغ)
+        public static string SMSRECEIVE = "SELECT P.Mobile, {0} AS CenterName, P.LastName AS [%gender%], P.FirstName+' '+P.LastName AS [%price%], R.[Date] AS [%id%], R.Price AS [|] FROM Receive R INNER JOIN Person P ON R.PersonID=P.ID WHERE R.ID={1}";
 
         public const string PERSON_TYPE_BOTH = "Both";
         public const string PERSON_TYPE_MALE = "Male";

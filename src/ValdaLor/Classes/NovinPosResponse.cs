@@ -18,6 +18,7 @@ namespace ValdaLor.Classes
             {
                 switch(ResponseCode)
                 {
+                    case 0: return "تراکنش با موفقیت انجام شد";
                     case 1: return "ارتباط با سرور نصاف برقرار نشد";
                     case 92: return "شماره بانکی دستگاه درخواست شده نامعتبر می باشد";
                     case 99: return "دستگاه مشغول می باشد";
