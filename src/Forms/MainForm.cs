@@ -324,7 +324,7 @@ namespace ZalteZo
         {
             if (ActivateExistingForm("PgNavStudent"))
             {
-                PersonListForm f = new PersonListForm("Person");
+                PersonListForm f = new PersonListForm("Student");
                 f.MdiParent = this;
                 f.Show();
             }

@@ -11,6 +11,7 @@ using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Controls;
 using ValdaLor.MdiTabStrip;
+using ZalteZo.Framework;
 using Xunit;
 
 namespace ZalteZo.Tests
@@ -210,6 +211,46 @@ namespace ZalteZo.Tests
             });
             Assert.True(Utils.AutoExit);
             Utils.AutoExit = false;
+        }
+
+        [Fact]
+        public void AStudentAddedFromTheStudentsMenu_IsGroupEnrolled_AndListedByTheStudentReport()
+        {
+            MainForm main = Open();
+            F<ToolStripItem>(main, "viewMenuItem").PerformClick();
+            var list = (PersonListForm)main.ActiveMdiChild;
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                Form add = Application.OpenForms.OfType<PersonAddForm>().FirstOrDefault(x => x.Modal && x.Visible);
+                if (add == null) return;
+                timer.Stop();
+                ((TextBox)add.GetType().GetField("txtFirstName", Any).GetValue(add)).Text = "نگین";
+                ((TextBox)add.GetType().GetField("txtLastName", Any).GetValue(add)).Text = "منویی";
+                add.GetType().GetMethod("btnOK_Click", Any).Invoke(add, new object[] { add, EventArgs.Empty });
+            };
+            timer.Start();
+            list.GetType().GetMethod("btnAdd_Click", Any).Invoke(list, new object[] { list, EventArgs.Empty });
+            main.Dispose();
+            Person student = Person.GetList().Single(p => p.LastName == "منویی");
+
+            int cid = Class.Insert(new Class(0, "یوگا") { SportInfo = new Sport(1, ""), Salon = "", Schedule = "", CreditType = "جلسات", Sessions = 8, FixedFee = 500000, Sex = "F", StartDate = DateTime.Today, ClassType = 1, MaxCapacity = 10, Desc = "" });
+            var closer = Closer();      // the form's messages, if it finds no student
+            var group = new ZalteZo.PersonManage.PersonClassGroupAddForm(cid);
+            group.Show();
+            closer.Stop();
+            var persons = (List<Person>)group.GetType().GetField("Personlist", Any).GetValue(group);
+            ((EasyListCheckedBox)group.GetType().GetField("lst_Persons", Any).GetValue(group)).CheckedList.SetItemChecked(persons.FindIndex(p => p.ID == student.ID), true);
+            ((Button)group.GetType().GetField("btn_Ok", Any).GetValue(group)).PerformClick();
+            Assert.Equal(500000, PersonClassDetail.GetList(null, null, cid, student.ID, null).Single().Price);
+
+            using (var report = new ZalteZo.Report.PersonReportForm())
+            {
+                report.Show();
+                ((ToolStripComboBox)report.GetType().GetField("cmbType", Any).GetValue(report)).SelectedIndex = 1;
+                report.GetType().GetMethod("btnReport_Click", Any).Invoke(report, new object[] { report, EventArgs.Empty });
+                Assert.Contains(report.DataExcel, r => r.Contains("منویی") && r.Contains("هنرجو"));
+            }
         }
 
         [Fact]

@@ -71,7 +71,6 @@ namespace ZalteZo.Tests
         static void AssertSum(Form list, double sum) => Assert.Contains(sum.ToNumberString(true), F<ToolStripStatusLabel>(list, "statusSum").Text);
 
         [Theory]
-        [InlineData("Person")]
         [InlineData("Student")]
         [InlineData("Coach")]
         public void List_AddEditCopyDeactivateDelete_CountSumAndCard(string type)
@@ -124,24 +123,24 @@ namespace ZalteZo.Tests
         [Fact]
         public void Rules_RequiredAndDuplicateRefused_DeleteRefusedWhileUsed_Codes()
         {
-            var add = new PersonAddForm(0, "Person");
+            var add = new PersonAddForm(0, "Student");
             add.Show();
             Fill(add, "", "", "");                                   // required names
             Fill(add, "حسن", "", "");
             Assert.False(add.IsDisposed);
             Fill(add, "حسن", "نوری", "");
             Assert.True(add.IsDisposed);
-            var again = new PersonAddForm(0, "Person");
+            var again = new PersonAddForm(0, "Student");
             again.Show();
             Fill(again, "حسن", "نوری", "");                            // same name twice
             Assert.False(again.IsDisposed);
             again.Close();
-            Assert.Single(Person.GetList("Person"), p => p.Name == "حسن نوری");
+            Assert.Single(Person.GetList("Student"), p => p.Name == "حسن نوری");
 
-            var list = new PersonListForm("Person");
+            var list = new PersonListForm("Student");
             list.Show();
             Run(() => Click(list, "btnAdd_Click"), d => Fill(d, "رضا", "صالحی", "0"));
-            Person hasan = Select(list, "حسن نوری"), reza = Person.GetList("Person").Single(p => p.FirstName == "رضا");
+            Person hasan = Select(list, "حسن نوری"), reza = Person.GetList("Student").Single(p => p.FirstName == "رضا");
             Receive.Insert(new Receive(0, "") { PersonInfo = hasan, Date = DateTime.Today, Price = 500000, Type = 1, BankInfo = new Bank(0, ""), Desc = "" });
             int cid = Class.Insert(new Class(0, "شنا") { SportInfo = new Sport(1, ""), Salon = "", Schedule = "", CreditType = "", Sex = "M", StartDate = DateTime.Today, ClassType = 1, Desc = "" });
             PersonClass.Insert(new PersonClass { ClassInfo = new Class(cid, ""), PersonInfo = reza, FirstStartDate = DateTime.Today, LastStartDate = DateTime.Today });
@@ -153,7 +152,7 @@ namespace ZalteZo.Tests
 
             // codes for the active persons of the list that have none: prefix + running number
             Run(() => Click(list, "btnChangeCode_Click"), c => { F<TextBox>(c, "txtPrefix").Text = "S-"; F<NumericTextBox>(c, "txtStart").Text = "7"; Click(c, "btnOK_Click"); });
-            Assert.All(Person.GetList(null, "Person", true), p => Assert.StartsWith("S-", p.Code));
+            Assert.All(Person.GetList(null, "Student", true), p => Assert.StartsWith("S-", p.Code));
             Assert.Equal(int.Parse(Person.Get(hasan.ID).Code.Substring(2)) + 1, int.Parse(Person.Get(reza.ID).Code.Substring(2)));
             Assert.StartsWith("S-", Select(list, "رضا صالحی").Code);
             list.Close();
