@@ -21,7 +21,6 @@ namespace ValdaLor.Controls
             toolTip1 = new ToolTip(components)
             {
                 IsBalloon = true,
-                OwnerDraw = true,
                 ToolTipIcon = ToolTipIcon.Error
             };
 

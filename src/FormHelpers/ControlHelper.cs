@@ -42,12 +42,12 @@ namespace FormHelpers
         /// <summary>
         /// نتیجه کارتخوان در راهنمای کنار دکمه
         /// </summary>
-        public static void ShowResultsInToolTip(Form form, ToolTip toolTip, string result, Button button)
+        public static void ShowResultsInToolTip(Form form, ValdaLor.Controls.EasyToolTip toolTip, string result, Button button)
         {
             Run(form, () => toolTip.Show(result, button, new System.Drawing.Point(0, button.Height), 5000));
         }
 
-        public static void ApplyPosResult(Form form, ToolTip toolTip, string result, Button button)
+        public static void ApplyPosResult(Form form, ValdaLor.Controls.EasyToolTip toolTip, string result, Button button)
         {
             ShowResultsInToolTip(form, toolTip, result, button);
         }

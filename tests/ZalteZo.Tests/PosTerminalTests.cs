@@ -49,6 +49,15 @@ namespace ZalteZo.Tests
 
         static string ToolTipText(Form f, string field) => ((Control)F<ToolTip>(f, field).GetType().GetField("tooltip_window", Any).GetValue(F<ToolTip>(f, field))).Text;
 
+        // the tip is as large as the text it shows, in its own font
+        static void AssertTipFits(Form f, string field)
+        {
+            var tip = F<EasyToolTip>(f, field);
+            var window = (Control)typeof(ToolTip).GetField("tooltip_window", Any).GetValue(tip);
+            System.Drawing.Size text = TextRenderer.MeasureText(window.Text, tip.Font);
+            Assert.True(window.Width >= text.Width && window.Height >= text.Height, window.Size + " < " + text);
+        }
+
         int AddPos(string name, int device, int conType, bool isDefault)
         {
             int id = Pos.Insert(new Pos { Name = name, DeviceID = device, ConType = conType, IP = "127.0.0.1:" + terminal.Port, Com = "", Terminal = "", MethodID = 1, Status = true });
@@ -131,6 +140,7 @@ namespace ZalteZo.Tests
             WaitEnabled(F<Button>(d, "firstPosButton"));
             Assert.Equal("600000", terminal.LastAmount);
             Assert.Equal("تراکنش با موفقیت انجام شد", ToolTipText(d, "posToolTip"));
+            AssertTipFits(d, "posToolTip");
             F<ComboBox>(d, "receiptTypeComboBox").SelectedIndex = 1;
             F<ComboBox>(d, "bankComboBox").SelectedIndex = F<ComboBox>(d, "bankComboBox").Items.Count - 1;
             F<Button>(d, "okButton").PerformClick();

@@ -158,6 +158,26 @@ namespace ZalteZo.Tests
         }
 
         [Fact]
+        public void EveryControlOfEachWizardPageLiesInsideThePage_BelowTheHeaderAndAboveTheButtons()
+        {
+            using (var w = new LicenseActivation.ActivationForm(ActivationType.Activation, AppStartup.LicenseService, DataAccess.BackupConnection))
+            {
+                w.Show();
+                var wizard = F<EasyWizard>(w, "wizard");
+                Control header = F<Control>(wizard, "header"), buttons = F<Control>(wizard, "buttons");
+                for (int i = 0; i < wizard.Pages.Count; i++)
+                {
+                    wizard.SwitchPage(i, false);
+                    Application.DoEvents();
+                    EasyWizardPage page = wizard.Pages[i];
+                    Assert.True(page.Top == 0 && page.Bottom <= buttons.Top, page.Name + " " + page.Bounds);
+                    foreach (Control c in page.Controls)      // the separators run a pixel past both sides, as designed
+                        Assert.True(c.Top >= header.Bottom && c.Bottom <= page.Height && c.Right > 0 && c.Left < page.Width, page.Name + "." + c.Name + " " + c.Bounds);
+                }
+            }
+        }
+
+        [Fact]
         public void LicenceRowsAreRead()
         {
             // the seed's elapsed-days row decrypts to day 0: 2015-01-01

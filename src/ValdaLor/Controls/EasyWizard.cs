@@ -40,10 +40,11 @@ namespace ValdaLor.Controls
         public event AfterSwitchPagesEventHandler AfterSwitchPages;
         public event EventHandler BackClick;
 
-        private readonly Panel header = new Panel { Dock = DockStyle.Top, Height = 70, BackColor = Color.White };
+        // سربرگ روی بالای صفحه: صفحه‌ها همه جای بالای نوار دکمه‌ها را دارند، همان‌گونه که فرم‌ها آن‌ها را می‌کشند
+        private readonly Panel header = new Panel { Height = 63, Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right, BackColor = Color.White };
         private readonly Label headerTitle = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleRight };
         private readonly PictureBox headerPicture = new PictureBox { Dock = DockStyle.Left, Width = 70, SizeMode = PictureBoxSizeMode.CenterImage };
-        private readonly FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 40, FlowDirection = FlowDirection.RightToLeft, RightToLeft = RightToLeft.No };
+        private readonly FlowLayoutPanel buttons = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 48, FlowDirection = FlowDirection.RightToLeft, RightToLeft = RightToLeft.No };
         private readonly Button btnNext = new Button { Text = "بعدی" };
         private readonly Button btnBack = new Button { Text = "قبلی" };
         private readonly Button btnCancel = new Button { Text = "انصراف" };
@@ -96,6 +97,8 @@ namespace ValdaLor.Controls
                 Pages[i].Visible = i == index;
             Pages[index].Dock = DockStyle.Fill;
             Pages[index].BringToFront();
+            header.Width = Width;
+            header.BringToFront();
             headerTitle.Text = Pages[index].Title;
             headerTitle.ForeColor = Pages[index].TitleForeColor;
             if (raiseEvents)

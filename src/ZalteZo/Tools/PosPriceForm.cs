@@ -63,7 +63,7 @@ namespace ZalteZo.Tools
             valSend = new ValidatorExtender(components);
             txtPrice = new NumericTextBox { AcceptNegative = false, HasDecimal = false, Location = new Point(80, 45), MaxLength = 17, Size = new Size(160, 21),
                 RightToLeft = RightToLeft.No, Name = "txtPrice", TabIndex = 0 };
-            valSend.SetRequired(txtPrice, true);
+            valSend.SetRequiredErrorMessage(txtPrice, ValdaLor.Data.Resources.EmptyError);
             lblPos = new Label { AutoSize = true, Location = new Point(80, 15), Name = "lblPos" };
             lblResult = new Label { Location = new Point(12, 80), Size = new Size(310, 40), ForeColor = Color.DarkRed, Name = "lblResult" };
             btnPos = new Button { Location = new Point(12, 130), Size = new Size(150, 23), Text = "پرداخت با کارتخوان", Name = "btnPos", TabIndex = 1, UseVisualStyleBackColor = true };
