@@ -100,7 +100,7 @@ namespace ZalteZo
         {
             List<Reminder> list = new List<Reminder>();
             Utils.OpenConnection();
-            string commandText = "SELECT * FROM Reminders WHERE (Deleted <> True) And (Status = True) Order By Date";
+            string commandText = "SELECT * FROM Reminders WHERE (Deleted <> True) And (Status = False) Order By Date";
             OleDbCommand cmd = new OleDbCommand(commandText, DataAccess.MainConnection);
              
             OleDbDataReader dr = cmd.ExecuteReader();

@@ -180,15 +180,21 @@ namespace ZalteZo.Tests
             Assert.Equal(new[] { "تولد", "تمدید شهریه (تماس)" }, Rows(list, 3).OrderByDescending(x => x.Length == 4));
             int copyID = Reminder.GetList(null, null, pid).Single(x => x.ID != r.ID).ID;
 
-            // done: out of the list of open reminders, into the shown ones
+            // done: out of the list of open reminders; the main window's start (behind the licence check) opens the desk
+            // for the pending one, and the desk lists that one only
             Select(list, Rows(list, 3).IndexOf("تولد"));
             Click(list, "toolStripBtnStatus_Click");
             Assert.True(Reminder.Get(copyID).Status);
             Assert.Equal(new[] { "تمدید شهریه (تماس)" }, Rows(list, 3));
-            var shown = new ReminderListForm(true);
-            shown.Show();
-            Assert.Equal(new[] { "تولد" }, Rows(shown, 3));
-            shown.Close();
+            ValdaLor.Code.SystemHash.RunningTask = true;
+            using (var main = new MainForm())
+            {
+                main.Show();
+                Application.DoEvents();
+                Form desk = main.MdiChildren.OfType<ReminderListForm>().Single();
+                Assert.Contains("تمدید شهریه (تماس)", Rows(desk, 3));
+                Assert.DoesNotContain("تولد", Rows(desk, 3));
+            }
 
             Select(list, 0);
             Answer("بله");

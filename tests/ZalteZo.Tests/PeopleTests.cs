@@ -96,7 +96,7 @@ namespace ZalteZo.Tests
             Assert.NotNull(Person.Get(pid));
 
             Reminder.ChangeStatus(ids[0]);
-            Assert.Contains(Reminder.GetShownList(), x => x.ID == ids[0]);
+            Assert.DoesNotContain(Reminder.GetShownList(), x => x.ID == ids[0]);
             Assert.Equal(2, Reminder.GetList(pid).Count);
             ids.ForEach(Reminder.Delete);
             Assert.Null(Reminder.Get(ids[0]));
