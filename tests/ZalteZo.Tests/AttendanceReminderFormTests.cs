@@ -8,41 +8,18 @@ using ValdaLor.Forms;
 using ZalteZo.PersonManage;
 using ZalteZo.Tools;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 
 namespace ZalteZo.Tests
 {
     /// <summary>The attendance and reminder screens, driven through their controls and handlers.</summary>
     public class AttendanceReminderFormTests : IClassFixture<DatabaseFixture>
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, Any) != null) return (T)t.GetField(name, Any).GetValue(o);
-        }
-
         static void Call(object o, string name, params object[] args)
         {
             for (Type t = o.GetType(); ; t = t.BaseType)
                 if (t.GetMethod(name, Any) != null) { t.GetMethod(name, Any).Invoke(o, args); return; }
         }
-
-        // Runs `act` on the next modal form named `type` once it is open (the caller's handler then blocks in ShowDialog).
-        static void WhenOpen(string type, Action<Form> act)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.GetType().Name == type && x.Visible);
-                if (f == null) return;
-                timer.Stop();
-                act(f);
-            };
-            timer.Start();
-        }
-
-        static void Answer(string text) => WhenOpen("MessageBoxFa", m => m.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>().First(b => b.Text == text).PerformClick());
 
         static void Click(Form f, string button) => Call(f, button, f, EventArgs.Empty);
 

@@ -12,13 +12,13 @@ using ZalteZo.Backup;
 using ZalteZo.Framework;
 using Mono.Data.Sqlite;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 
 namespace ZalteZo.Tests
 {
     /// <summary>The Database menu: backup, restore (password and version checks), reset, optimise and the auto backup settings.</summary>
     public class BackupRestoreTests : IClassFixture<DatabaseFixture>
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         readonly DatabaseFixture db;
 
         public BackupRestoreTests(DatabaseFixture db)
@@ -28,11 +28,7 @@ namespace ZalteZo.Tests
             Directory.CreateDirectory(Path.Combine(db.Folder, "PersonPics"));
         }
 
-        static T F<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
-
         static void Click(object o, string name) => o.GetType().GetMethod(name, Any, null, new[] { typeof(object), typeof(EventArgs) }, null).Invoke(o, new object[] { o, EventArgs.Empty });
-
-        static IEnumerable<Control> Flatten(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Flatten(x)));
 
         /// <summary>Runs act; each modal form it opens goes to handle once; a MessageBoxFa is answered "بله"/"تایید" and its text kept.</summary>
         static List<string> Run(Action act, Action<Form> handle = null)

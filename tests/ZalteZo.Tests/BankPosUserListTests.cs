@@ -7,40 +7,13 @@ using ValdaLor.Classes;
 using ValdaLor.Controls;
 using ZalteZo.Setting;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 
 namespace ZalteZo.Tests
 {
     /// <summary>The bank, card terminal and user lists, their add forms and the password form, driven through their handlers.</summary>
     public class BankPosUserListTests : IClassFixture<DatabaseFixture>
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, Any) != null) return (T)t.GetField(name, Any).GetValue(o);
-        }
-
-        static void Click(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetMethod(name, Any) != null) { t.GetMethod(name, Any).Invoke(o, new object[] { o, EventArgs.Empty }); return; }
-        }
-
-        // Runs `act` on the next modal form named `type` once it is open (the caller's handler blocks in ShowDialog).
-        static void WhenOpen(string type, Action<Form> act)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.GetType().Name == type && x.Visible);
-                if (f == null) return;
-                timer.Stop();
-                act(f);
-            };
-            timer.Start();
-        }
-
         // The next MessageBoxFa is answered with `button`; its text is kept in `said`.
         static string said;
         static void Answer(string button) => WhenOpen("MessageBoxFa", m =>

@@ -7,40 +7,13 @@ using ValdaLor.Classes;
 using ValdaLor.Controls;
 using ZalteZo.Setting;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 
 namespace ZalteZo.Tests
 {
     /// <summary>The base-data lists (person groups, lessons, cost and service types), driven through their buttons and add forms.</summary>
     public class BaseDataListTests : IClassFixture<DatabaseFixture>
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, Any) != null) return (T)t.GetField(name, Any).GetValue(o);
-        }
-
-        static void Click(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetMethod(name, Any) != null) { t.GetMethod(name, Any).Invoke(o, new object[] { o, EventArgs.Empty }); return; }
-        }
-
-        // Runs `act` on the next modal form named `type` once it is open (the caller's handler blocks in ShowDialog).
-        static void WhenOpen(string type, Action<Form> act)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.GetType().Name == type && x.Visible);
-                if (f == null) return;
-                timer.Stop();
-                act(f);
-            };
-            timer.Start();
-        }
-
         static IEnumerable<Control> All(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 
         static List<ListViewItem> Items(Form list) => F<ObjectListView>(list, "listView1").Items.Cast<ListViewItem>().ToList();

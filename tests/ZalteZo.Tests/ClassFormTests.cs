@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using ValdaLor.Controls;
 using ZalteZo.Framework;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 
 namespace ZalteZo.Tests
 {
@@ -16,14 +17,6 @@ namespace ZalteZo.Tests
         readonly DatabaseFixture db;
         public ClassFormTests(DatabaseFixture db) { this.db = db; }
 
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, Any) != null) return (T)t.GetField(name, Any).GetValue(o);
-        }
-
         static object Call(object o, string name, params object[] args)
         {
             for (Type t = o.GetType(); ; t = t.BaseType)
@@ -31,22 +24,6 @@ namespace ZalteZo.Tests
         }
 
         static void Click(Form f, string handler) => Call(f, handler, null, EventArgs.Empty);
-
-        // Runs `act` on the modal form named `type` once it shows (the caller then blocks in ShowDialog).
-        static void WhenOpen(string type, Action<Form> act)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.GetType().Name == type && x.Visible);
-                if (f == null) return;
-                timer.Stop();
-                act(f);
-            };
-            timer.Start();
-        }
-
-        static void Answer(string text) => WhenOpen("MessageBoxFa", m => m.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>().First(b => b.Text == text).PerformClick());
 
         static void Choose(string button) => WhenOpen("ClassSelectTypeAcademyForm", c => F<Button>(c, button).PerformClick());
 

@@ -8,40 +8,14 @@ using ValdaLor.Code;
 using ValdaLor.Controls;
 using ZalteZo.Evidence;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 
 namespace ZalteZo.Tests
 {
     /// <summary>The debtor and creditor screens, driven through their list and add forms.</summary>
     public class DebtorCreditorListTests : IClassFixture<DatabaseFixture>
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly DateTime Day = new DateTime(2025, 6, 10);
-
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, Any) != null) return (T)t.GetField(name, Any).GetValue(o);
-        }
-
-        static void Click(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetMethod(name, Any) != null) { t.GetMethod(name, Any).Invoke(o, new object[] { o, EventArgs.Empty }); return; }
-        }
-
-        // Runs `act` on the next modal form named `type` once it is open (the caller's handler blocks in ShowDialog).
-        static void WhenOpen(string type, Action<Form> act)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.GetType().Name == type && x.Visible);
-                if (f == null) return;
-                timer.Stop();
-                act(f);
-            };
-            timer.Start();
-        }
 
         static void Pick(ComboBox c, string text) => c.SelectedIndex = c.Items.Cast<object>().ToList().FindIndex(x => x.ToString().Contains(text));
 

@@ -8,22 +8,13 @@ using ValdaLor.Code;
 using ValdaLor.Controls;
 using ZalteZo.PersonManage;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 
 namespace ZalteZo.Tests
 {
     /// <summary>Enrolment screens driven through their controls: one person, a group, renew, score, delete, the two lists, the rules.</summary>
     public class EnrolmentFormTests : IClassFixture<DatabaseFixture>
     {
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
-
         static void Call(object o, string method) =>
             o.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, new object[] { o, EventArgs.Empty });
 
@@ -44,8 +35,6 @@ namespace ZalteZo.Tests
             try { act(); } finally { timer.Stop(); }
             return text;
         }
-
-        static IEnumerable<Control> Flatten(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Flatten(x)));
 
         static int AddPerson(string first, string type) =>
             Person.Insert(new Person(0, first, "آزمون", "0912", "", "P-" + first) { GroupInfo = new PersonGroup(1, ""), Sex = "M", Type = type });

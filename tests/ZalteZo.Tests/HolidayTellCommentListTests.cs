@@ -12,6 +12,7 @@ using ZalteZo.About;
 using ZalteZo.Setting;
 using ZalteZo.Tools;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 using ExcelRow = ValdaLor.Forms.ExcelRow;
 
 namespace ZalteZo.Tests
@@ -19,35 +20,6 @@ namespace ZalteZo.Tests
     /// <summary>The holiday, phone book and notes screens, driven through their handlers and their add forms.</summary>
     public class HolidayTellCommentListTests : IClassFixture<DatabaseFixture>
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, Any) != null) return (T)t.GetField(name, Any).GetValue(o);
-        }
-
-        static void Click(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetMethod(name, Any) != null) { t.GetMethod(name, Any).Invoke(o, new object[] { o, EventArgs.Empty }); return; }
-        }
-
-        // Runs `act` on the next modal form of type `type` once it is open (the handler that opened it blocks in ShowDialog).
-        static void WhenOpen(string type, Action<Form> act)
-        {
-            var timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.GetType().Name == type && x.Visible);
-                if (f == null) return;
-                timer.Stop();
-                act(f);
-            };
-            timer.Start();
-        }
-
-        static void Answer(string text) => WhenOpen("MessageBoxFa", m => m.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<Button>().First(b => b.Text == text).PerformClick());
 
         static void Select(Form f, int row)
         {

@@ -13,6 +13,7 @@ using ValdaLor.Controls;
 using ValdaLor.MdiTabStrip;
 using ZalteZo.Framework;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 
 namespace ZalteZo.Tests
 {
@@ -21,7 +22,6 @@ namespace ZalteZo.Tests
     /// </summary>
     public class MainFormTests : IClassFixture<DatabaseFixture>
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         const string Refusal = "شما مجوز لازم را برای این کار ندارید.";
         readonly DatabaseFixture fixture;
 
@@ -29,8 +29,6 @@ namespace ZalteZo.Tests
         {
             this.fixture = fixture;
         }
-
-        static T F<T>(object o, string name) => (T)typeof(MainForm).GetField(name, Any).GetValue(o);
 
         // The screen each menu item, tool button and context-menu item opens: a tab, or a dialog ("*"), or nothing ("-":
         // a link to a web site, which fails quietly here, or a toggle). "!" marks the ones ActivateExistingForm finds again.

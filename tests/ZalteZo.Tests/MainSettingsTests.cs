@@ -7,6 +7,7 @@ using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Forms;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 using ZalteZo.Evidence;
 
 namespace ZalteZo.Tests
@@ -14,14 +15,6 @@ namespace ZalteZo.Tests
     /// <summary>The settings form: its tabs save through DisplayInfo into the Display table, and the program reads them back.</summary>
     public class MainSettingsTests : IClassFixture<DatabaseFixture>
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, Any) != null) return (T)t.GetField(name, Any).GetValue(o);
-        }
-
         static void Save(object uc)
         {
             for (Type t = uc.GetType(); ; t = t.BaseType)

@@ -9,24 +9,13 @@ using ValdaLor.Code;
 using ValdaLor.Controls;
 using ZalteZo.Framework;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 
 namespace ZalteZo.Tests
 {
     /// <summary>The person list (students, coaches) and its add, code and card forms, driven through their handlers.</summary>
     public class PersonFormTests : IClassFixture<DatabaseFixture>
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, Any) != null) return (T)t.GetField(name, Any).GetValue(o);
-        }
-
-        static void Click(object o, string name) => o.GetType().GetMethod(name, Any).Invoke(o, new object[] { o, EventArgs.Empty });
-
-        static IEnumerable<Control> Flatten(Control c) => c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(Flatten(x)));
-
         /// <summary>Runs act; each modal form it opens goes to handle (a MessageBoxFa is answered "بله"/"تایید" and its text kept).</summary>
         static string Run(Action act, Action<Form> handle = null)
         {

@@ -12,6 +12,7 @@ using ZalteZo.Financial;
 using ZalteZo.PersonManage;
 using ZalteZo.Tools;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 
 namespace ZalteZo.Tests
 {
@@ -20,7 +21,6 @@ namespace ZalteZo.Tests
     /// </summary>
     public class PosTerminalTests : IClassFixture<DatabaseFixture>, IDisposable
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         readonly CardTerminal terminal = new CardTerminal(0) { DeclinedAmount = 777000 };
 
         // هر آزمون دستگاه جانشین خودش را دارد: دستگاه‌های آزمون پیشین پاک می‌شوند
@@ -30,14 +30,6 @@ namespace ZalteZo.Tests
         }
 
         public void Dispose() => terminal.Dispose();
-
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, Any) != null) return (T)t.GetField(name, Any).GetValue(o);
-        }
-
-        static void Click(object o, string name) => o.GetType().GetMethod(name, Any).Invoke(o, new object[] { o, EventArgs.Empty });
 
         /// <summary>پیام‌ها را پردازش می‌کند تا دکمه دوباره فعال شود (پاسخ دستگاه از رشته دیگر می‌رسد)</summary>
         static void WaitEnabled(Button button)

@@ -10,6 +10,7 @@ using ValdaLor.Controls;
 using ValdaLor.Forms;
 using ValdaLor.SettingsUC;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 using ZalteZo.Report;
 using ZalteZo.Tools;
 
@@ -18,7 +19,6 @@ namespace ZalteZo.Tests
     /// <summary>SMS through the provider's web service: the stand-in stubs/SmsProvider, set up on the settings' SMS tab.</summary>
     public class SmsProviderTests : IClassFixture<DatabaseFixture>, IDisposable
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         readonly Process provider;
         readonly string log = Path.Combine(Path.GetTempPath(), "sms-" + Guid.NewGuid().ToString("N") + ".txt");
         readonly string port;
@@ -38,18 +38,6 @@ namespace ZalteZo.Tests
             provider.Kill();
             provider.WaitForExit();
             File.Delete(log);
-        }
-
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetField(name, Any) != null) return (T)t.GetField(name, Any).GetValue(o);
-        }
-
-        static void Click(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-                if (t.GetMethod(name, Any) != null) { t.GetMethod(name, Any).Invoke(o, new object[] { o, EventArgs.Empty }); return; }
         }
 
         // The SMS tab: the local panel pointed at the stand-in's port, the account, and the debtors' template (section 3)

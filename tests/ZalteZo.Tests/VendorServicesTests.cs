@@ -11,6 +11,7 @@ using Stubs.VendorServices;
 using ValdaLor.Controls;
 using ValdaLor.EasyLock;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 
 namespace ZalteZo.Tests
 {
@@ -20,7 +21,6 @@ namespace ZalteZo.Tests
     /// </summary>
     public class VendorServicesTests : IClassFixture<DatabaseFixture>, IDisposable
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         readonly VendorServer server = new VendorServer();
 
         public VendorServicesTests(DatabaseFixture db)
@@ -46,16 +46,6 @@ namespace ZalteZo.Tests
             NameValueCollection settings = ConfigurationManager.AppSettings;
             typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", Any).SetValue(settings, false);
             return settings;
-        }
-
-        static T F<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, Any);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
         }
 
         [Fact]

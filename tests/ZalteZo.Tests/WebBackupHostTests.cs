@@ -11,6 +11,7 @@ using ValdaLor.Classes;
 using ValdaLor.Code;
 using ZalteZo.Backup;
 using Xunit;
+using static ZalteZo.Tests.FormDriver;
 
 namespace ZalteZo.Tests
 {
@@ -20,11 +21,8 @@ namespace ZalteZo.Tests
     /// </summary>
     public class WebBackupHostTests : IClassFixture<DatabaseFixture>, IDisposable
     {
-        const BindingFlags Any = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance;
         readonly string inbox = Path.Combine(Path.GetTempPath(), "ZalteZo.WebBackup." + Guid.NewGuid().ToString("N"));
         Process server;
-
-        static T F<T>(object o, string name) => (T)o.GetType().GetField(name, Any).GetValue(o);
 
         /// <summary>Starts `python3 -m args` on a free port of 127.0.0.1 ({0} in args; {1} is the folder it keeps what it gets in) and waits until it listens.</summary>
         int Start(string args)

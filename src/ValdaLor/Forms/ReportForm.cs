@@ -204,6 +204,19 @@ namespace ValdaLor.Forms
             return false;
         }
 
+        /// <summary>
+        /// بازه تاریخ گزارش برای عنوان آن: «، از تاریخ: ...، تا تاریخ: ...»
+        /// </summary>
+        protected string DateRangeText(string fromTitle = "، از تاریخ: ")
+        {
+            string res = "";
+            if (faDateFrom.Value.HasValue)
+                res += fromTitle + Formatting.PersianDateHelper.ToDisplayNumber(Formatting.PersianDateHelper.FormatDisplayDate(faDateFrom.Value.Value));
+            if (faDateTo.Value.HasValue)
+                res += "، تا تاریخ: " + Formatting.PersianDateHelper.ToDisplayNumber(Formatting.PersianDateHelper.FormatDisplayDate(faDateTo.Value.Value));
+            return res;
+        }
+
         private void btnExcel_Click(object sender, EventArgs e)
         {
             if (DataExcel.Count == 0)

@@ -84,15 +84,7 @@ namespace ValdaLor.SettingsUC
         }
 
         #region Windows Form Designer generated code
-        private T Field<T>(T box, string label, int row) where T : Control
-        {
-            int y = 25 + row * 30;
-            box.Location = new Point(10, y);
-            box.Width = 220;
-            grpPage.Controls.Add(box);
-            grpPage.Controls.Add(new Label { AutoSize = true, Location = new Point(240, y + 3), Text = label });
-            return box;
-        }
+        private T Field<T>(T box, string label, int row) where T : Control => SettingsLayout.Field(grpPage, box, label, row, 220);
 
         private void InitializeComponent()
         {

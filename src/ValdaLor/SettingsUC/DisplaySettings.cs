@@ -78,15 +78,7 @@ namespace ValdaLor.SettingsUC
         }
 
         #region Windows Form Designer generated code
-        private T Field<T>(T box, string label, int row) where T : Control
-        {
-            int y = 25 + row * 30;
-            box.Location = new Point(10, y);
-            box.Width = 200;
-            grpDisplay.Controls.Add(box);
-            grpDisplay.Controls.Add(new Label { AutoSize = true, Location = new Point(220, y + 3), Text = label });
-            return box;
-        }
+        private T Field<T>(T box, string label, int row) where T : Control => SettingsLayout.Field(grpDisplay, box, label, row, 200);
 
         private static ComboBox Combo(bool list, params string[] items)
         {

@@ -91,15 +91,7 @@ namespace ValdaLor.SettingsUC
         }
 
         #region Windows Form Designer generated code
-        private T Field<T>(T box, string label, int row) where T : Control
-        {
-            int y = 25 + row * 30;
-            box.Location = new Point(10, y);
-            box.Width = 260;
-            grpSign.Controls.Add(box);
-            grpSign.Controls.Add(new Label { AutoSize = true, Location = new Point(280, y + 3), Text = label });
-            return box;
-        }
+        private T Field<T>(T box, string label, int row) where T : Control => SettingsLayout.Field(grpSign, box, label, row, 260);
 
         private void InitializeComponent()
         {

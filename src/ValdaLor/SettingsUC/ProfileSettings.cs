@@ -55,22 +55,7 @@ namespace ValdaLor.SettingsUC
         }
 
         #region Windows Form Designer generated code
-        private T Field<T>(T box, string label, int row) where T : Control
-        {
-            int y = 25 + row * 30;
-            box.Location = new Point(10, y);
-            box.Width = 330;
-            grpProfile.Controls.Add(box);
-            grpProfile.Controls.Add(new Label { AutoSize = true, Location = new Point(350, y + 3), Text = label });
-            return box;
-        }
-
-        private static ComboBox Combo(params string[] items)
-        {
-            ComboBox cmb = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-            cmb.Items.AddRange(items);
-            return cmb;
-        }
+        private T Field<T>(T box, string label, int row) where T : Control => SettingsLayout.Field(grpProfile, box, label, row, 330);
 
         private void InitializeComponent()
         {
@@ -80,10 +65,10 @@ namespace ValdaLor.SettingsUC
             txtTel = Field(new TextBox(), "تلفن", 1);
             txtAddress = Field(new TextBox(), "نشانی", 2);
             chkName = Field(new CheckBox { Text = "چاپ نام در سربرگ" }, "نام در چاپ", 3);
-            cmbLogo = Field(Combo("بدون آرم", "آرم بالای نام", "آرم زیر نام", "آرم در چپ نام", "آرم در راست نام"), "آرم در چاپ", 4);
+            cmbLogo = Field(SettingsLayout.Combo("بدون آرم", "آرم بالای نام", "آرم زیر نام", "آرم در چپ نام", "آرم در راست نام"), "آرم در چاپ", 4);
             string[] places = { "چاپ نشود", "در سربرگ", "در پایین برگه" };
-            cmbTel = Field(Combo(places), "تلفن در چاپ", 5);
-            cmbAddress = Field(Combo(places), "نشانی در چاپ", 6);
+            cmbTel = Field(SettingsLayout.Combo(places), "تلفن در چاپ", 5);
+            cmbAddress = Field(SettingsLayout.Combo(places), "نشانی در چاپ", 6);
             btnSave = new Button { Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new Point(405, 270), Size = new Size(75, 23), Text = "ذخیره" };
             btnSave.Click += btnSave_Click;
             Controls.AddRange(new Control[] { grpProfile, btnSave });

@@ -65,36 +65,21 @@ namespace ValdaLor.SettingsUC
         }
 
         #region Windows Form Designer generated code
-        private T Field<T>(T box, string label, int row) where T : Control
-        {
-            int y = 25 + row * 30;
-            box.Location = new Point(10, y);
-            box.Width = 200;
-            grpTheme.Controls.Add(box);
-            grpTheme.Controls.Add(new Label { AutoSize = true, Location = new Point(220, y + 3), Text = label });
-            return box;
-        }
-
-        private static ComboBox Combo(params string[] items)
-        {
-            ComboBox cmb = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
-            cmb.Items.AddRange(items);
-            return cmb;
-        }
+        private T Field<T>(T box, string label, int row) where T : Control => SettingsLayout.Field(grpTheme, box, label, row, 200);
 
         private void InitializeComponent()
         {
             Size = new Size(360, 400);
             grpTheme = new GroupBox { Anchor = AnchorStyles.Top | AnchorStyles.Right, Location = new Point(10, 10), Size = new Size(340, 150), Text = "زمینه و قلم" };
             // به ترتیب DisplayInfo.Backgrounds
-            cmbBackground = Field(Combo("بدون تصویر", "آبی تیره", "آبی روشن", "قرمز تیره", "قرمز روشن", "سبز تیره", "سبز روشن", "خاکستری تیره",
+            cmbBackground = Field(SettingsLayout.Combo("بدون تصویر", "آبی تیره", "آبی روشن", "قرمز تیره", "قرمز روشن", "سبز تیره", "سبز روشن", "خاکستری تیره",
                 "خاکستری روشن", "بنفش تیره", "بنفش روشن", "صورتی تیره", "صورتی روشن", "قهوه‌ای تیره", "قهوه‌ای روشن"), "تصویر زمینه", 0);
             // به ترتیب ImageLayout
-            cmbLayout = Field(Combo("بالا چپ", "کاشی", "وسط", "کشیده", "بزرگ‌نمایی"), "چیدمان تصویر", 1);
+            cmbLayout = Field(SettingsLayout.Combo("بالا چپ", "کاشی", "وسط", "کشیده", "بزرگ‌نمایی"), "چیدمان تصویر", 1);
             btnColor = Field(new Button { Text = "انتخاب رنگ..." }, "رنگ زمینه", 2);
             btnColor.Click += btnColor_Click;
             // به ترتیب Utils.GetSoftwareFont
-            cmbFont = Field(Combo("یکان 9.5", "یکان 11.5", "یکان لاتین 11", "یکان لاتین 13", "کودک 10 ضخیم", "کودک 12 ضخیم", "وحدت 9", "وحدت 11"), "قلم نرم‌افزار", 3);
+            cmbFont = Field(SettingsLayout.Combo("یکان 9.5", "یکان 11.5", "یکان لاتین 11", "یکان لاتین 13", "کودک 10 ضخیم", "کودک 12 ضخیم", "وحدت 9", "وحدت 11"), "قلم نرم‌افزار", 3);
             cmbBackground.SelectedIndexChanged += Preview;
             cmbLayout.SelectedIndexChanged += Preview;
             pnlPreview = new Panel { Anchor = AnchorStyles.Top | AnchorStyles.Right, BorderStyle = BorderStyle.FixedSingle, Location = new Point(10, 170), Size = new Size(340, 180) };

@@ -66,10 +66,7 @@ namespace ZalteZo.Report
             string res = Text + "، " + cmbOperation.Text;
             res += cmbPersonGroup.SelectedIndex < 0 ? "" : "، گروه: " + personGroups[cmbPersonGroup.SelectedIndex].Name;
             res += cmbPerson.SelectedIndex < 0 ? "" : "، شخص: " + persons[cmbPerson.SelectedIndex].Name;
-            if (faDateFrom.Value.HasValue)
-                res += "، از تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateFrom.Value.Value));
-            if (faDateTo.Value.HasValue)
-                res += "، تا تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateTo.Value.Value));
+            res += DateRangeText();
             return res;
         }
 

@@ -61,10 +61,7 @@ namespace ZalteZo.Report
         string Heading()
         {
             string res = "گزارش حضور و غیاب " + cmbType.Text + (cmbClass.SelectedIndex < 0 ? "" : "، کلاس: " + classes[cmbClass.SelectedIndex].Name);
-            if (faDateFrom.Value.HasValue)
-                res += "، از تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateFrom.Value.Value));
-            if (faDateTo.Value.HasValue)
-                res += "، تا تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateTo.Value.Value));
+            res += DateRangeText();
             return res;
         }
 

@@ -44,10 +44,7 @@ namespace ZalteZo.Report
         string Heading()
         {
             string res = "گزارش رشته های ورزشی و کلاس ها" + (cmbSport.SelectedIndex < 0 ? "" : "، رشته: " + sports[cmbSport.SelectedIndex].Name);
-            if (faDateFrom.Value.HasValue)
-                res += "، از تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateFrom.Value.Value));
-            if (faDateTo.Value.HasValue)
-                res += "، تا تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateTo.Value.Value));
+            res += DateRangeText();
             return res;
         }
 

@@ -43,10 +43,7 @@ namespace ZalteZo.Report
         string Heading()
         {
             string res = Text + (SelectedUserID == null ? "" : "، کاربر: " + userNames[SelectedUserID.Value]);
-            if (faDateFrom.Value.HasValue)
-                res += "، از تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateFrom.Value.Value));
-            if (faDateTo.Value.HasValue)
-                res += "، تا تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateTo.Value.Value));
+            res += DateRangeText();
             return res;
         }
 

@@ -48,10 +48,7 @@ namespace ZalteZo.Report
         {
             string res = "گزارش " + (cmbType.SelectedIndex == 1 ? "هنرجویان" : cmbType.SelectedIndex == 2 ? "مربیان" : "اشخاص")
                 + (cmbGroup.SelectedIndex < 0 ? "" : "، گروه: " + groups[cmbGroup.SelectedIndex].Name);
-            if (faDateFrom.Value.HasValue)
-                res += "، ثبت نام از تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateFrom.Value.Value));
-            if (faDateTo.Value.HasValue)
-                res += "، تا تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateTo.Value.Value));
+            res += DateRangeText("، ثبت نام از تاریخ: ");
             return res;
         }
 

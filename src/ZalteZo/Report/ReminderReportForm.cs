@@ -40,10 +40,7 @@ namespace ZalteZo.Report
         string Heading()
         {
             string res = "گزارش یادآوری ها" + (cmbPerson.SelectedIndex < 0 ? "" : "، شخص: " + persons[cmbPerson.SelectedIndex].Name);
-            if (faDateFrom.Value.HasValue)
-                res += "، از تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateFrom.Value.Value));
-            if (faDateTo.Value.HasValue)
-                res += "، تا تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateTo.Value.Value));
+            res += DateRangeText();
             return res;
         }
 

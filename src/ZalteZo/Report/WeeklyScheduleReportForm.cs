@@ -67,10 +67,7 @@ namespace ZalteZo.Report
         {
             string res = Text + (cmbSport.SelectedIndex < 0 ? "" : "، بخش: " + sports[cmbSport.SelectedIndex].Name)
                 + (cmbCoach.SelectedIndex < 0 ? "" : "، مربی: " + coaches[cmbCoach.SelectedIndex].Name);
-            if (faDateFrom.Value.HasValue)
-                res += "، از تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateFrom.Value.Value));
-            if (faDateTo.Value.HasValue)
-                res += "، تا تاریخ: " + PersianDateHelper.ToDisplayNumber(PersianDateHelper.FormatDisplayDate(faDateTo.Value.Value));
+            res += DateRangeText();
             return res;
         }
 
