@@ -215,7 +215,7 @@ namespace DeviceLink
             }
 
             int length = int.Parse(received.Substring(0, 4));
-            while (received.Length < length)
+            while (received.Length < length + 4)
             {
                 received += serialPort.ReadExisting();
             }
@@ -256,11 +256,43 @@ namespace DeviceLink
 
         private void ReadTcpResponse(NetworkStream stream)
         {
-            byte[] buffer = new byte[500];
-            stream.Read(buffer, 0, 500);
-            Reply().RawResponse = Encoding.ASCII.GetString(buffer);
-            RaiseResponse(Reply().RawResponse);
-            tcpClient.Close();
+            try
+            {
+                byte[] buffer = new byte[500];
+                List<byte> received = new List<byte>();
+                int expected = 4;
+                bool prefixRead = false;
+                while (received.Count < expected)
+                {
+                    int read = stream.Read(buffer, 0, 500);
+                    if (read <= 0)
+                    {
+                        break;
+                    }
+
+                    for (int i = 0; i < read; i++)
+                    {
+                        received.Add(buffer[i]);
+                    }
+
+                    if (!prefixRead && received.Count >= 4)
+                    {
+                        prefixRead = true;
+                        expected = 4 + int.Parse(Encoding.ASCII.GetString(received.ToArray(), 0, 4));
+                    }
+                }
+
+                Reply().RawResponse = Encoding.GetEncoding(1256).GetString(received.ToArray());
+                RaiseResponse(Reply().RawResponse);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
+            finally
+            {
+                tcpClient?.Close();
+            }
         }
 
         public bool TestConnection()
