@@ -456,7 +456,8 @@ namespace ZalteZo
                 {
                     string code = item.Values[0].ToString().Trim();
 
-                    var peopleIndex = people.FindIndex(p => p.Code == code);
+                    bool byLastName = LauncherSettings.SelectedSoftware == Constants.Softwares.Club || LauncherSettings.SelectedSoftware == Constants.Softwares.Fitness || LauncherSettings.SelectedSoftware == Constants.Softwares.Academy;
+                    var peopleIndex = people.FindIndex(p => (byLastName ? p.LastName : p.Name) == code);
                     if (peopleIndex == -1)
                     {
                         item.AddResult = AddDBResult.Fail;
