@@ -481,7 +481,7 @@ namespace AccountingData
 
                 if (progVer.CompareTo(accessVer) > 0)
                 {
-                    var query = "insert into Version (ID, [Version]) Values (3, '" + progVer + "')";
+                    var query = "insert into Version (ID, [Version]) Values (" + (Convert.ToInt32(ExecuteScalar3("Select Max(ID) from Version")) + 1) + ", '" + progVer + "')";
                     ExecuteNonQuery3(query);
                     return true;
                 }

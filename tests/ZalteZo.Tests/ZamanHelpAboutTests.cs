@@ -104,6 +104,12 @@ namespace ZalteZo.Tests
                 F<ListView>(history, "listVersions").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
             history.Close();
 
+            // the next upgrade is recorded too: the row after the newest
+            ValdaLor.Code.Utils.OpenConnection();
+            DataAccess.ExecuteNonQuery3("UPDATE Version SET [Version]='0.9.5.0' WHERE ID=(SELECT MAX(ID) FROM Version)");
+            Assert.True(DataAccess.CheckAppVersionOutdated());
+            DataAccess.MainConnection.Close();
+
             var valdaLor = new ValdaLorForm();
             Assert.Contains("گروه نرم افزاری والدالور", F<Control>(valdaLor, "webBrowser1").Text);
         }
