@@ -240,7 +240,7 @@ namespace TerminalLink
             }
 
             var length = int.Parse(data.Substring(0, 4));
-            while (data.Length < length)
+            while (data.Length < length + 4)
             {
                 data += _serialPort.ReadExisting();
             }
@@ -292,9 +292,27 @@ namespace TerminalLink
         {
             var data = new byte[500];
 
-            stream.Read(data, 0, 500);
+            var received = new System.IO.MemoryStream();
+            int read;
+            try
+            {
+                while ((read = stream.Read(data, 0, data.Length)) > 0)
+                {
+                    received.Write(data, 0, read);
+                    int length;
+                    if (received.Length >= 4 && (!int.TryParse(Encoding.ASCII.GetString(received.GetBuffer(), 0, 4), out length) || received.Length >= length + 4))
+                        break;
+                }
+            }
+            catch (System.IO.IOException ex)
+            {
+                Console.WriteLine(ex.Message);
 
-            GetResponse().RawResponse = Encoding.ASCII.GetString(data);
+                _tcpClient.Close();
+                return;
+            }
+
+            GetResponse().RawResponse = Encoding.ASCII.GetString(received.ToArray());
 
             RaiseResponse(GetResponse().RawResponse);
 
