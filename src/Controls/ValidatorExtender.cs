@@ -81,8 +81,11 @@ namespace ValdaLor.Controls
         {
             if (value)
             {
-                this.dictionary.Add(extendee, "");
-                extendee.Disposed += new EventHandler(control_Disposed);
+                if (!this.dictionary.ContainsKey(extendee))
+                {
+                    this.dictionary.Add(extendee, "");
+                    extendee.Disposed += new EventHandler(control_Disposed);
+                }
             }
             else
             {
