@@ -655,10 +655,13 @@ namespace Formatting
 
         public static string FormatMoney(double price)
         {
-            price = (long)Math.Round(price);
             long nprice;
             string Temp = "";
             int DecLen = ValdaLor.Code.Utils.DisplayData.FormatMoney;
+            if (DecLen >= 0)
+            {
+                price = (long)Math.Round(price);
+            }
             if (price < 0)
             {
                 price *= -1;
@@ -679,7 +682,7 @@ namespace Formatting
                 if (DecPart > 0)
                 {
                     Temp += " نقطه " + NumberToWords(DecPart.ToString());
-                    switch (DecPart.ToString().Length)
+                    switch (-DecLen)
                     {
                         case 1:
                             Temp += " دهم";
