@@ -48,7 +48,7 @@ namespace ValdaLor.Code
                                                      SMSDataType.String, SMSDataType.Date, SMSDataType.Date, SMSDataType.String,
                                                      SMSDataType.String, SMSDataType.String, SMSDataType.Date, SMSDataType.Time,
                                                      SMSDataType.Date, SMSDataType.Time, SMSDataType.Time, SMSDataType.Time,
-                                                     SMSDataType.Time, SMSDataType.Date, SMSDataType.Time, SMSDataType.Date,
+                                                     SMSDataType.Date, SMSDataType.Time, SMSDataType.Date, SMSDataType.Time,
                                                      SMSDataType.Time, SMSDataType.String, SMSDataType.String, SMSDataType.Date, SMSDataType.Money,
                                                      SMSDataType.String, SMSDataType.String, SMSDataType.String, SMSDataType.Date, SMSDataType.Time,
                                                      SMSDataType.String, SMSDataType.Money, SMSDataType.String, SMSDataType.String, SMSDataType.Time,
@@ -269,7 +269,7 @@ namespace ValdaLor.Code
             string resStr;
             try
             {
-                string reqStr = string.Format(panel.SendPattern, TelNumber, to, msg, UserName, Password, ApiKey);
+                string reqStr = string.Format(panel.SendPattern, Uri.EscapeDataString(TelNumber), Uri.EscapeDataString(to), Uri.EscapeDataString(msg), Uri.EscapeDataString(UserName), Uri.EscapeDataString(Password), Uri.EscapeDataString(ApiKey));
                 WebRequest req = WebRequest.Create(reqStr);
                 WebResponse response = req.GetResponse();
                 System.IO.StreamReader sr = new System.IO.StreamReader(response.GetResponseStream());
@@ -412,8 +412,7 @@ namespace ValdaLor.Code
             Utils.OpenConnection();
             OleDbCommand cmd = new OleDbCommand(query, DataAccess.MainConnection);
             OleDbDataReader DR = cmd.ExecuteReader();
-            DR.Read();
-            mobile = DR["Mobile"].ToString();
+            mobile = DR.Read() ? DR["Mobile"].ToString() : "";
             if (mobile == "")
             {
                 DR.Close();

@@ -113,5 +113,15 @@ namespace ZalteZo.Tests
             Assert.Equal(new[] { "ارسال نشد، کد -1" }, results);
             Assert.False(File.Exists(log));
         }
+
+        [Fact]
+        public void MessageWithPlusAndAmpersand_ReachesTheProviderWhole()
+        {
+            Settings("secret");
+            var list = new List<SMSMessage> { new SMSMessage("سارا احمدی", "09351112233", "کلاس A+ شنبه & یکشنبه") };
+            string[] results = Send(() => new SMSSendingForm(list).ShowDialog());
+            Assert.Equal(new[] { "ارسال شد" }, results);
+            Assert.Equal(new[] { "{\"from\": \"3000123\", \"to\": \"09351112233\", \"text\": \"کلاس A+ شنبه & یکشنبه\", \"user\": \"club\"}" }, File.ReadAllLines(log));
+        }
     }
 }
