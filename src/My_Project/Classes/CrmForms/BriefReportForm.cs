@@ -61,7 +61,7 @@ namespace ZalteZo.Report
             if (!BeginReport())
                 return;
 
-            List<Brief> itemsList = null;
+            List<Brief> itemsList = new List<Brief>();
 
             switch (LauncherSettings.SelectedSoftware)
             {
