@@ -139,5 +139,27 @@ namespace ZalteZo.Tests
             PersonClassDetail detail = PersonClassDetail.GetLast(PersonClass.Get(cls, person).ID);
             Assert.Equal((600000.0, bank), (Receive.Get(detail.ReceiveInfo.ID).Price, detail.BankInfo.ID));
         }
+
+        [Fact]
+        public void PersonClassDetailAddForm_NegativeTotal_AzarakhshTestsTheLinkAndChargesNothing()
+        {
+            AddPos("آذرخش", 4, 1, true);
+            int person = Person.Insert(new Person(0, "سارا", "کارتی", "0912", "", "P-s") { GroupInfo = new PersonGroup(1, ""), Sex = "F", Type = "Student" });
+            int cls = Class.Insert(new Class(0, "شنا")
+            {
+                SportInfo = new Sport(1, ""), Salon = "سالن", Schedule = "", FixedFee = 600000, CreditType = "زمانی", Sessions = 10, Sex = "مختلط",
+                StartDate = DateTime.Today, FinishDate = DateTime.Today.AddMonths(1), ClassType = 2, MaxCapacity = 10, Desc = ""
+            });
+
+            var d = new PersonClassDetailAddForm(0, 0, cls);
+            d.Show();
+            F<EasyMultiColumnComboBox>(d, "personComboBox").SelectedIndex = F<System.Collections.Generic.List<Person>>(d, "personList").FindIndex(p => p.ID == person);
+            F<NumericTextBox>(d, "discountTextBox").Text = "700000";             // the total is -100000
+            Click(d, "firstPosButton_Click");
+            WaitEnabled(F<Button>(d, "firstPosButton"));
+            Assert.Equal("ارتباط موفق", ToolTipText(d, "posToolTip"));
+            Assert.Null(terminal.LastAmount);
+            d.Close();
+        }
     }
 }

@@ -199,7 +199,7 @@ namespace ValdaLor.Classes
                 price = price * 10;
             }
 
-            if (price <= -1 && DeviceID != 1)
+            if (price <= -1 && DeviceID != 1 && DeviceID != 4 && DeviceID != 7)
             {
                 price = 10000;
             }
