@@ -18,6 +18,7 @@ namespace ZalteZo.Financial
         private int _id;
         private Receive _receive = new Receive(0, "") { Type = -1 };
         private Reminder _reminder;
+        private bool _closeOnLoad;
         private List<ServiceType> _serviceTypeList;
         private List<Person> _personList;
         private List<Bank> _bankList;
@@ -36,7 +37,7 @@ namespace ZalteZo.Financial
             InitializeComponent();
             _id = 0;
             _Load();
-            _FillControl(info);
+            if (!_closeOnLoad) _FillControl(info);
         }
         #endregion
 
@@ -56,7 +57,7 @@ namespace ZalteZo.Financial
             if (_personList == null || _personList.Count == 0)
             {
                 MessageBoxFa.Show(Localization.Get(Loc.GetMessageLocalKey, Localization.GetLanguageName(CompanySetting.Instance.Language)), Localization.Get(Loc.ErrorLocalKey, DisplayData.DisplayLanguageName), MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
-                Close();
+                _closeOnLoad = true;
                 return;
             }
             AppHelpers.FillEntityCompletionComboBox<Person>(_personList, ref cmbPerson);
@@ -135,6 +136,11 @@ namespace ZalteZo.Financial
         #region Control Events
         private void Form_Load(object sender, EventArgs e)
         {
+            if (_closeOnLoad)
+            {
+                Close();
+                return;
+            }
             if (_id != 0)
             {
                 Service info = Service.Get(_id);
