@@ -376,6 +376,10 @@ namespace ZalteZo.PersonManage
         }
         private void cbo_Classes_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (cbo_Classes.SelectedIndex < 0)
+            {
+                return;
+            }
             ClassInfo = ClassList[cbo_Classes.SelectedIndex];
             SetClassInfo();
         }
@@ -388,6 +392,11 @@ namespace ZalteZo.PersonManage
             else
             {
                 Personlist = Person.GetList(PGroup[cbo_PersonGroup.SelectedIndex].ID, Archives.Default.PersonKindCode_Student, null);
+            }
+            if (ClassInfo != null && ClassInfo.ClassType == 1 && Personlist != null)
+            {
+                List<Person> notEnrolled = ZalteZo.Person.GetListExcludeClass(classID, ZalteZo.Classes.Constants.Archives.Default.PersonKindCode_Student);
+                Personlist = Personlist.FindAll(p => notEnrolled != null && notEnrolled.Exists(x => x.ID == p.ID));
             }
             lst_Persons.SetData(Personlist.ToArray());
         }
@@ -430,6 +439,7 @@ namespace ZalteZo.PersonManage
         private void txt_Discount_TextChanged(object sender, EventArgs e)
         {
             txt_DiscountPrice.Text = (txt_MainPrice.GetValue() * txt_Discount.GetValue() / 100).ToString();
+            txt_Tax_TextChanged(sender, e);
         }
         private void txt_Tax_TextChanged(object sender, EventArgs e)
         {
@@ -445,6 +455,7 @@ namespace ZalteZo.PersonManage
         }
         private void txt_MainPrice_TextChanged(object sender, EventArgs e)
         {
+            txt_Discount_TextChanged(sender, e);
             CalSumPrice();
         }
         private void txt_Sessions_TextChanged(object sender, EventArgs e)

@@ -96,6 +96,13 @@ namespace ZalteZo.Tests
             Assert.All(group, x => Assert.Equal(950000, Receive.Get(x.ReceiveInfo.ID).Price));
             Assert.Equal(2, group.Select(x => x.ReceiveInfo.ID).Distinct().Count());
 
+            // the tax is on the price after the discount, whichever is entered first
+            var t = OpenGroup(swim, sara);
+            F<NumericTextBox>(t, "txt_Tax").Text = "10";
+            F<NumericTextBox>(t, "txt_Discount").Text = "5";
+            Assert.Equal(1045000, F<NumericTextBox>(t, "txt_Price").GetValue());
+            t.Close();
+
             // renew: the list's renew button opens the add form on the enrolment
             var r = new PersonClassDetailAddForm(0, pc.ID, 0);
             r.Show();
