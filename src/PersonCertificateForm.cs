@@ -227,6 +227,7 @@ namespace ZalteZo.Framework
 				var ni = System.Drawing.Image.FromFile(f);
 				var j = ni.Height * logoWidthBox.GetValue() / ni.Width;
 				a.DrawImage(ni, (int)logoXBox.GetValue(), (int)logoYBox.GetValue(), (int)logoWidthBox.GetValue(), (int)j);
+				ni.Dispose();
 			}
 			var st = (selectedPerson == null ? 0 : selectedPerson.PersonInfo.ID);
 			var ff = Branding.LauncherSettings.ExecutableDirectory + "/PhotoFrame/" + Branding.LauncherSettings.LinkText + "Photo" + st.ToString() + ".jpg";
@@ -235,6 +236,7 @@ namespace ZalteZo.Framework
 				var im = System.Drawing.Image.FromFile(ff);
 				var hh = im.Height * personWidthBox.GetValue() / im.Width;
 				a.DrawImage(im, (int)personXBox.GetValue(), (int)personYBox.GetValue(), (int)personWidthBox.GetValue(), (int)hh);
+				im.Dispose();
 			}
 			var fs = Branding.LauncherSettings.ExecutableDirectory + "/PhotoFrame/Sign.jpg";
 			if (System.IO.File.Exists(fs) && signDisplayCheck.Checked)
@@ -242,6 +244,7 @@ namespace ZalteZo.Framework
 				var imm = System.Drawing.Image.FromFile(fs);
 				var hhh = imm.Height * signWidthBox.GetValue() / imm.Width;
 				a.DrawImage(imm, (int)signXBox.GetValue(), (int)signYBox.GetValue(), (int)signWidthBox.GetValue(), (int)hhh);
+				imm.Dispose();
 			}
 			if (clubDisplayCheckBox.Checked)
 			{
