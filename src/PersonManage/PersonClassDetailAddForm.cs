@@ -169,7 +169,8 @@ namespace ZalteZo.PersonManage
             //SportCombobox
             sportList = Sport.GetList();
             AppHelpers.FillEntityComboBox(sportList, ref sportComboBox);
-            sportComboBox.SelectedIndex = 0;
+            if (sportComboBox.Items.Count > 0)
+                sportComboBox.SelectedIndex = 0;
 
             //Set SelectedClass
             if (classID > 0)
@@ -394,7 +395,7 @@ namespace ZalteZo.PersonManage
             }
 
             //Reminder
-            if (reminderCheckBox.Checked && creditTypeTextBox.Text == "زمانی" && classTypeComboBox.SelectedIndex == 1)
+            if (reminderCheckBox.Checked && creditTypeTextBox.Text == "زمانی" && (classTypeComboBox.SelectedIndex == 1 || classTypeComboBox.SelectedIndex == 2))
             {
                 Reminder remin = new Reminder(0, "پایان کلاس خصوصی " + classInfo.Name + " برای: " + personInfo.Name)
                                      {
@@ -461,6 +462,9 @@ namespace ZalteZo.PersonManage
 
         private void classComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
+            if (classComboBox.SelectedIndex < 0)
+                return;
+
             classInfo = classList[classComboBox.SelectedIndex];
             statusTextBox.Text = PersonClass.GetStatus(classInfo, personInfo);
             if (classInfo.ClassType == 3)
@@ -471,6 +475,8 @@ namespace ZalteZo.PersonManage
                 classNameTextBox.Text = classInfo.Name;
                 PrivateClassInit();
             }
+            else
+                isPrivateClass = false;
             DisplayField();
         }
 
@@ -600,7 +606,7 @@ namespace ZalteZo.PersonManage
             if (!startDatePicker.Value.HasValue)
                 return;
 
-            if ((classInfo.CreditType == "زمانی" && classInfo.ClassType == 2) || (isPrivateClass && privateCredit == "جلسات"))
+            if ((classInfo.CreditType == "زمانی" && classInfo.ClassType == 2) || (isPrivateClass && privateCredit == "زمانی"))
             {
                 finishDatePicker.Value = startDatePicker.Value.Value.AddDays(sessionsTextBox.GetValue());
             }
@@ -690,7 +696,7 @@ namespace ZalteZo.PersonManage
                         break;
                     }
 
-                    if (classInfo != null && classInfo.ClassType == 1)
+                    if (classInfo != null && classInfo.ClassType == 1 && frm == AddMode.Add)
                     {
                         if (personInfo != null)
                         {
