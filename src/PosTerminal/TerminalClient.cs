@@ -166,10 +166,17 @@ namespace PosTerminal
             if (chunk != string.Empty)
             {
                 received += chunk;
-                NovinPosResponse response = ParseResponse(chunk);
+                NovinPosResponse response = ParseResponse(received);
+                if (!response.Valid)
+                {
+                    return;
+                }
                 Notify(response.ResponseText);
             }
-            serialPort.Close();
+            if (!timer.Enabled)
+            {
+                serialPort.Close();
+            }
         }
 
         private void SendOverNetwork()
@@ -209,16 +216,24 @@ namespace PosTerminal
                 socket.ReceiveTimeout = 20000;
                 string message = BuildMessage(1);
                 byte[] data = Encoding.ASCII.GetBytes(message);
-                socket.Send(data);
                 byte[] buffer = new byte[1024];
                 try
                 {
+                    socket.Send(data);
                     int count = socket.Receive(buffer);
                     char[] chars = new char[count];
                     Decoder decoder = Encoding.UTF8.GetDecoder();
                     decoder.GetChars(buffer, 0, count, chars, 0);
                     received = new string(chars);
                     NovinPosResponse response = ParseResponse(received);
+                    while (!response.Valid && count > 0)
+                    {
+                        count = socket.Receive(buffer);
+                        chars = new char[count];
+                        decoder.GetChars(buffer, 0, count, chars, 0);
+                        received += new string(chars);
+                        response = ParseResponse(received);
+                    }
                     Notify(response.ResponseText);
                 }
                 catch (SocketException ex)
@@ -235,33 +250,42 @@ namespace PosTerminal
                 socket.ReceiveTimeout = 20000;
                 string request = BuildMessage(2);
                 byte[] data = Encoding.ASCII.GetBytes(request);
-                socket.Send(data);
-                string payment = BuildMessage(1);
-                data = Encoding.ASCII.GetBytes(payment);
-                byte[] buffer = new byte[1024];
-                int count = socket.Receive(buffer);
-                char[] chars = new char[count];
-                Decoder decoder = Encoding.UTF8.GetDecoder();
-                decoder.GetChars(buffer, 0, count, chars, 0);
-                string answer = new string(chars);
-                NovinPosResponse response = ParseResponse(answer);
-                if (!response.Valid || response.ResponseCode == 99)
+                try
                 {
-                    MessageBox.Show(answer);
-                    if (socket.Connected)
+                    socket.Send(data);
+                    string payment = BuildMessage(1);
+                    data = Encoding.ASCII.GetBytes(payment);
+                    byte[] buffer = new byte[1024];
+                    int count = socket.Receive(buffer);
+                    char[] chars = new char[count];
+                    Decoder decoder = Encoding.UTF8.GetDecoder();
+                    decoder.GetChars(buffer, 0, count, chars, 0);
+                    string answer = new string(chars);
+                    NovinPosResponse response = ParseResponse(answer);
+                    if (!response.Valid || response.ResponseCode == 99)
                     {
-                        socket.Disconnect(false);
-                        socket.Close();
+                        MessageBox.Show(answer);
+                        if (socket.Connected)
+                        {
+                            socket.Disconnect(false);
+                            socket.Close();
+                        }
+                        return;
                     }
+                    socket.Send(data);
+                    count = socket.Receive(buffer);
+                    chars = new char[count];
+                    decoder.GetChars(buffer, 0, count, chars, 0);
+                    received = new string(chars);
+                    response = ParseResponse(received);
+                    Notify(response.ResponseText);
+                }
+                catch (SocketException ex)
+                {
+                    MessageBox.Show(ex.Message);
+                    socket.Close();
                     return;
                 }
-                socket.Send(data);
-                count = socket.Receive(buffer);
-                chars = new char[count];
-                decoder.GetChars(buffer, 0, count, chars, 0);
-                received = new string(chars);
-                response = ParseResponse(received);
-                Notify(response.ResponseText);
             }
 
             if (socket.Connected)
@@ -379,7 +403,7 @@ namespace PosTerminal
                 timer.Stop();
                 return;
             }
-            string message = BuildMessage(GetMessageType());
+            string message = BuildMessage(1);
             byte[] data = Encoding.ASCII.GetBytes(message);
             serialPort.Write(data, 0, data.Length);
         }
