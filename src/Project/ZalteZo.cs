@@ -75,7 +75,9 @@ WHERE ID={0}
                         query += string.Format(@"AND T.ID_MoeenHesab={0} ", id.Value);
                         OleDbCommand cmd = new OleDbCommand(query, DataAccess.MainConnection);
                         cmd.Parameters.AddWithValue("@date", from.Value.Date);
-                        preDebt.Remain += (double)cmd.ExecuteScalar();
+                        object prev = cmd.ExecuteScalar();
+                        if (prev != null && prev != DBNull.Value)
+                            preDebt.Remain += Convert.ToDouble(prev);
                     }
                     if (preDebt.Remain > 0)
                     {
@@ -148,7 +150,7 @@ WHERE ID={0}
        ,CDbl(Nz(T.No_Mdrk,'-')),T.Description, T.Extra_Description ORDER BY T.Transaction_Date";
         private const string TQUERY = @"SELECT MH.ID_MoeenHesab, MH.Moein_Hesab, T.Transaction_Date 
         ,CDbl(Nz(T.No_Mdrk,'-'))      AS Code
-        ,CDbl(Nz(T.Description,'-'))  AS Moein_Shrh
+        ,T.Description                AS Moein_Shrh
         ,T.Extra_Description          AS Extra_Desc
         ,Sum(T.Debt)                  AS BedKasr
         ,Sum(T.Credit)                AS BesKasr
@@ -159,7 +161,7 @@ FROM (((MoeenHesab AS MH
         private const string TDESC = "";
         private const string QueryChnCrd = @"SELECT MH.ID_MoeenHesab, MH.Moein_Hesab, T.Transaction_Date 
        ,CDbl(Nz(T.No_Mdrk,'-'))      AS Code
-       ,CDbl(Nz(T.Description,'-'))  AS Moein_Shrh
+       ,T.Description                AS Moein_Shrh
        ,T.Extra_Description          AS Extra_Desc
        ,Sum(T.Debt)                  AS BedKasr
        ,Sum(T.Credit)                AS BesKasr
