@@ -265,7 +265,10 @@ namespace ZalteZo.Framework
 		private void btnCreditChk()
 		{
 			txtFinishDate.ValueChanged -= new EventHandler(txtFinishDate_ValueChanged);
-			txtFinishDate.Value = null;
+			if (this._credit == "زمانی" && (this._type == 1 || this._type == 3))
+			{
+				txtFinishDate.Value = null;
+			}
 
 			if (txtStartDate.Value != null && this._credit == "زمانی")
 			{
