@@ -235,7 +235,7 @@ namespace ValdaLor.Code
             }
             catch
             {
-                string[] SplitValues4 = "0#16777215".Split(seps);
+                string[] SplitValues4 = "0#255#255#255#0".Split(seps);
                 BackgroundIndex = int.Parse(SplitValues4[0]);
                 BackgroundColor = Color.FromArgb(255, int.Parse(SplitValues4[1]), int.Parse(SplitValues4[2]), int.Parse(SplitValues4[3]));
                 BackgroundLayoutIndex = int.Parse(SplitValues4[4]);
