@@ -23,7 +23,7 @@ namespace ValdaLor.Classes
             }
             else if (chaine.Length == 8)
             {
-                chaine = "0" + chaine.Substring(0, 7);
+                chaine = "00000" + chaine.Substring(0, 7);
             }
             else if (chaine.Length < 12)
             {
