@@ -108,7 +108,7 @@ namespace ValdaLor.Controls
             }
             set
             {
-                if (start > end || start > 31 || start < 0 || end > 31 || end < 1)
+                if (start > end || start > 31 || start < 0 || end > 31 || end < 0)
                 {
                     throw new ArgumentException();
                 }
