@@ -199,7 +199,7 @@ namespace ZalteZo
             Bank o = null;
             Utils.OpenConnection();
 
-            string sel = string.Format("SELECT *,{0} FROM ({1}) WHERE B.ID={2}", "B.AMOUNT", "TBL_BANK AS B LEFT JOIN USERS AS U ON B.USER_ID=U.ID", id);
+            string sel = string.Format("SELECT B.*,{0} FROM ({1}) WHERE B.ID={2}", "B.AMOUNT", "TBL_BANK AS B LEFT JOIN USERS AS U ON B.USER_ID=U.ID", id);
             OleDbCommand cmd = new OleDbCommand(sel, DataAccess.MainConnection);
             OleDbDataReader dr = cmd.ExecuteReader();
             if (dr.Read())
