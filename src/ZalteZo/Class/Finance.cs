@@ -131,7 +131,8 @@ namespace ZalteZo
                         var cmd = new OleDbCommand(preSQL, DataAccess.MainConnection);
                         cmd.Parameters.AddWithValue("Date", sf.DateFrom.Value.Date);
                         cmd.Parameters.AddWithValue("BankID", sf.BankID);
-                        preValue += (double)cmd.ExecuteScalar();
+                        object sum = cmd.ExecuteScalar();
+                        if (sum != null && sum != DBNull.Value) preValue += (double)sum;
                     }
                 }
             }
