@@ -306,7 +306,7 @@ namespace ZalteZo.Financial
                     break;
                 case FinanceTypes.PayLoan:
                 case FinanceTypes.ReceivedLoan:
-                    title = ReceiptLayout.BuildAddressLine(Reader["RelationshipName"].ToString(), Reader["RelationshipCode"].ToString(), Reader["RelationshipPhone"].ToString(), Reader["RelationshipMobile"].ToString(), Mode == PrintTypes.Thermal ? PrintTypes.Thermal : PrintTypes.A5);
+                    title = ReceiptLayout.BuildAddressLine(Reader["RelationshipName"].ToString(), Reader["RelationshipPhone"].ToString(), Reader["RelationshipMobile"].ToString(), Reader["RelationshipAddress"].ToString(), Mode == PrintTypes.Thermal ? PrintTypes.Thermal : PrintTypes.A5);
                     break;
                 case FinanceTypes.Transfer: break;
                 case FinanceTypes.Dealing: break;
