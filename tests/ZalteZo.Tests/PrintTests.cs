@@ -66,6 +66,28 @@ namespace ZalteZo.Tests
         }
 
         [Fact]
+        public void ClassRoster_BlankRows_HaveAsManyCellsAsTheMemberRows()
+        {
+            int cid = Class.Insert(new Class(0, "والیبال") { SportInfo = new Sport(1, ""), Salon = "", Schedule = "", CreditType = "جلسات", Sessions = 8, Sex = "F", StartDate = DateTime.Today, ClassType = 1, Desc = "" });
+            PersonClass.Insert(new PersonClass
+            {
+                ClassInfo = new Class(cid, ""), PersonInfo = new Person(Person.Insert(new Person(0, "نرگس", "امینی", "09121110000", "", "V-1") { GroupInfo = new PersonGroup(1, ""), Sex = "F" }), ""),
+                ValidateType = ValidateTypes.LimitedCount, FirstStartDate = DateTime.Today, LastStartDate = DateTime.Today, SumSessions = 8, SumRemainSessions = 8
+            });
+            var form = new ClassMembersPrintForm(PersonClass.GetList(new SearchFilter { ClassID = cid }), PrintTypes.A4);
+            form.Show();
+            Application.DoEvents();
+            ((ValdaLor.Controls.ToolStripCheckBox)typeof(ClassMembersPrintForm).GetField("ChkMobile", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Checked = true;
+            ((ToolStripComboBox)typeof(ClassMembersPrintForm).GetField("CmbNumBlankRow", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).SelectedIndex = 1;
+            string[] lines = ((Control)typeof(ClassMembersPrintForm).GetField("WbReport", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).Text.Split('\n');
+            form.Close();
+            int member = Array.FindIndex(lines, l => l.Contains("نرگس\tامینی\tV-"));
+            string blank = lines[member + 1];                       // the blank row under the one member: number ۲, then empty cells
+            Assert.StartsWith(PersianDateHelper.ToDisplayNumber("2") + "\t", blank);
+            Assert.Equal(lines[member].Split('\t').Length, blank.Split('\t').Length);
+        }
+
+        [Fact]
         public void Pdf_WithNoPdfPrinter_ShowsHowToInstallOne()
         {
             string shown = null;

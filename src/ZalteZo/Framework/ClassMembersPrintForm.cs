@@ -100,6 +100,7 @@ namespace ZalteZo.Framework
             herCell[i++].Add(new Notice(dbId, CellAlignment.Header, cols));
             dataList = new List<string[]>();
 
+            headerList.RemoveRange(3, headerList.Count - 3);
             herCell.Add(new List<Notice>());
             herCell[i].Add(new Notice("ردیف", CellAlignment.Center, 1, "2"));
             herCell[i].Add(new Notice("نام", CellAlignment.Center, 1));
@@ -107,25 +108,29 @@ namespace ZalteZo.Framework
             if (ChkNumber.Checked)
             {
                 herCell[i].Add(new Notice("کد حسابداری", CellAlignment.Center, 1));
+                headerList.Add(AppCms.grdCode);
             }
             if (ChkNationalID.Checked)
             {
                 herCell[i].Add(new Notice("کد ملی", CellAlignment.Center, 1));
+                headerList.Add("کد ملی");
             }
             if (ChkMobile.Checked)
             {
                 herCell[i].Add(new Notice("تلفن همراه", CellAlignment.Center, 1));
+                headerList.Add("تلفن همراه");
             }
             if (ChkTel.Checked)
             {
                 herCell[i].Add(new Notice("شماره تلفن", CellAlignment.Center, 1));
+                headerList.Add("شماره تلفن");
             }
             if (ChkDesc.Checked)
             {
                 herCell[i].Add(new Notice("توضیحات", CellAlignment.Center, 1));
+                headerList.Add("توضیحات");
             }
 
-            headerList.RemoveRange(4, headerList.Count - 4);
             for (int j = 0; j < CmbNumColumn.SelectedIndex; j++)
             {
                 headerList.Add("");
@@ -176,7 +181,7 @@ namespace ZalteZo.Framework
             {
                 r++;
                 List<string> lt = new List<string>(new string[] { r.ToString() });
-                for (int k = 0; k < CmbNumColumn.SelectedIndex + 3; k++)
+                for (int k = 0; k < cols - 1; k++)
                 {
                     lt.Add("");
                 }
