@@ -25,9 +25,16 @@ namespace ZalteZo
             InitializeComponent();
             Text = title;
             fileName = Path.Combine(Path.GetTempPath(), title + ".pdf");
-            using (Stream pdf = Assembly.GetExecutingAssembly().GetManifestResourceStream(manifestResourceName))
-            using (FileStream file = File.Create(fileName))
-                pdf.CopyTo(file);
+            try
+            {
+                using (Stream pdf = Assembly.GetExecutingAssembly().GetManifestResourceStream(manifestResourceName))
+                using (FileStream file = File.Create(fileName))
+                    pdf.CopyTo(file);
+            }
+            catch (IOException)
+            {
+                // فایل از باز شدن پیشین هنوز در نمایشگر باز است؛ همان فایل نوشته شده به کار می‌رود
+            }
             lblFile.Text = "فایل راهنما: " + fileName;
         }
 
