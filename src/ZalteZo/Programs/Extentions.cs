@@ -235,7 +235,7 @@ namespace Tools
                         File.Copy(path, newpath, true);
                         t.BackgroundImage = Image.FromFile(newpath);
                     }
-                    catch { }
+                    catch { t.BackgroundImage = null; }
                 }
                 else
                     t.BackgroundImage = null;
