@@ -281,7 +281,7 @@ namespace ValdaLor.Classes
             var opened = AppHelpers.EnsureConnectionOpen();
             for (int i = 0; i < stm.Length; i++)
             {
-                count = (int)DataAccess.ExecuteScalar3(String.Format(stm[i], "", id.ToString()));
+                count = Convert.ToInt32(DataAccess.ExecuteScalar3(String.Format(stm[i], "", id.ToString())));
                 if (count > 0)
                 {
                     result_res = String.Format("از این آیتم در قسمت {0} استفاده شده", res[i]);
