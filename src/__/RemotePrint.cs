@@ -372,7 +372,10 @@ namespace ReportPrinting
             if (vips.Count > 9)
             {
                 sb.Append(Entries.GetString(unchecked(1316567275 + -291053449) ^ 1025746070) + getText(fonts[3], TextConverter.Convert(vips[9])) + Entries.GetString(1392840603 ^ 1392947629) + getText(fonts[3], TextConverter.Convert(extras[9])) + Entries.GetString(-2098984210 ^ -2098954806));
-                sb.Append(Entries.GetString(-1647123717 ^ -1647223655) + getText(fonts[3], TextConverter.Convert(vips[10])) + Entries.GetString(-1679773624 ^ -1679770208) + TextConverter.Convert(extras[10]) + Entries.GetString(~590980087 ^ -590992596));
+                if (vips.Count > 10)
+                {
+                    sb.Append(Entries.GetString(-1647123717 ^ -1647223655) + getText(fonts[3], TextConverter.Convert(vips[10])) + Entries.GetString(-1679773624 ^ -1679770208) + TextConverter.Convert(extras[10]) + Entries.GetString(~590980087 ^ -590992596));
+                }
             }
             if (extras[8] != "")
             {
