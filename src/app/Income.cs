@@ -68,8 +68,8 @@ namespace ZalteZo
             List<Income> l = new List<Income>();
             Utils.OpenConnection();
             string srch = "select Incomes.*, T.Name AS IncomeTypeName, B.NAME AS BankName from (Incomes LEFT JOIN IncomeType AS T ON Incomes.IncomeTypeID=T.ID) LEFT JOIN TBL_BANK AS B ON Incomes.BankID=B.ID where 1=1";
-            srch += sf.IncomeTypeID == null ? "" : string.Format(" and IncomeTypeID='{0}' ", sf.IncomeTypeID);
-            srch += sf.BankID == null ? "" : string.Format(" and BankID='{0}' ", sf.BankID);
+            srch += sf.IncomeTypeID == null ? "" : string.Format(" and IncomeTypeID={0} ", sf.IncomeTypeID);
+            srch += sf.BankID == null ? "" : string.Format(" and BankID={0} ", sf.BankID);
             srch += " and Deleted=False";
             srch += " and Incomes.ID IN (SELECT ID FROM Incomes WHERE_AND_DATE)";
             srch += AcademyDataService.BuildSortClause("Date", false, sf);
