@@ -179,7 +179,7 @@ namespace ReportPrinting
                 builder.Append(@"<RECEIPTS fontName=""黑体"" fontSize=""24"">" + PersianDateHelper.ToDisplayNumber(values[4]) + @"</RECEIPTS>");
                 builder.Append(@"</RECEIPTS>");
             }
-            if (values.Count > 9 && values[10] != "")
+            if (values.Count > 10 && values[10] != "")
             {
                 builder.Append(@"<RECEIPTS fontName=""黑体"" fontSize=""24"">");
                 builder.Append(@"<RECEIPTS fontName=""黑体"" fontSize=""24"">" + FormatFontText(fonts[3], PersianDateHelper.ToDisplayNumber(labels[10])) + @"</RECEIPTS>");
@@ -326,7 +326,7 @@ namespace ReportPrinting
                 builder.Append(@"<RECEIPTS fontName=""黑体"" fontSize="""">" + PersianDateHelper.ToDisplayNumber(values[4]) + @"</RECEIPTS>");
                 builder.Append(@"</RECEIPTS>");
             }
-            if (values.Count > 9 && values[10] != "")
+            if (values.Count > 10 && values[10] != "")
             {
                 builder.Append(@"<RECEIPTS fontName=""黑体"" fontSize="""">");
                 builder.Append(@"<RECEIPTS fontName=""黑体"" fontSize="""">" + FormatFontText(fonts[3], PersianDateHelper.ToDisplayNumber(labels[10])) + @"</RECEIPTS>");
