@@ -1,6 +1,7 @@
 using System.Data.OleDb;
 using System;
 using System.Globalization;
+using System.Linq;
 using static ValdaLor.Classes.Constants;
 
 namespace ValdaLor.Code
@@ -112,8 +113,8 @@ namespace ValdaLor.Code
             var _dateTime = new PersianCalendar();
             string[] parts =
             {
-                (dt.Year%100).ToString("00"), dt.Year.ToString("00"), dt.Month.ToString("00"), dt.Day.ToString("00"),
-                (_dateTime.GetYear(dt) % 100).ToString("00"), _dateTime.GetYear(dt).ToString("00"),
+                dt.Year.ToString("00"), (dt.Year%100).ToString("00"), dt.Month.ToString("00"), dt.Day.ToString("00"),
+                _dateTime.GetYear(dt).ToString("00"), (_dateTime.GetYear(dt) % 100).ToString("00"),
                 _dateTime.GetMonth(dt).ToString("00"), _dateTime.GetDayOfMonth(dt).ToString("00"),
                 number.ToString("0000000000"), number.ToString("000000000000000000000"), number.ToString("0000000000000000"),
                 number.ToString("0000000000000000000000"), number.ToString("0000000000000000000000000000"),
@@ -122,7 +123,7 @@ namespace ValdaLor.Code
             };
 
             string retstring = pat;
-            for (int i = 0; i < patterns.Length; i++)
+            foreach (int i in Enumerable.Range(0, patterns.Length).OrderByDescending(k => patterns[k].Length))
                 retstring = retstring.Replace(patterns[i], parts[i]);
             return retstring;
         }
