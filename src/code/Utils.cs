@@ -10,6 +10,7 @@ using System.Management;
 using System.IO.Compression;
 using System.Net;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Ionic.Zip;
 using Microsoft.Win32;
@@ -374,7 +375,7 @@ namespace ValdaLor.Code
                 query = query.Replace("AND Q1>=? AND Q1<? ", "");
             }
             s = s.Replace("Q1", field);
-            query = query.Replace("WHERE_AND_DATE", s);
+            query = Regex.Replace(query, "WHERE_AND_DATE(?!2)", s);
             s = "";
             if (date3 != null && date4 != null)
             {
@@ -1156,7 +1157,7 @@ namespace ValdaLor.Code
         {
             foreach (object cmd in ts.Items)
             {
-                for (int i = 0; i < ts.Items.Count; i++)
+                int i = ts.Items.IndexOf((ToolStripItem) cmd);
                 {
                     ts.Items[i].Text = ts.Items[i].Text.Replace(oldText, newText);
                     if (ts.Items[i].ToolTipText != null)
