@@ -384,7 +384,10 @@ namespace TicketPrinting
 			if (labels.Count > 9)
 			{
 				stringBuilder.Append(StringLookup.Get(-913660709 ^ -913761729) + ReceiptLayout.FormatFontText(fonts[3], PersianDateHelper.ToPersianDigits(labels[9])) + StringLookup.Get(-1867941432 ^ -1867856146) + ReceiptLayout.FormatFontText(fonts[3], PersianDateHelper.ToPersianDigits(values[9])) + StringLookup.Get(-1264850907 ^ -1264869395));
-				stringBuilder.Append(StringLookup.Get(unchecked(-(92376904)) ^ -92418070) + ReceiptLayout.FormatFontText(fonts[3], PersianDateHelper.ToPersianDigits(labels[10])) + StringLookup.Get(1232452478 ^ 1232450942) + PersianDateHelper.ToPersianDigits(values[10]) + StringLookup.Get(-1217107763 << 5 ^ -292721048));
+				if (labels.Count > 10)
+				{
+					stringBuilder.Append(StringLookup.Get(unchecked(-(92376904)) ^ -92418070) + ReceiptLayout.FormatFontText(fonts[3], PersianDateHelper.ToPersianDigits(labels[10])) + StringLookup.Get(1232452478 ^ 1232450942) + PersianDateHelper.ToPersianDigits(values[10]) + StringLookup.Get(-1217107763 << 5 ^ -292721048));
+				}
 			}
 			if (values[8] != "")
 			{
