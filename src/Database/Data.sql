@@ -265,7 +265,7 @@ CREATE TRIGGER TBL_TRANSFER_Bank_Delete AFTER DELETE ON TBL_TRANSFER BEGIN UPDAT
 CREATE TABLE Debtor (ID INTEGER PRIMARY KEY, PersonID INTEGER NOT NULL, [Date] DATETIME, Price DOUBLE NOT NULL DEFAULT 0,
   [Desc] TEXT, Deleted BIT NOT NULL DEFAULT 0, RegTime DATETIME DEFAULT (datetime('now','localtime')),
   EditTime DATETIME DEFAULT (datetime('now','localtime')), UserID INTEGER);
--- Creditors (GalraTra/Creditor.cs): a credit document of a person; read through CreditorsView (the person's columns
+-- Creditors (ZalteZo/Creditor.cs): a credit document of a person; read through CreditorsView (the person's columns
 -- under the names Creditor.FillInfo reads).
 CREATE TABLE Creditors (ID INTEGER PRIMARY KEY, PersonId INTEGER NOT NULL, [Date] DATETIME, Price DOUBLE NOT NULL DEFAULT 0,
   Description TEXT, Deleted BIT NOT NULL DEFAULT 0, LogTime DATETIME DEFAULT (datetime('now','localtime')),
