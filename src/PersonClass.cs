@@ -634,7 +634,7 @@ namespace ZalteZo
             OleDbDataReader reader = ocmd.ExecuteReader();
             while (reader.Read())
             {
-                list.Add(LoadFromReader_240(reader));
+                list.Add(LoadClassMemberFromReader(reader));
             }
             reader.Close();
 
@@ -645,7 +645,7 @@ namespace ZalteZo
 
         public static int UpdateRecordFields(PersonClass item)
         {
-            return DataAccess.UpdateRecordCore(GetDataFields_240(item, true), "PersonClass");
+            return DataAccess.UpdateRecordCore(GetSessionFields(item, true), "PersonClass");
         }
 
         public static void ComputeAndUpdateClassMembers(int clasID)
@@ -745,7 +745,7 @@ namespace ZalteZo
         }
 
 
-        private static PersonClass LoadFromReader_240(OleDbDataReader reader)
+        private static PersonClass LoadClassMemberFromReader(OleDbDataReader reader)
         {
             var q = new PersonClass((int)reader["ID"], "")
             {
@@ -782,7 +782,7 @@ namespace ZalteZo
         }
 
 
-        private static List<DBQueryField> GetDataFields_240(PersonClass item, bool forUpdate)
+        private static List<DBQueryField> GetSessionFields(PersonClass item, bool forUpdate)
         {
             var s = new List<DBQueryField>  
                 { 

@@ -596,7 +596,7 @@ namespace AccountingData
         }
         public static void EnsureTableExists()
         {
-            bool vision3 = true;
+            bool columnsMissing = true;
             string queryStr = "Select Type0 from Items_Group";
 
             OleDbCommand selectCmd = new OleDbCommand(queryStr, DataAccess.MainConnection);
@@ -604,13 +604,13 @@ namespace AccountingData
             {
                 OleDbDataReader reader = selectCmd.ExecuteReader();
                 reader.Close();
-                vision3 = false;
+                columnsMissing = false;
             }
             catch
             {
-                vision3 = true;
+                columnsMissing = true;
             }
-            if (vision3)
+            if (columnsMissing)
             {
                 queryStr = "ALTER TABLE [Items_Group] ADD [Type0] [int] NULL, [Type1] [int] NULL, [Type2] [int] NULL, [Type3] [int] NULL;";
                 ExecuteNonQuery3(queryStr);
@@ -864,7 +864,7 @@ namespace AccountingData
             }
             TimeSpan date1 = new TimeSpan(DateTime.Now.Ticks);
             TimeSpan date2 = new TimeSpan(Utils.DisplayData.LastBackup.Ticks);
-            if (Utils.DisplayData.BackupDays == 0 || date1.Subtract(date2).TotalDays >= (double)Utils.DisplayData.BackupDays)
+            if (Utils.DisplayData.BackupDays == 0 || date1.Subtract(date2).TotalDays >= Utils.DisplayData.BackupDays)
             {
                 try
                 {
@@ -893,7 +893,7 @@ namespace AccountingData
             TimeSpan date1 = new TimeSpan(DateTime.Now.Ticks);
             TimeSpan date2 = new TimeSpan(Utils.DisplayData.LastBackupWeb.Ticks);
 
-            if (Utils.DisplayData.BackupWebDays == 0 || ((date1.Subtract(date2).TotalDays) >= ((double)(Utils.DisplayData.BackupWebDays))))
+            if (Utils.DisplayData.BackupWebDays == 0 || ((date1.Subtract(date2).TotalDays) >= Utils.DisplayData.BackupWebDays))
             {
                 try
                 {

@@ -32,7 +32,6 @@ namespace Branding
         /// بانک‌های اطلاعاتی فشرده (با نام و گذرواژه دیگر) ذخیره می‌شوند؛ این نرم‌افزار نه
         /// </summary>
         public static bool CompressDatabases;
-        public static string RfMsNSsovx;
         public static string LogoPath;
         /// <summary>
         /// سطر نام نرم‌افزار زیر رسید حرارتی
@@ -46,7 +45,7 @@ namespace Branding
         {
             ExecutableDirectory = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
             ExecutableFolder = System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath);
-            LogoPath = RfMsNSsovx = System.IO.Path.Combine(ExecutableDirectory, "Logo.jpg");
+            LogoPath = System.IO.Path.Combine(ExecutableDirectory, "Logo.jpg");
             SelectedGroup = SoftwareGroups.Club;
             SelectedSoftware = Softwares.Academy;
             TitleText = StringResolver.StringLookup.WLwPSz9dCRr(1326841692 ^ 1326552194);

@@ -198,7 +198,7 @@ namespace ZalteZo.PersonManage
                 Branding.LauncherSettings.SmsSections,
                 delegate (ValdaLor.Code.SMSSection s)
                 {
-                    return (s.ID == 9);
+                    return (s.ID == (int)ValdaLor.Code.SMS.SMSSections.ClassReg);
                 }
             );
             string SmsText = PersonAddSection.Text;

@@ -615,8 +615,8 @@ namespace ZalteZo.PersonManage
         //Add New Person
         private void addPersonButton_Click(object sender, EventArgs e)
         {
-            string ClubPassword = LauncherSettings.SelectedSoftware == Constants.Softwares.Club ? "احراز هویت حساب باشگاهی" : "";
-            PersonAddForm f = new PersonAddForm(0, ClubPassword);
+            string personType = LauncherSettings.SelectedSoftware == Constants.Softwares.Club ? "احراز هویت حساب باشگاهی" : "";
+            PersonAddForm f = new PersonAddForm(0, personType);
             if (f.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 personList = Person.GetList("");
@@ -628,8 +628,8 @@ namespace ZalteZo.PersonManage
         //Add New Coach
         private void addCoachButton_Click(object sender, EventArgs e)
         {
-            string ClubPassword = LauncherSettings.SelectedSoftware == Constants.Softwares.Club ? "احراز هویت حساب" : "";
-            PersonAddForm pa = new PersonAddForm(0, ClubPassword);
+            string personType = LauncherSettings.SelectedSoftware == Constants.Softwares.Club ? "احراز هویت حساب" : "";
+            PersonAddForm pa = new PersonAddForm(0, personType);
             if (pa.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 coachList = Person.GetList("Coach");

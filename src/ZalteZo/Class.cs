@@ -631,7 +631,7 @@ namespace ZalteZo
 
         public static void SendGroupSMS(int id)
         {
-            var temp = Array.Find(LauncherSettings.SmsSections, s => s.ID == 8);
+            var temp = Array.Find(LauncherSettings.SmsSections, s => s.ID == (int)SMS.SMSSections.ClassGroup);
             var list = new List<SMSMessage>();
             Utils.OpenConnection();
             var qu = @"SELECT ps.[FirstName] & ' ' & ps.[LastName] AS [Name], ps.[Mobile] AS [Phone], sp.[Name] AS [SportName] , [FixedFee], [Schedule], [Headquarter]

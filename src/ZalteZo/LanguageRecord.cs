@@ -6,10 +6,10 @@ namespace ZalteZo
     internal static class LanguageRecord
     {
         public const string SolarDateFormat = "yyyy/MM/dd";
-        public const string WorkSession = "حضوری";
-        public const string ExtraSession = "بانکی";
-        public const string PersonalSession = "کارتخوان";
-        public const string CompetitionSession = "چک";
+        public const string InPersonPayment = "حضوری";
+        public const string BankPayment = "بانکی";
+        public const string PosPayment = "کارتخوان";
+        public const string ChequePayment = "چک";
         public const string ID = "کد";
         public const string Student_Name = "نام هنرجو";
         public const string GroupName = "گروه";

@@ -94,7 +94,7 @@ namespace ZalteZo
         public static void InsertGroup(List<Person> people, Pay pay)
         {
             List<SMSMessage> list = new List<SMSMessage>();
-            SMSSection section = Array.Find<SMSSection>(LauncherSettings.SmsSections, s => s.ID == 1);
+            SMSSection section = Array.Find<SMSSection>(LauncherSettings.SmsSections, s => s.ID == (int)SMS.SMSSections.Pay);
             
             Utils.OpenConnection();
             int id = 1;
@@ -199,21 +199,21 @@ namespace ZalteZo
             string[] prams = new string[] { "gender", "prename", "fullname", "date", "price" };
             string vals = String.Format("select {0},LastName,FirstName+' '+LastName,[Date],Price from vwPay where PayID={1}", Person.GetSexTitleDB(), id);
             if (!auto)
-                return SMS.SendSectionSMS(1, vals, prams);
+                return SMS.SendSectionSMS((int)SMS.SMSSections.Pay, vals, prams);
             else
             {
                 string text;
-                return SMS.SendAutoSectionSMS(1, vals, prams, out text);
+                return SMS.SendAutoSectionSMS((int)SMS.SMSSections.Pay, vals, prams, out text);
             }
         }
         public static bool SendSMS(string mobile, string text, bool auto)
         {
             if (!auto)
-                return SMS.SendSectionSMS(1, mobile, text);
+                return SMS.SendSectionSMS((int)SMS.SMSSections.Pay, mobile, text);
             else
             {
                 string txt;
-                return SMS.SendAutoSectionSMS(1, mobile, text, out txt);
+                return SMS.SendAutoSectionSMS((int)SMS.SMSSections.Pay, mobile, text, out txt);
             }
         }
         public static void SendSMSAsync(string mobile, string text, bool auto)
@@ -223,7 +223,7 @@ namespace ZalteZo
         }
         public static string CreateSMS(Pay pay)
         {
-            SMSSection section = Array.Find<SMSSection>(LauncherSettings.SmsSections, s => s.ID == 1);
+            SMSSection section = Array.Find<SMSSection>(LauncherSettings.SmsSections, s => s.ID == (int)SMS.SMSSections.Pay);
             return CreateSMS(pay, section.Text);
         }
         public static string CreateSMS(Pay pay, string pattern)

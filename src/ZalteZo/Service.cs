@@ -243,7 +243,7 @@ namespace ZalteZo
         public static void InsertGroup(List<Person> people, Service service, Reminder rem, Receive rec)
         {
             var smss = new List<SMSMessage>();
-            SMSSection section = Array.Find(LauncherSettings.SmsSections, delegate(SMSSection s) { return s.ID == 12; });
+            SMSSection section = Array.Find(LauncherSettings.SmsSections, delegate(SMSSection s) { return s.ID == (int)SMS.SMSSections.Service; });
             string remdesc = rem == null ? "" : rem.Name;
             Utils.OpenConnection();
             int sid = 1;
@@ -391,18 +391,18 @@ namespace ZalteZo
             string s = "SELECT P.Mobile, ST.serviceTypeName AS [%ServiceType%], S.Price AS [%Price%], S.[Date] AS [%NowDate%], S.Validate AS [%Exp%], {0} AS [%Sex%], P.FirstName AS [%FirstName%], P.LastName AS [%LastName%] FROM (Service S INNER JOIN ServiceTypes ST ON S.ServiceType=ST.serviceTypeID) INNER JOIN Person P ON S.PersonID=P.ID WHERE S.ID={1}";
             s = string.Format(s, Person.GetSexTitleDB(), id.ToString());
             if (!auto)
-                return SMS.SendSectionSMS(12, s, pat);
+                return SMS.SendSectionSMS((int)SMS.SMSSections.Service, s, pat);
             string state;
-            return SMS.SendAutoSectionSMS(12, s, pat, out state);
+            return SMS.SendAutoSectionSMS((int)SMS.SMSSections.Service, s, pat, out state);
         }
 
         public static bool SendSMS(string mobile, string text, bool auto)
         {
             string state = "";
             if (!auto)
-                return SMS.SendSectionSMS(12, mobile, text);
+                return SMS.SendSectionSMS((int)SMS.SMSSections.Service, mobile, text);
             else
-                return SMS.SendAutoSectionSMS(12, mobile, text, out state);
+                return SMS.SendAutoSectionSMS((int)SMS.SMSSections.Service, mobile, text, out state);
         }
 
         public static void SendSMSAsync(string mobile, string text, bool auto)
@@ -413,7 +413,7 @@ namespace ZalteZo
 
         public static string CreateSMS(Service service)
         {
-            SMSSection section = Array.Find(LauncherSettings.SmsSections, delegate(SMSSection s) { return s.ID == 12; });
+            SMSSection section = Array.Find(LauncherSettings.SmsSections, delegate(SMSSection s) { return s.ID == (int)SMS.SMSSections.Service; });
             return CreateSMS(service, section.Text);
         }
 

@@ -423,16 +423,16 @@ namespace ZalteZo.Report
             this.toolStrip1.CanOverflow = false;
             this.toolStrip1.Items.AddRange(new ToolStripItem[10]
             {
-        (ToolStripItem) this.toolStripLabel1,
-        (ToolStripItem) this.cmdListName,
-        (ToolStripItem) this.toolStripLabel4,
-        (ToolStripItem) this.cmdServiceType,
-        (ToolStripItem) this.toolStripLabel2,
-        (ToolStripItem) this.cmdPersonGroup,
-        (ToolStripItem) this.toolStripLabel3,
-        (ToolStripItem) this.cmdPersons,
-        (ToolStripItem) this.toolStripLabel5,
-        (ToolStripItem) this.cmdBank
+        this.toolStripLabel1,
+        this.cmdListName,
+        this.toolStripLabel4,
+        this.cmdServiceType,
+        this.toolStripLabel2,
+        this.cmdPersonGroup,
+        this.toolStripLabel3,
+        this.cmdPersons,
+        this.toolStripLabel5,
+        this.cmdBank
             });
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
             this.toolStrip1.Name = "toolStrip1";

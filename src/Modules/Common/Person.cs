@@ -14,7 +14,7 @@ namespace ZalteZo
     public partial class Person : IEntity
     {
         private static ValdaLor.Forms.ExcelData excelData;
-        private static string passwordText;
+        private static string importType;
 
         #region Accessors
 

@@ -33,7 +33,7 @@ namespace ValdaLor.Code
         public string YektaTax = "";
         public string PrivateKey = "";
         public SignDesc[] SignDescList = new SignDesc[5];
-        public int PaperSize = 2;
+        public int PaperSize = PaperSizes.Large;
         public string FontText = "";
         public Font[] Fonts = new Font[15];
         public string LogoSizeA4 = "98_30";

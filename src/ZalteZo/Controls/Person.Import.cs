@@ -29,7 +29,7 @@ namespace ZalteZo
                     var item = new Person(newId, Cell(row, "نام"), Cell(row, "نام خانوادگی"), Cell(row, "همراه۱"), Cell(row, "کد ملی"), Cell(row, "کد پرسنلی"))
                     {
                         GroupInfo = new PersonGroup(1, ""),
-                        Type = passwordText,
+                        Type = importType,
                         Father = Cell(row, "نام پدر"),
                         Sex = Cell(row, "جنس") == "زن" ? "F" : "M",
                         ShSh = Cell(row, "شماره شناسنامه"),

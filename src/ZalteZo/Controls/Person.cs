@@ -12,7 +12,7 @@ namespace ZalteZo
     {
         public static void ImportExcel(string type)
         {
-            passwordText = type;
+            importType = type;
             var academy = new[,]
             {
                 {"ردیف", "نام *", "نام خانوادگی *", "نام پدر", "جنس", "تاریخ تولد", "محل تولد", "کد ملی", "کد پرسنلی*",

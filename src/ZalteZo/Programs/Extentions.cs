@@ -29,13 +29,13 @@ namespace Tools
             switch (val)
             {
                 case 1:
-                    return LanguageRecord.WorkSession;
+                    return LanguageRecord.InPersonPayment;
                 case 2:
-                    return LanguageRecord.ExtraSession;
+                    return LanguageRecord.BankPayment;
                 case 3:
-                    return LanguageRecord.PersonalSession;
+                    return LanguageRecord.PosPayment;
                 case 4:
-                    return LanguageRecord.CompetitionSession;
+                    return LanguageRecord.ChequePayment;
                 default:
                     return "";
 

@@ -46,7 +46,7 @@ namespace ZalteZo.Report
 				Name = "cbShowGrids", 
 				Size = new Size(91, 22)
 			};
-			((ToolStripItem)toolStripCheckBox).Text = "نمایش نمودار";
+			toolStripCheckBox.Text = "نمایش نمودار";
 			this.cbShowGrids = toolStripCheckBox;
 			ToolStripCheckBox toolStripCheckBox2 = new ToolStripCheckBox
 			{
@@ -58,7 +58,7 @@ namespace ZalteZo.Report
 				Name = "cbShowInfo", 
 				Size = new Size(91, 22)
 			};
-			((ToolStripItem)toolStripCheckBox2).Text = "نمایش اطلاعات";
+			toolStripCheckBox2.Text = "نمایش اطلاعات";
 			this.cbShowInfo = toolStripCheckBox2;
 			this.InitializeComponent();
 			this.toolStrip1.Items.Add(this.toolStripSeparator3);

@@ -82,25 +82,25 @@ namespace ZalteZo.Report
             if (!BeginReport()) return;
             string[] linePasokh = new string[] { "جمع کل", "", "", "", "" };
             bool performing = toolStripComboBox_operations.Enabled && toolStripComboBox_operations.SelectedIndex == 1;
-            int iiiiii = 0;
-            List<List<Notice>> recordss = new List<List<Notice>>() { new List<Notice>() };
-            recordss[iiiiii++].Add(new Notice(GetHeaderEasyReport, CellAlignment.Header, Count));
+            int row = 0;
+            List<List<Notice>> rows = new List<List<Notice>>() { new List<Notice>() };
+            rows[row++].Add(new Notice(GetHeaderEasyReport, CellAlignment.Header, Count));
             Moeen moeen = new Moeen(0, "ابتدا دوره")
             {
                 State = "بد"
             };
-            int? idPerson = toolStripComboBox_PersonGroup.SelectedIndex >= 0 ? (int?)list_PersonGroups[toolStripComboBox_PersonGroup.SelectedIndex].ID : null;
-            int? idMilitant = toolStripComboBox_Person.SelectedIndex >= 0 ? (int?)list_Persons[toolStripComboBox_Person.SelectedIndex].ID : null;
-            var res = Moeen.GetList(idMilitant, idPerson, performing, ref moeen, faDateFrom.Value, faDateTo.Value);
+            int? groupId = toolStripComboBox_PersonGroup.SelectedIndex >= 0 ? (int?)list_PersonGroups[toolStripComboBox_PersonGroup.SelectedIndex].ID : null;
+            int? personId = toolStripComboBox_Person.SelectedIndex >= 0 ? (int?)list_Persons[toolStripComboBox_Person.SelectedIndex].ID : null;
+            var res = Moeen.GetList(personId, groupId, performing, ref moeen, faDateFrom.Value, faDateTo.Value);
             double sumDebit = 0;
             double sumCredit = 0;
             if (performing)
             {
-                recordss.Add(new List<Notice>());
-                recordss[iiiiii].Add(new Notice(moeen.Name, CellAlignment.Title, Enumerable.Range(0, 7).Count(k => chkListItems.GetItemChecked(k))));
-                if (chkListItems.GetItemChecked(7)) recordss[iiiiii].Add(new Notice(moeen.State, CellAlignment.Title, 1));
-                if (chkListItems.GetItemChecked(8)) recordss[iiiiii].Add(new Notice(Math.Abs(moeen.Remain).ToNumberString(true), CellAlignment.Title, 1));
-                iiiiii++;
+                rows.Add(new List<Notice>());
+                rows[row].Add(new Notice(moeen.Name, CellAlignment.Title, Enumerable.Range(0, 7).Count(k => chkListItems.GetItemChecked(k))));
+                if (chkListItems.GetItemChecked(7)) rows[row].Add(new Notice(moeen.State, CellAlignment.Title, 1));
+                if (chkListItems.GetItemChecked(8)) rows[row].Add(new Notice(Math.Abs(moeen.Remain).ToNumberString(true), CellAlignment.Title, 1));
+                row++;
                 if (res.Count == 0)
                 {
                     if (moeen.Remain > 0)
@@ -108,15 +108,15 @@ namespace ZalteZo.Report
                     else sumDebit += moeen.Remain * -1;
                 }
             }
-            recordss.Add(new List<Notice>());
+            rows.Add(new List<Notice>());
             foreach (var item in HeadersExcel)
             {
-                recordss[iiiiii].Add(new Notice(item, CellAlignment.Title, 1));
+                rows[row].Add(new Notice(item, CellAlignment.Title, 1));
             }
             int i = 0;
             foreach (var item in res)
             {
-                iiiiii++;
+                row++;
                 i++;
                 string[] record =
                     {
@@ -132,14 +132,14 @@ namespace ZalteZo.Report
                 };
                 sumDebit += item.Debtor;
                 sumCredit += item.Creditor;
-                recordss.Add(new List<Notice>());
+                rows.Add(new List<Notice>());
                 int i2 = 0;
                 string[] linesExcel = new string[HeadersExcel.Count];
                 for (int k = 0; k < chkListItems.Items.Count; k++)
                 {
                     if (chkListItems.GetItemChecked(k))
                     {
-                        recordss[iiiiii].Add(new Notice(record[k], CellAlignment.Row, 1));
+                        rows[row].Add(new Notice(record[k], CellAlignment.Row, 1));
                         linesExcel[i2] = record[k];
                         i2++;
                     }
@@ -152,12 +152,12 @@ namespace ZalteZo.Report
             linePasokh[3] = res.Count > 0 ? res[res.Count - 1].State : sum > 0 ? "بد" : (sum < 0 ? "بس" : "سررسید نشده");
             linePasokh[4] = res.Count > 0 ? Math.Abs(res[res.Count - 1].Remain).ToNumberString(true) : Math.Abs(sum).ToNumberString(true);
 
-            iiiiii++;
-            recordss.Add(new List<Notice>());
-            recordss[iiiiii].Add(new Notice(linePasokh[0], CellAlignment.Title, Enumerable.Range(0, 5).Count(k => chkListItems.GetItemChecked(k))));
+            row++;
+            rows.Add(new List<Notice>());
+            rows[row].Add(new Notice(linePasokh[0], CellAlignment.Title, Enumerable.Range(0, 5).Count(k => chkListItems.GetItemChecked(k))));
             for (int k = 1; k < 5; k++)
-                if (chkListItems.GetItemChecked(k + 4)) recordss[iiiiii].Add(new Notice(linePasokh[k], CellAlignment.Title, 1));
-            webBrowser1.DocumentText = ReceiptPrinter.BuildDocument(recordss, Paper, 1);
+                if (chkListItems.GetItemChecked(k + 4)) rows[row].Add(new Notice(linePasokh[k], CellAlignment.Title, 1));
+            webBrowser1.DocumentText = ReceiptPrinter.BuildDocument(rows, Paper, 1);
         }
 
         private void chkListOperations_SelectedIndexChanged(object sender, EventArgs e)

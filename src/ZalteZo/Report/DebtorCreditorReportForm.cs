@@ -180,7 +180,7 @@ namespace ZalteZo.Report
         {
             if (!this.BeginReport())
                 return;
-            SMSSection sms = Array.Find<SMSSection>(LauncherSettings.SmsSections, s => s.ID == 3);
+            SMSSection sms = Array.Find<SMSSection>(LauncherSettings.SmsSections, s => s.ID == (int)SMS.SMSSections.Debtor);
             this.Messages.Clear();
             List<string> stringList = new List<string>()
             {

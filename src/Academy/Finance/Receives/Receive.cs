@@ -208,7 +208,7 @@ namespace ZalteZo
         public static void InsertGroup(List<Person> people, Receive receive)
         {
             List<SMSMessage> ls = new List<SMSMessage>();
-            SMSSection S = Array.Find<SMSSection>(LauncherSettings.SmsSections, s => s.ID == 2);
+            SMSSection S = Array.Find<SMSSection>(LauncherSettings.SmsSections, s => s.ID == (int)SMS.SMSSections.Receive);
             Utils.OpenConnection();
             int id = 1;
             try { id = (1 + (int)DataAccess.ExecuteScalar3("SELECT MAX(" + ID_FIELD + ") FROM " + TABLE_NAME)); }
@@ -369,18 +369,18 @@ namespace ZalteZo
             if (auto)
             {
                 string msg;
-                return SMS.SendAutoSectionSMS(2, text, symbols, out msg);
+                return SMS.SendAutoSectionSMS((int)SMS.SMSSections.Receive, text, symbols, out msg);
             }
-            return SMS.SendSectionSMS(2, text, symbols);
+            return SMS.SendSectionSMS((int)SMS.SMSSections.Receive, text, symbols);
         }
         public static bool SendSMS(string mobile, string text, bool auto)
         {
             if (auto)
             {
                 string msg;
-                return SMS.SendAutoSectionSMS(2, mobile, text, out msg);
+                return SMS.SendAutoSectionSMS((int)SMS.SMSSections.Receive, mobile, text, out msg);
             }
-            return SMS.SendSectionSMS(2, mobile, text);
+            return SMS.SendSectionSMS((int)SMS.SMSSections.Receive, mobile, text);
         }
 
         public static void SendSMSAsync(string mobile, string text, bool auto)
@@ -391,7 +391,7 @@ namespace ZalteZo
 
         public static string CreateSMS(Receive receive)
         {
-            SMSSection S = Array.Find<SMSSection>(LauncherSettings.SmsSections, s => s.ID == 2);
+            SMSSection S = Array.Find<SMSSection>(LauncherSettings.SmsSections, s => s.ID == (int)SMS.SMSSections.Receive);
             return CreateSMS(receive, S.Text);
         }
         public static string CreateSMS(Receive receive, string pattern)

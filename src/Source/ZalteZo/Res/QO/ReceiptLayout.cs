@@ -496,7 +496,7 @@ namespace Reporting
             sb.Append(StringLookup.WLwPSz9dCRr(1106961966 ^ 1106940492));
             sb.Append(StringLookup.WLwPSz9dCRr(-1640046429 ^ -1640065619) + sizeText
                 + StringLookup.WLwPSz9dCRr(1199729221 ^ 1199710061) + alignText
-                + StringLookup.WLwPSz9dCRr(-1531508853 ^ -1186294726 ^ 503178817) + LauncherSettings.RfMsNSsovx
+                + StringLookup.WLwPSz9dCRr(-1531508853 ^ -1186294726 ^ 503178817) + LauncherSettings.LogoPath
                 + StringLookup.WLwPSz9dCRr(-175164078 ^ -175160498));
             sb.Append(StringLookup.WLwPSz9dCRr(unchecked(-(698504954)) ^ -698491054) + logoText
                 + StringLookup.WLwPSz9dCRr(1408768718 ^ 1408789626));
@@ -701,7 +701,7 @@ namespace Reporting
             sb.Append(StringLookup.WLwPSz9dCRr(~2020593034 ^ -2020588009));
             sb.Append(StringLookup.WLwPSz9dCRr(413734169 ^ 413753367) + sizeText
                 + StringLookup.WLwPSz9dCRr(-1640046429 ^ -1640065653) + alignText
-                + StringLookup.WLwPSz9dCRr(1996466438 ^ 1996479734) + LauncherSettings.RfMsNSsovx
+                + StringLookup.WLwPSz9dCRr(1996466438 ^ 1996479734) + LauncherSettings.LogoPath
                 + StringLookup.WLwPSz9dCRr(-1249287717 ^ -1249306681));
             sb.Append(StringLookup.WLwPSz9dCRr(536192941 ^ 501957910 ^ 35558639) + logoText
                 + StringLookup.WLwPSz9dCRr(-1264850907 ^ -1264869743));
