@@ -183,5 +183,23 @@ namespace ZalteZo.Tests
             }
             finally { active.ForEach(s => Sport.ChangeStatus(s.ID)); }
         }
+
+        [Fact]
+        public void EditingAMonthlyTimeClass_KeepsOrTakesItsFinishDate()
+        {
+            DateTime fin = DateTime.Today.AddDays(60);
+            int cid = Class.Insert(new Class(0, "ماهانه") { SportInfo = new Sport(1, ""), Salon = "", Schedule = "", FixedFee = 1000, CreditType = "زمانی", Sessions = 30, Sex = "مختلط", StartDate = DateTime.Today, FinishDate = fin, ClassType = 2, Desc = "" });
+            var f = new ClassAddForm(cid);
+            f.Show();
+            F<TextBox>(f, "txtFixedFee").Text = "2000";
+            Click(f, "btnOk_Click");
+            Assert.Equal((2000.0, (DateTime?)fin), (Class.Get(cid).FixedFee, Class.Get(cid).FinishDate));
+            f = new ClassAddForm(cid);
+            f.Show();
+            F<ValdaLor.EasyDateTime>(f, "txtFinishDate").Value = DateTime.Today.AddDays(90);
+            Click(f, "btnOk_Click");
+            Assert.Equal(DialogResult.OK, f.DialogResult);
+            Assert.Equal((DateTime?)DateTime.Today.AddDays(90), Class.Get(cid).FinishDate);
+        }
     }
 }

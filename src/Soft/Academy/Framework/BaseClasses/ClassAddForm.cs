@@ -289,7 +289,10 @@ namespace ZalteZo.Framework
 		private void btnSessionsChk()
 		{
 			numSessions.TextChanged -= new EventHandler(numSessions_TextChanged);
-			numSessions.Text = "";
+			if (this._credit == "زمانی" && (this._type == 1 || this._type == 3))
+			{
+				numSessions.Text = "";
+			}
 
 			if (txtStartDate.Value != null)
 			{
