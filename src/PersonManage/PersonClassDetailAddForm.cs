@@ -563,6 +563,8 @@ namespace ZalteZo.PersonManage
         private void discountPercentTextBox_TextChanged(object sender, EventArgs e)
         {
             discountTextBox.Text = (mainPriceTextBox.GetValue() * discountPercentTextBox.GetValue() / 100).ToString();
+            if (taxPercentTextBox.GetValue() != 0)
+                taxPercentTextBox_TextChanged(sender, e);
         }
 
         //Discount Text Change
@@ -586,6 +588,10 @@ namespace ZalteZo.PersonManage
         //Price Text Change
         private void mainPriceTextBox_TextChanged(object sender, System.EventArgs e)
         {
+            if (discountPercentTextBox.GetValue() != 0)
+                discountPercentTextBox_TextChanged(sender, e);
+            else if (taxPercentTextBox.GetValue() != 0)
+                taxPercentTextBox_TextChanged(sender, e);
             ComputePcdValue();
         }
 
@@ -696,7 +702,7 @@ namespace ZalteZo.PersonManage
                         break;
                     }
 
-                    if (classInfo != null && classInfo.ClassType == 1 && frm == AddMode.Add)
+                    if (classInfo != null && classInfo.ClassType == 1)
                     {
                         if (personInfo != null)
                         {
