@@ -439,7 +439,10 @@ namespace ZalteZo.PersonManage
         private void txt_Discount_TextChanged(object sender, EventArgs e)
         {
             txt_DiscountPrice.Text = (txt_MainPrice.GetValue() * txt_Discount.GetValue() / 100).ToString();
-            txt_Tax_TextChanged(sender, e);
+            if (txt_Tax.GetValue() != 0)
+            {
+                txt_Tax_TextChanged(sender, e);
+            }
         }
         private void txt_Tax_TextChanged(object sender, EventArgs e)
         {
@@ -455,7 +458,14 @@ namespace ZalteZo.PersonManage
         }
         private void txt_MainPrice_TextChanged(object sender, EventArgs e)
         {
-            txt_Discount_TextChanged(sender, e);
+            if (txt_Discount.GetValue() != 0)
+            {
+                txt_Discount_TextChanged(sender, e);
+            }
+            else if (txt_Tax.GetValue() != 0)
+            {
+                txt_Tax_TextChanged(sender, e);
+            }
             CalSumPrice();
         }
         private void txt_Sessions_TextChanged(object sender, EventArgs e)
