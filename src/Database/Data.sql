@@ -160,11 +160,12 @@ CREATE TABLE personsgroup (id INTEGER PRIMARY KEY, name TEXT NOT NULL DEFAULT ''
   reg_time DATETIME NOT NULL DEFAULT (datetime('now','localtime')), edit_time DATETIME NOT NULL DEFAULT (datetime('now','localtime')),
   reg_by INTEGER NOT NULL DEFAULT 1);
 INSERT INTO personsgroup (id, name) VALUES (1, 'عمومی');
--- USERS: User.cs; USERS_PAGE_ACCESS: the pages a user may open (page_type).
+-- USERS: User.cs; USERS_PAGE_ACCESS: the pages a user may open (page_type). password holds salt:PBKDF2-SHA256 (User.HashPassword);
+-- the admin's first password is admin.
 CREATE TABLE USERS (id INTEGER PRIMARY KEY, name TEXT NOT NULL DEFAULT '', password TEXT NOT NULL DEFAULT '',
   first_name TEXT NOT NULL DEFAULT '', last_name TEXT NOT NULL DEFAULT '', [default] INTEGER NOT NULL DEFAULT 0,
   save_name BIT NOT NULL DEFAULT 0, save_pass BIT NOT NULL DEFAULT 0, reg_time DATETIME NOT NULL DEFAULT (datetime('now','localtime')));
-INSERT INTO USERS (id, name, password, first_name, last_name, [default]) VALUES (1, 'admin', 'admin', 'مدیر', 'سیستم', 1);
+INSERT INTO USERS (id, name, password, first_name, last_name, [default]) VALUES (1, 'admin', 'VkO76YFXMD2Nf3nI9nUfBw==:2KZ6g+df8llQHsg4EkmUS1MWBr9ioWR7UN4CfhgL/tY=', 'مدیر', 'سیستم', 1);
 CREATE TABLE USERS_PAGE_ACCESS (id INTEGER PRIMARY KEY, user_id INTEGER NOT NULL, page_type TEXT);
 -- ReadPermission: the menu items a user other than the admin may not open (MainForm.ApplyUserPermissions hides each
 --   item whose tag "menu,item" has a row with Value '0'); nothing in the program writes it.

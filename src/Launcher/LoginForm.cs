@@ -34,7 +34,7 @@ namespace Launcher
         private void btnOK_Click(object sender, EventArgs e)
         {
             User user = cmbUser.SelectedItem as User;
-            if (user == null || txtPass.Text.Trim() != user.Password)
+            if (user == null || !User.CheckPassword(txtPass.Text, user.Password))
             {
                 MessageBoxFa.Show("نام کاربر یا کلمه عبور درست نیست", Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 txtPass.Focus();

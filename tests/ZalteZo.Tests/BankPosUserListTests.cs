@@ -182,7 +182,9 @@ namespace ZalteZo.Tests
             list.Close();
 
             // the password: a wrong current one is refused, the right one changes it
-            Func<string, string, bool> login = (name, pass) => User.GetList().Exists(u => u.UserName == name && u.Password == pass);
+            Func<string, string, bool> login = (name, pass) => User.GetList().Exists(u => u.UserName == name && User.CheckPassword(pass, u.Password));
+            Assert.True(login("sara", "1") && !login("sara", "2"));      // an edit that leaves the password keeps it
+            Assert.DoesNotContain(User.GetList(), u => u.Password == "1" || u.Password == "admin");   // kept as a hash, not as typed
             var pass1 = new UserPassForm(User.CurrentUser.ID);
             pass1.Show();
             Assert.False(Save(pass1, "txtOld", "wrong", "txtNew", "nimda", "txtNew2", "nimda"));
@@ -190,6 +192,7 @@ namespace ZalteZo.Tests
             Assert.True(Save(pass1, "txtNew2", "nimda"));
             Assert.True(login("admin", "nimda"));
             Assert.False(login("admin", "admin"));
+            Assert.DoesNotContain(User.GetList(), u => u.Password == "nimda");
         }
     }
 }

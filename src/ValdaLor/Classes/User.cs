@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
 using ValdaLor.Code;
 using System.Data.OleDb;
 using AccountingData;
@@ -228,6 +229,31 @@ namespace ValdaLor.Classes
         public static bool CheckDuplicate(int id, string name)
         {
             return DataAccess.RecordExists("USERS", "name", name.Trim(), "id", id);
+        }
+        /// <summary>
+        /// کلمه عبور نگه داشته نمی شود، تنها نمک و چکیده PBKDF2 آن (نمک:چکیده)
+        /// </summary>
+        public static string HashPassword(string password)
+        {
+            byte[] salt = new byte[16];
+            using (var random = RandomNumberGenerator.Create())
+                random.GetBytes(salt);
+            return HashPassword(password, salt);
+        }
+        private static string HashPassword(string password, byte[] salt)
+        {
+            using (var pbkdf2 = new Rfc2898DeriveBytes(password.Trim(), salt, 10000, HashAlgorithmName.SHA256))
+                return Convert.ToBase64String(salt) + ":" + Convert.ToBase64String(pbkdf2.GetBytes(32));
+        }
+        /// <summary>
+        /// سنجش کلمه عبور با آنچه نگه داشته شده؛ کلمه عبوری که بانک های قدیمی بی چکیده نگه داشته اند، همان طور سنجیده می شود
+        /// </summary>
+        public static bool CheckPassword(string password, string stored)
+        {
+            string[] parts = stored.Split(':');
+            if (parts.Length != 2 || parts[0].Length != 24 || parts[1].Length != 44)
+                return password.Trim() == stored;
+            return HashPassword(password, Convert.FromBase64String(parts[0])) == stored;
         }
         private static User Sql_Read(OleDbDataReader reader)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using ValdaLor.Classes;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
 
@@ -23,7 +24,7 @@ namespace ZalteZo.Backup
 
         private void btnOk_Click(object sender, EventArgs e)
         {
-            if (txtPass.Text == pass || txtPass.Text == adminPass)
+            if (User.CheckPassword(txtPass.Text, pass) || User.CheckPassword(txtPass.Text, adminPass))
             {
                 DialogResult = DialogResult.OK;
                 Close();

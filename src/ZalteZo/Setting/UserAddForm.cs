@@ -17,6 +17,7 @@ namespace ZalteZo.Setting
     {
         private int _id;
         private List<string> _accessList = new List<string>();
+        private string _password = "";
 
         public UserAddForm(int id)
         {
@@ -36,7 +37,8 @@ namespace ZalteZo.Setting
             txtUserName.Text = info.UserName;
             txtFirstName.Text = info.FirstName;
             txtLastName.Text = info.LastName;
-            txtPassword.Text = txtPassword2.Text = info.Password;
+            // چکیده کلمه عبور (نه خود آن) در کادرها می ماند؛ دست نخورده همان نگه داشته می شود
+            txtPassword.Text = txtPassword2.Text = _password = info.Password;
             _accessList = new List<string>(info.AccessList ?? new List<string>());
         }
 
@@ -53,7 +55,7 @@ namespace ZalteZo.Setting
             {
                 FirstName = txtFirstName.Text,
                 LastName = txtLastName.Text,
-                Password = txtPassword.Text,
+                Password = txtPassword.Text == _password ? _password : User.HashPassword(txtPassword.Text),
                 AccessList = _accessList
             };
             if (_id == 0)

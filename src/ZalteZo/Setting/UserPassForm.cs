@@ -26,7 +26,7 @@ namespace ZalteZo.Setting
         private void btnSave_Click(object sender, EventArgs e)
         {
             if (!valSave.Validate()) return;
-            _user.Password = txtNew.Text;
+            _user.Password = User.HashPassword(txtNew.Text);
             User.Update(_user);
             DialogResult = DialogResult.OK;
             Close();
@@ -37,7 +37,7 @@ namespace ZalteZo.Setting
             e.PerformDefault = false;
             if (((TextBox)e.Control).Text.Trim() == "")
                 e.ErrorString = Resources.EmptyError;
-            else if (e.Control == txtOld && txtOld.Text.Trim() != _user.Password)
+            else if (e.Control == txtOld && !User.CheckPassword(txtOld.Text, _user.Password))
                 e.ErrorString = "کلمه عبور فعلی درست نیست";
             else if (e.Control == txtNew2 && txtNew2.Text != txtNew.Text)
                 e.ErrorString = "تکرار کلمه عبور با کلمه عبور جدید یکسان نیست";
