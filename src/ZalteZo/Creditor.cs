@@ -300,10 +300,10 @@ namespace ZalteZo
 
         public static void ImportExcel()
         {
-            string title = "نام و نام خانوادگي";
+            string title = "کد حسابداری";
             if (LauncherSettings.SelectedSoftware == Constants.Softwares.Club || LauncherSettings.SelectedSoftware == Constants.Softwares.Fitness || LauncherSettings.SelectedSoftware == Constants.Softwares.Academy)
             {
-                title = "نام/عنوان";
+                title = "کد عضو";
             }
             string[,] templateData = {
                     { title, "کد" ,"توضیحات", "" },

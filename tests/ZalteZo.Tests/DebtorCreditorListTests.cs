@@ -1,14 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using OfficeOpenXml;
 using ValdaLor;
 using ValdaLor.Code;
 using ValdaLor.Controls;
+using ValdaLor.Forms;
 using ZalteZo.Evidence;
 using Xunit;
 using static ZalteZo.Tests.FormDriver;
+using ExcelRow = ValdaLor.Forms.ExcelRow;
 
 namespace ZalteZo.Tests
 {
@@ -119,5 +123,39 @@ namespace ZalteZo.Tests
 
         [Fact]
         public void Creditors_AddEditCopyFilterDelete() => Drive(new CreditorListForm(), "CreditorAddForm", () => Creditor.GetList().Select(x => x.Price).ToList(), "بستانکاران", "احمدی", "موسوی");
+
+        /// <summary>The creditors' excel import: its first column asks for the code that the rows are found by.</summary>
+        [Fact]
+        public void Creditors_ImportExcel_ByTheCodeItsFirstColumnAsksFor()
+        {
+            int id = Person.Insert(new Person(0, "مریم", "صادقی", "0912", "", "C-77") { GroupInfo = new PersonGroup(1, ""), Sex = "F" });
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
+            using (var package = new ExcelPackage(new FileInfo(file)))
+            {
+                ExcelWorksheet sheet = package.Workbook.Worksheets.Add("Creditors");
+                object[][] cells = { new object[] { "کد عضو", "تاریخ", "قیمت", "توضیحات" }, new object[] { "C-77", Day, 50000, "ودیعه" }, new object[] { "مریم صادقی", Day, 100, "" } };
+                for (int r = 0; r < cells.Length; r++)
+                    for (int c = 0; c < 4; c++)
+                        sheet.Cells[r + 1, c + 1].Value = cells[r][c];
+                package.Save();
+            }
+            string title = null;
+            List<ExcelRow> rows = null;
+            WhenOpen("ExcelImportWizardForm", w =>
+            {
+                title = F<ExcelData>(w, "data").Fields[0].Title;
+                rows = ((ExcelImportWizardForm)w).ReadRows(file);
+                F<ExcelData>(w, "data").Save(rows, false);
+                w.Close();
+            });
+            var list = new CreditorListForm();
+            list.Show();
+            Click(list, "btnExcel_Click");
+            list.Close();
+            File.Delete(file);
+            Assert.Equal("کد عضو", title);
+            Assert.Equal("Insert Fail", string.Join(" ", rows.Select(r => r.AddResult)));
+            Assert.Contains(Creditor.GetList(), c => c.PersonInfo.ID == id && c.Price == 50000 && c.Desc == "ودیعه");
+        }
     }
 }
