@@ -295,7 +295,7 @@ namespace ValdaLor.Classes
             {
                 return "این آیتم قابل حذف نمی باشد";
             }
-            string[] stm = {"select id from MARKS where category_id = {1}", 
+            string[] stm = {"select id from MARKS where user_id = {1}", 
                                "select id from CONTESTS where user_id = {1}", 
                                "select id from COURSE_STUDENTS where user_id = {1}" };
             string[] res = {"مارک ها", 
