@@ -175,7 +175,7 @@ on briv.id=d.idMoeen where",
             whereSQL = @" ";
         #region Charge
         static string
-            selectChargeSQL = @",case when s.tozihat like '_[_][آ][ز][ا][د][_]' then 0 else 1 end as c7";
+            selectChargeSQL = @",case when s.tozihat like '_[_][آ][ز][ا][د][_]' then 0 else 1 end as c8";
 
         static string whereChargeSQL = @" true {0}";
         #endregion
