@@ -160,8 +160,8 @@ CREATE TABLE personsgroup (id INTEGER PRIMARY KEY, name TEXT NOT NULL DEFAULT ''
   reg_time DATETIME NOT NULL DEFAULT (datetime('now','localtime')), edit_time DATETIME NOT NULL DEFAULT (datetime('now','localtime')),
   reg_by INTEGER NOT NULL DEFAULT 1);
 INSERT INTO personsgroup (id, name) VALUES (1, 'عمومی');
--- USERS: User.cs; USERS_PAGE_ACCESS: the pages a user may open (page_type). password holds salt:PBKDF2-SHA256 (User.HashPassword);
--- the admin's first password is admin.
+-- USERS: User.cs; USERS_PAGE_ACCESS: the pages a user may open (page_type).
+-- password holds salt:PBKDF2-SHA256 (User.HashPassword); the admin's first password is admin.
 CREATE TABLE USERS (id INTEGER PRIMARY KEY, name TEXT NOT NULL DEFAULT '', password TEXT NOT NULL DEFAULT '',
   first_name TEXT NOT NULL DEFAULT '', last_name TEXT NOT NULL DEFAULT '', [default] INTEGER NOT NULL DEFAULT 0,
   save_name BIT NOT NULL DEFAULT 0, save_pass BIT NOT NULL DEFAULT 0, reg_time DATETIME NOT NULL DEFAULT (datetime('now','localtime')));

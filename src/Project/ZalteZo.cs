@@ -140,7 +140,7 @@ WHERE ID={0}
         };
         #endregion
         private const string DESC = @"SELECT MH.ID_MoeenHesab, MH.Moein_Hesab, T.Transaction_Date 
-       ,Nz(T.No_Mdrk,'-')      AS Code
+       ,Nz(T.No_Mdrk,'-')            AS Code
        ,T.Description                AS Moein_Shrh
        ,T.Extra_Description          AS Extra_Desc
        ,Sum(T.Debt)                  AS BedKasr
@@ -149,7 +149,7 @@ WHERE ID={0}
         private const string QUERY1 = @" GROUP BY MH.ID_MoeenHesab, MH.Moein_Hesab, T.Transaction_Date 
        ,Nz(T.No_Mdrk,'-'),T.Description, T.Extra_Description ORDER BY T.Transaction_Date";
         private const string TQUERY = @"SELECT MH.ID_MoeenHesab, MH.Moein_Hesab, T.Transaction_Date 
-        ,Nz(T.No_Mdrk,'-')      AS Code
+        ,Nz(T.No_Mdrk,'-')            AS Code
         ,T.Description                AS Moein_Shrh
         ,T.Extra_Description          AS Extra_Desc
         ,Sum(T.Debt)                  AS BedKasr
@@ -160,7 +160,7 @@ FROM (((MoeenHesab AS MH
     INNER JOIN ChargeUser AS CU ON (CC.Username = CU.Username) AND (CC.Password = CU.Password)";
         private const string TDESC = "";
         private const string QueryChnCrd = @"SELECT MH.ID_MoeenHesab, MH.Moein_Hesab, T.Transaction_Date 
-       ,Nz(T.No_Mdrk,'-')      AS Code
+       ,Nz(T.No_Mdrk,'-')            AS Code
        ,T.Description                AS Moein_Shrh
        ,T.Extra_Description          AS Extra_Desc
        ,Sum(T.Debt)                  AS BedKasr
